@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+namespace CallaLio
+{
+    public partial class DiagnosticState_Form : Form
+    {
+        private EZPstatus m_EZPstatus;
+
+        public DiagnosticState_Form(EZPstatus EZPstatus)
+        {
+            InitializeComponent();
+            m_EZPstatus = EZPstatus;
+        }
+
+        private void DiagnosticState_Form_Load(object sender, EventArgs e)
+        {
+            m_EZPstatus.GetSimulationMode();
+        }
+
+        public void CloseOutForm()
+        {
+            // The form is closed and disposed here, so callers must not use this instance
+            // afterwards.
+            this.Close();
+            this.Dispose();
+        }
+    }
+}
