@@ -314,7 +314,7 @@ namespace LogServer
 
 		private void LogId()
 		{
-			RegistryKey rk = Registry.CurrentUser.CreateSubKey(RegisterSubKey);
+			RegistryKey rk = Registry.LocalMachine.CreateSubKey(RegisterSubKey);
 			if ( rk != null )
 			{
 				String[] ids = {"ModelType","SerialNumber"};
