@@ -84,7 +84,7 @@ namespace Heater
         ushort[] set_pt;
         ushort[] rd_real;
         ushort[] tolerance;
-        ushort[] offset;
+        short[] offset;
         ushort[] status;
         ushort[] ontime;
         ushort[] offtime;
@@ -167,7 +167,7 @@ namespace Heater
             this.VoltageRamp.TabIndex = 3;
             this.VoltageRamp.Text = "V Ramp";
             this.VoltageRamp.Visible = false;
-            this.VoltageRamp.CheckStateChanged += new System.EventHandler(this.VoltageRamp_CheckStateChanged);
+            this.VoltageRamp.CheckedChanged += new System.EventHandler(this.VoltageRamp_CheckStateChanged);
             // 
             // mainMenu1
             // 
@@ -265,7 +265,7 @@ namespace Heater
             set_pt = new ushort[(int)Devices.NumDevices];
             rd_real = new ushort[(int)Devices.NumDevices];
             tolerance = new ushort[(int)Devices.NumDevices];
-            offset = new ushort[(int)Devices.NumDevices];
+            offset = new short[(int)Devices.NumDevices];
             status = new ushort[(int)Devices.NumDevices];
             ontime = new ushort[(int)Devices.NumDevices];
             offtime = new ushort[(int)Devices.NumDevices];
@@ -358,9 +358,9 @@ namespace Heater
                             set_pt[i] = (ushort)(0xff & HeaterIO.get_data(i, 'R', 1, 0, 0));
                             rd_real[i] = (ushort)(0xff & HeaterIO.get_data(i, 'R', 22, 0, 0));
                             tolerance[i] = (ushort)(0xff & HeaterIO.get_data(i, 'R', 20, 0, 0));
-                            offset[i] = (ushort)(0xff & HeaterIO.get_data(i, 'R', 21, 0, 0));
-                            // Offset is a signed byte. Subtracting 0x100 in 16 bits turns, for
-                            // example, 0xF0 into 0xFFF0, the ushort bit pattern of -16.
+                            offset[i] = (short)(0xff & HeaterIO.get_data(i, 'R', 21, 0, 0));
+                            // Offset is a signed byte. Subtracting 0x100 turns, for example, 0xF0
+                            // into -16.
                             if (offset[i] >= 0x80) offset[i] -= 0x100;
 
                             if (b) // verbose
@@ -799,9 +799,9 @@ namespace Heater
                         try
                         {
                             string s = string.Format("out volt={0}, in volt={1}", i.ToString("000"), volt.ToString("000"));
-                            // Steps 0..48 each add a row, giving rows 0..24. From 50 up, each
+                            // Steps 0..50 each add a row, giving rows 0..25. From 52 up, each
                             // reading is appended to an existing row.
-                            if (i < 50)
+                            if (i <= 50)
                             {
                                 listBox1.Items.Add(s);
                             }

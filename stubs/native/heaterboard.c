@@ -47,7 +47,8 @@ static void Save(void)
     if (f) { fwrite(&s_board, sizeof s_board, 1, f); fclose(f); }
 }
 
-/* A new board: zones at 60 degrees within 5, its sensors at mid scale, revision 1.2. */
+/* A new board: zones at 60 degrees within 5, its sensors at mid scale, its micro at about
+ * 35 degrees, revision 1.2. */
 static void NewBoard(void)
 {
     static const uint8_t zones[] = { 0, 1, 2, 4, 5, 6 };
@@ -58,7 +59,8 @@ static void NewBoard(void)
         s_board.item[zones[i]][22] = 25;
         s_board.status[zones[i]][2] = 0x80;
     }
-    for (int i = 0; i < 11; i++) s_board.item[i][2] = 2048;
+    for (int i = 0; i < 10; i++) s_board.item[i][2] = 2048;
+    s_board.item[10][2] = 500;
     s_board.status[0][0] = 0xFF;
     s_board.status[0][6] = 0x0102;
 }
