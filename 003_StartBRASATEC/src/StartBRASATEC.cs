@@ -270,7 +270,7 @@ Do you wish to install it?", "StartBRASATEC", MessageBoxButtons.YesNo, MessageBo
 
 
 
-            RegistryKey hk = Registry.LocalMachine.OpenSubKey (BRASATECSubKey, true);
+            RegistryKey hk = Registry.LocalMachine.CreateSubKey (BRASATECSubKey);
             if (hk != null){
                 if (hk.GetValue (DelayValueName) == null){
                     hk.SetValue(DelayValueName, 10);

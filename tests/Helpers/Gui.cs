@@ -16,7 +16,7 @@ namespace Tests
 
         public static object New(string program, string type, params object[] args)
         {
-            return Activator.CreateInstance(TypeOf(program, type), All, null, args, null);
+            return Activator.CreateInstance(TypeOf(program, type), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
         }
 
         public static object Call(object target, string method, params object[] args)
@@ -50,6 +50,65 @@ namespace Tests
             for (int i = 0; i < lines.Length; i++)
                 lines[i] = box.Items[i].ToString();
             return string.Join("\n", lines);
+        }
+
+        /// <summary>
+        /// Runs a test's screen work on a thread of its own, whose message queue goes with it, so
+        /// that a program's Application.Exit ends only that thread's loops. Mono may hand a new
+        /// thread the queue of an ended one, with its quit still pending: a dialog that closes
+        /// itself first takes any such quit.
+        /// </summary>
+        public static void OnThread(Action body)
+        {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo failure = null;
+            System.Threading.Thread t = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (Form flush = new Form())
+                    {
+                        flush.Shown += delegate { flush.Close(); };
+                        flush.ShowDialog();
+                    }
+                    body();
+                }
+                catch (Exception e)
+                {
+                    failure = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e);
+                }
+            });
+            t.Start();
+            t.Join();
+            if (failure != null)
+                failure.Throw();
+        }
+
+        /// <summary>
+        /// Answers each message box that 'open' raises with the next button of 'buttons', and
+        /// returns the texts of the boxes in the order they came.
+        /// </summary>
+        public static System.Collections.Generic.List<string> Answering(Action open, params string[] buttons)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "MessageBoxForm" || !f.Visible || seen.Count >= buttons.Length)
+                        continue;
+                    seen.Add(Get<string>(f, "msgbox_text"));
+                    foreach (Control c in f.Controls)
+                        if (c is Button && c.Text.Replace("&", "") == buttons[seen.Count - 1])
+                            ((Button)c).PerformClick();
+                    break;
+                }
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            return seen;
         }
 
         /// <summary>
