@@ -100,9 +100,9 @@ namespace RemoteDiag
         // Load configuration data
         public bool LoadConfig()
         {
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(LoggerSubKey);
+            RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(LoggerSubKey);
             // Make sure logger has correct registry entires
-            regKey = Registry.LocalMachine.CreateSubKey(LoggerSubKey);
+            regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(LoggerSubKey);
             if (regKey != null)
             {
                 m_specialKey = regKey.GetValue("SpecialKey", "") as string;
@@ -147,7 +147,7 @@ namespace RemoteDiag
         // Get logging file name and path
         public string GetFileNamePath()
         {
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(LoggerSubKey);
+            RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(LoggerSubKey);
             string path = @"\Hard Disk\System\BRASATECLog.txt";
             if (regKey != null)
             {
