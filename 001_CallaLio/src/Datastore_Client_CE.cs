@@ -289,7 +289,7 @@ namespace CallaLio
         public void SetValuesDataStore(EZPDatastore.ServerStatus data)
         {
             // define our mapping between EZP PaperState and local Eclipse model
-            switch (data.m_papertapeState)
+            switch ((uint)data.m_papertapeState)
             {
             // Server values are mapped case by case rather than cast, so the local enum numbering
             // need not match the server's. A new server state must be added here.

@@ -18,6 +18,14 @@ namespace CallaLio
             m_EZPstatus.GetSimulationMode();
         }
 
+        /// <summary>
+        /// Called each tick while the controller is in its diagnostic state. The screen holds no
+        /// device readings, so there is nothing to refresh.
+        /// </summary>
+        public void DiagStateUpdate()
+        {
+        }
+
         public void CloseOutForm()
         {
             // The form is closed and disposed here, so callers must not use this instance

@@ -1455,6 +1455,7 @@ namespace CallaLio
             JetHighVolBld = 1,
             JetLowVolSpt = 2,
             JetHighVolSpt = 3,
+            JetUnknownVol = -1,
         }
 
         public enum JobState_t : int
@@ -1486,6 +1487,7 @@ namespace CallaLio
             MDS_WaitingUserChipWeightEntry = 4,
             MDS_CalCompleteSuccess = 5,
             MDS_CalFailed = 6,
+            MDS_CalUnknown = -1,
         }
 
         public enum MDSstate_t : int

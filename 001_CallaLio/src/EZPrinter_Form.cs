@@ -100,7 +100,7 @@ namespace CallaLio
 		/// <summary>
 		/// Starts as Unknown_stUnknown, so the first update with a real state builds a state form.
 		/// </summary>
-		private PrinterStatus.PrinterState_t m_sysStateLast = PrinterStatus.PrinterState_t.Unknown_stUnknown;
+		private PrinterStatus.PrinterState_t m_sysStateLast = PrinterStatus.PrinterState_t.Unknown_st;
 		private bool m_connectionStatus = false;
 
 		private bool m_ScreenUpdate_timer_TickActive = false;
@@ -572,7 +572,7 @@ namespace CallaLio
 							// Error, depending on whether Start left the link connected.
 							mRemoteIO.Start();
 							isConnected = mRemoteIO.Connected;
-							m_printerStatus.SetSSIctrlCommState(isConnected ? PrinterStatus.CommState_t.Connected : PrinterStatus.CommState_t.Error);
+							m_printerStatus.SetSSIctrlCommState(isConnected ? PrinterStatus.CommState_t.Connected : PrinterStatus.CommState_t.ConnectFailed);
 						}
 
 						IPHostEntry ipHostInfo;

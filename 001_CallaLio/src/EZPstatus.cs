@@ -621,7 +621,7 @@ namespace CallaLio {
 
       MDSDevice.MDScalSequence_t nextStep = m_MDSDevice.GetMDScalSequenceStep();
 
-      if (nextStep < MDSDevice.MDScalSequence_t.Done) {
+      if (nextStep < MDSDevice.MDScalSequence_t.CalCompleteSuccess) {
         ++nextStep;
       }
 
@@ -2810,8 +2810,8 @@ namespace CallaLio {
         // A simulated confirmation applies only to an unrecognized plate. A rejection leaves the
         // plate unauthorized.
         if (m_plateDevice.GetPlateState() == PlateDevice.PlateState_t.PlateUnrecognized) {
-          m_plateDevice.SetPlateState_sim(confirmed ? PlateDevice.PlateState_t.PlateConfirmedCrossUsage
-                                          : PlateDevice.PlateState_t.PlateUnauthorized);
+          m_plateDevice.SetPlateState_sim(confirmed ? PlateDevice.PlateState_t.PlateInUse
+                                          : PlateDevice.PlateState_t.PlateRejected);
         }
       } else {
         m_RemoteIO.Send(new CmdCrossPlateUsageConfirmed(confirmed));

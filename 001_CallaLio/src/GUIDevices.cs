@@ -174,13 +174,13 @@ namespace CallaLio
 				case EZPDatastore.CameraState_t.CameraFault:{
 					// Precedence for a generic camera fault: image and focus together, then image
 					// only, then focus only, then offset calibration, then a plain fault.
-					if ((data.m_cameraImageState == (uint) EZPDatastore.CameraImageState_t.CameraImageFaulted) && (data.m_cameraFocusState == (uint) EZPDatastore.CameraFocusState_t.CameraFocusFaulted)) {
+					if ((data.m_cameraImageState == (uint) EZPDatastore.CameraImageState_t.CameraImageFault) && (data.m_cameraFocusState == (uint) EZPDatastore.CameraFocusState_t.CameraFocusFault)) {
 						m_cameraState = CameraDeviceState_t.CameraDeviceImageFocusFault;
 					} else {
-						if (data.m_cameraImageState == (uint) EZPDatastore.CameraImageState_t.CameraImageFaulted) {
+						if (data.m_cameraImageState == (uint) EZPDatastore.CameraImageState_t.CameraImageFault) {
 							m_cameraState = CameraDeviceState_t.CameraDeviceImageFault;
 						} else {
-							if (data.m_cameraFocusState == (uint) EZPDatastore.CameraFocusState_t.CameraFocusFaulted) {
+							if (data.m_cameraFocusState == (uint) EZPDatastore.CameraFocusState_t.CameraFocusFault) {
 								m_cameraState = CameraDeviceState_t.CameraDeviceFocusFault;
 							} else if (data.m_cameraOffsetCalState == (uint) EZPDatastore.CameraOffsetCalState_t.CameraOffsetCalFault) {
 								m_cameraState = CameraDeviceState_t.CameraDeviceOffsetCalFault;

@@ -373,7 +373,7 @@ namespace CallaLio
                                     warning = false;
                                     break;
 
-                                case ThermalDevices.ThermalStatus_t.ThermalNormal:
+                                case ThermalDevices.ThermalStatus_t.ThermalDeviceOK:
                                 default:
                                     iconStatus = ThermalStatusIcon30x48_UC.ThermalStatus_t.ThermalNormal;
                                     warning = false;

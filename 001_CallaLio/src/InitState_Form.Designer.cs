@@ -1,4 +1,3 @@
-using EZPStateSpace;
 
 namespace CallaLio
 {

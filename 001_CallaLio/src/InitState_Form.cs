@@ -1,4 +1,3 @@
-using EZPStateSpace;
 using System.Windows.Forms;
 using System;
 

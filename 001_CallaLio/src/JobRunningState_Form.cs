@@ -391,7 +391,7 @@ namespace CallaLio
                     JetDevices.JetTestResult_t jetTest = m_jetDevices.GetJetTest(JetKind_t.JetBldSpt);
                     Printheads_PrintheadStatusIcon48x48_UC.SetPrintheadStatus(jetState, jetTest);
                     Printheads_PrintheadStatusIcon48x48_UC.WarningActive = m_jetDevices.GetJetFaulted(JetKind_t.JetBldSpt);
-                    Printheads_PrintheadStatusIcon48x48_UC.MiniStatus = ((sysState == PrinterStatus.PrinterState_t.Standby_st) ? MiniStatus_UC.MiniStatus_t.Unavailable : MiniStatus_UC.MiniStatus_t.Automatic);
+                    Printheads_PrintheadStatusIcon48x48_UC.MiniStatus = ((sysState == PrinterStatus.PrinterState_t.Standby_st) ? MiniStatus_UC.MiniStatus_t.StatusNone : MiniStatus_UC.MiniStatus_t.Automatic);
                 }
 
                 // update the thermal status if it's visible, and thermals are dirty
@@ -436,7 +436,7 @@ namespace CallaLio
                 Support_TankStatus48x48_UC.SetTankLevel(supportTankMatl);
                 // Both tanks get the same mini status: unavailable in Standby, automatic
                 // otherwise.
-                Build_TankStatus48x48_UC.MiniStatus = Support_TankStatus48x48_UC.MiniStatus = ((sysState == PrinterStatus.PrinterState_t.Standby_st) ? MiniStatus_UC.MiniStatus_t.Unavailable : MiniStatus_UC.MiniStatus_t.Automatic);
+                Build_TankStatus48x48_UC.MiniStatus = Support_TankStatus48x48_UC.MiniStatus = ((sysState == PrinterStatus.PrinterState_t.Standby_st) ? MiniStatus_UC.MiniStatus_t.StatusNone : MiniStatus_UC.MiniStatus_t.Automatic);
 
                 // Relies on the level enum being ordered so that everything at or below LevelLow
                 // needs material. The flag is only ever set here, never cleared.
@@ -604,7 +604,7 @@ namespace CallaLio
                 else
                 {
                     ready_icon = (engMode)
-                                            ? ReadyStatus_48x48_UC.ReadyStatus_t.ReadyEngIcon
+                                            ? ReadyStatus_48x48_UC.ReadyStatus_t.PrintingEngIcon
                                             : ReadyStatus_48x48_UC.ReadyStatus_t.ReadyIcon;
                 }
             }

@@ -218,7 +218,7 @@ namespace CallaLio {
                         (m_tankDevices.GetMaterialLevel(MaterialKind_t.SupportMaterial) == TankDevices.MaterialLevel_t.LevelEmpty) ||
                         (plateState == PlateDevice.PlateState_t.PlateMissing) ||
                         (plateState == PlateDevice.PlateState_t.PlateRejected) || (plateState == PlateDevice.PlateState_t.PlateOutOfFoam) ||
-                        (plateState == PlateDevice.PlateState_t.PlateError) ||
+                        (plateState == PlateDevice.PlateState_t.PlateBarcodeFailure) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceEmpty) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceJammed) ||
                         (m_paperDevice.GetPaperState() == PaperDevice.PaperState_t.PaperDeviceFault) ||

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using LPLibrary;
-using EZPLibrary;
 
 namespace CallaLio
 {

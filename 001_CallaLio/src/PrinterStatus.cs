@@ -48,7 +48,8 @@ namespace CallaLio
       Connecting = 1,
       Connected = 2,
       DisconnectedIdle = 3,
-      ConnectFailed = 4
+      ConnectFailed = 4,
+      Emulation = 5
     }
 
     public enum NetworkState_t

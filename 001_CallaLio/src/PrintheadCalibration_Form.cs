@@ -597,7 +597,7 @@ namespace CallaLio
 
             // JetUnknown means no head was requested, so the stored user selection is used. Any
             // other value is stored as the new selection.
-            if (m_selectedJet == JetKind_t.JetUnknown)
+            if (m_selectedJet == JetKind_t.JetNone)
             {// see if user selected ANY printhead
                 m_selectedJet = m_jetDevices.GetUserSelectedJet();
             }
@@ -714,7 +714,7 @@ namespace CallaLio
 
         private void UpdateAllData()
         {
-            PrinterStatus.PrinterEngMode_t printerEngMode = m_EZPstatus.GetPrinterStatus().GetEngineeringMode();
+            bool printerEngMode = m_EZPstatus.GetPrinterStatus().GetEngineeringMode();
             bool coverClosed = m_EZPstatus.GetPrinterStatus().GetCoverClosed();
 
             SuspendLayout();

@@ -1575,7 +1575,7 @@ namespace CallaLio
 			// One step per click, with the sign giving the direction. Any selection other than
 			// JetBld maps to the support volume.
 			m_EZPstatus.CmdJetAdjustVoltageDifferential(
-				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.BuildHigh : JetVolume_t.SupportHigh), 1);
+				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.JetVolHighBld : JetVolume_t.JetVolHighSpt), 1);
 			m_lastButtonPressed_button = HighVolPlus_button;
 		}
 
@@ -1589,7 +1589,7 @@ namespace CallaLio
 			Done_iconClickable_UC.Focus();
 			HighVolMinus_button.Enabled = false;
 			m_EZPstatus.CmdJetAdjustVoltageDifferential(
-				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.BuildHigh : JetVolume_t.SupportHigh), -1);
+				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.JetVolHighBld : JetVolume_t.JetVolHighSpt), -1);
 			m_lastButtonPressed_button = HighVolMinus_button;
 		}
 
@@ -1603,7 +1603,7 @@ namespace CallaLio
 			Done_iconClickable_UC.Focus();
 			LowVolPlus_button.Enabled = false;
 			m_EZPstatus.CmdJetAdjustVoltageDifferential(
-				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.BuildLow : JetVolume_t.SupportLow), 1);
+				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.JetVolLowBld : JetVolume_t.JetVolLowSpt), 1);
 			m_lastButtonPressed_button = LowVolPlus_button;
 		}
 
@@ -1617,7 +1617,7 @@ namespace CallaLio
 			Done_iconClickable_UC.Focus();
 			LowVolMinus_button.Enabled = false;
 			m_EZPstatus.CmdJetAdjustVoltageDifferential(
-				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.BuildLow : JetVolume_t.SupportLow), -1);
+				(m_selectedJet == JetKind_t.JetBld ? JetVolume_t.JetVolLowBld : JetVolume_t.JetVolLowSpt), -1);
 			m_lastButtonPressed_button = LowVolMinus_button;
 		}
 

@@ -644,7 +644,7 @@ namespace CallaLio
                 || (m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceImageFault)
                 || (m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceImageFocusFault));
             // An idle camera counts as an advisory, not as a healthy state.
-            m_cameraAdvisory = ((m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceIdle)
+            m_cameraAdvisory = ((m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceUnknown)
                 || (m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceLensDusty)
                 || (m_cameraDevice.GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceOffsetCalFault));
             m_carriageProblem = m_carriageDevice.GetCarriageFaultActive();
@@ -744,7 +744,7 @@ namespace CallaLio
             {
                 // Derived from the advisory flag rather than read from the printer. The cover icon
                 // only exists while that flag is true.
-                m_coverStatusIcon.CoverStatus = (m_coverAdvisory) ? CoverStatusIcon48x48_UC.CoverStatus_t.CoverFailedToOpen : CoverStatusIcon48x48_UC.CoverStatus_t.CoverClosed;
+                m_coverStatusIcon.CoverStatus = (m_coverAdvisory) ? CoverStatusIcon48x48_UC.CoverStatus_t.CoverFailToOpenFault : CoverStatusIcon48x48_UC.CoverStatus_t.CoverIsClosed;
             }
             if (m_jetBldStatusIcon != null)
             {

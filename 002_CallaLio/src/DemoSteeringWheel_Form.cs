@@ -723,7 +723,7 @@ namespace CallaLio
             }
             //
             m_notYetStarted =
-                (systemState == PrinterStatus.PrinterState_t.Startup_st)
+                (systemState == PrinterStatus.PrinterState_t.Unknown_st)
                 || (systemState == PrinterStatus.PrinterState_t.Init_st);
 
             // Refresh printer status text
@@ -776,7 +776,7 @@ namespace CallaLio
             // on the enum order, the same range the Less handler checks.
             PaperRollLess_button.Enabled =
                 (paperState > PaperDevice.PaperState_t.PaperDeviceEmpty)
-                && (paperState < PaperDevice.PaperState_t.PaperRecalibrateGuide);
+                && (paperState < PaperDevice.PaperState_t.PaperInUse);
             // A jam can be cleared only while jammed, and only with the cover open or before
             // startup.
             InducePaperJamClear_button.Enabled =
@@ -1237,7 +1237,7 @@ namespace CallaLio
             // Re-checks the range the timer uses to enable this button, so a decrement never goes
             // below the empty state. Stepping the enum back by one moves one level toward empty.
             if (paperState > PaperDevice.PaperState_t.PaperDeviceEmpty
-                && paperState < PaperDevice.PaperState_t.PaperRecalibrateGuide)
+                && paperState < PaperDevice.PaperState_t.PaperInUse)
             {
                 // Outside the range nothing changes, but the label above has already been set.
                 paperState--;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WatsonDotNet;
 using CallaLio.Properties;
 using System.Drawing.Imaging;
 
@@ -151,7 +150,7 @@ namespace CallaLio
 			bool coverClosed = m_EZPstatus.GetPrinterStatus().GetCoverClosed();
 			bool jobCutbackAllowed = m_EZPstatus.GetSystemJobCutbackAllowed();
 			bool readyToCut = m_EZPstatus.GetCutterVacuumDevices().GetCutterReady();
-            PrinterStatus.JobState_t jobState = m_JobModel.GetJobState();
+            JobModel.JobModelState_t jobState = m_JobModel.GetJobState();
             string statusInfo;
             ReadyStatus_48x48_UC.ReadyStatus_t readyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.NoIcon;
             // Read on every tick. HandleUpDownKeyPress runs after this method in the same tick and

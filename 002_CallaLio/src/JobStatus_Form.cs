@@ -657,7 +657,7 @@ namespace CallaLio
 			TftpClient tftp = new TftpClient(this, new EndOfTransferDelegate(EndOfTransfer));
 			// A false return only means the request could not start. The result of the transfer is
 			// reported later through EndOfTransfer.
-			if (!tftp.ReceiveFile(m_EZPstatus.Address, filename, saveFilename))
+			if (!tftp.ReceiveFile(m_EZPstatus.GetRemoteIO().Address, filename, saveFilename))
 			{
 				Log.Error("JobStatus_Form.JobLog: tftp error");
 			}

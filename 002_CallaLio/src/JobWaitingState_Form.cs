@@ -615,7 +615,7 @@ namespace CallaLio
             // Update dynamic data for Job.
             if (m_jobModel.GetDirtyData(ref m_jobDirtyDataCount))
             {
-                JobModel.JobState_t state = m_jobModel.GetJobState();
+                JobModel.JobModelState_t state = m_jobModel.GetJobState();
 
                 Boolean extraCoolingRequired = m_jobModel.GetExtraCoolingRequired();
 
@@ -675,13 +675,13 @@ namespace CallaLio
                 // Any status other than Normal or OutOfRange turns on warning and blink. This
                 // includes values that fall to the default branch and are drawn with the normal
                 // icon.
-                thrmlErr = ((ThermalStatus != ThermalDevices.ThermalStatus_t.ThermalNormal) &&
+                thrmlErr = ((ThermalStatus != ThermalDevices.ThermalStatus_t.ThermalDeviceOK) &&
                             (ThermalStatus != ThermalDevices.ThermalStatus_t.ThermalOutOfRange));
 
                 switch (ThermalStatus)
                 {
                     default:
-                    case ThermalDevices.ThermalStatus_t.ThermalNormal:
+                    case ThermalDevices.ThermalStatus_t.ThermalDeviceOK:
                         dispThrmlStat = ThermalStatusIcon30x48_UC.ThermalStatus_t.ThermalNormal;
                         break;
                     case ThermalDevices.ThermalStatus_t.ThermalOutOfRange:
@@ -816,8 +816,8 @@ namespace CallaLio
                 UInt32 build_level;
                 UInt32 support_level;
 
-                support_level = m_tankDevices.GetMaterialLevel(MaterialKind_t.SupportMaterial);
-                build_level = m_tankDevices.GetMaterialLevel(MaterialKind_t.BuildMaterial);
+                support_level = (UInt32)m_tankDevices.GetMaterialLevel(MaterialKind_t.SupportMaterial);
+                build_level = (UInt32)m_tankDevices.GetMaterialLevel(MaterialKind_t.BuildMaterial);
 
                 statString = String.Format("(tanks: S-{0} B-{1})", m_tankDevices.SupportTank.ToString(),
                                            m_tankDevices.BuildTank.ToString());
@@ -929,7 +929,7 @@ namespace CallaLio
             // the jet it was opened with.
             if ((m_EZPstatus.m_printheadInfo_Form == null) || m_EZPstatus.m_printheadInfo_Form.IsDisposed)
             {
-                if ((whichJet == JetKind_t.JetBldSpt) || (whichJet == JetKind_t.JetUnknown))
+                if ((whichJet == JetKind_t.JetBldSpt) || (whichJet == JetKind_t.JetNone))
                 {
                     if (!m_jetDevices.BuildJet.GetJetReady())
                     {
@@ -940,7 +940,7 @@ namespace CallaLio
                         finalJet = JetKind_t.JetSpt;
                     }
 
-                    if ((whichJet == JetKind_t.JetBldSpt) || (whichJet == JetKind_t.JetUnknown))
+                    if ((whichJet == JetKind_t.JetBldSpt) || (whichJet == JetKind_t.JetNone))
                     {
                         finalJet = m_jetDevices.GetUserSelectedJet();
                     }

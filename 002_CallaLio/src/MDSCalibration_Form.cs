@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using CallaLio.Properties;    //resources
-using EZP_FileIcons;    // resources;
 
 namespace CallaLio
 {

@@ -561,7 +561,7 @@ namespace CallaLio
             Table_tableStatusIcon48x48_UC.SetTableStatus(tableState);
             // The problem mark shows when foam is low or out. Blinking also covers foam out,
             // together with up and down motion.
-            Table_tableStatusIcon48x48_UC.MiniStatus = (m_plateDevice.GetFoamIsOut() || m_plateDevice.GetFoamIsLow()) ? MiniStatus_UC.MiniStatus_t.Problem : MiniStatus_UC.MiniStatus_t.Nothing;
+            Table_tableStatusIcon48x48_UC.MiniStatus = (m_plateDevice.GetFoamIsOut() || m_plateDevice.GetFoamIsLow()) ? MiniStatus_UC.MiniStatus_t.StatusCaution : MiniStatus_UC.MiniStatus_t.StatusNone;
             Table_tableStatusIcon48x48_UC.BlinkActive = (tableState == TableDevice.TableState_t.TableMovingUp || tableState == TableDevice.TableState_t.TableMovingDown || m_plateDevice.GetFoamIsOut());
 
             // Update Stop Button
