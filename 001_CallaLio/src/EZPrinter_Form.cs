@@ -67,6 +67,8 @@ namespace CallaLio
         {
 			SuspendLayout();
 			ConnectionStatus_label.Text = "";
+			QuickStart_checkBox.Visible = true;
+			SimulationMode_checkBox.Visible = true;
 
 			m_printerStatus = m_EZPstatus.GetPrinterStatus();
             VersionNumber_label.Text = "Version "+m_EZPstatus.GetMachineSpecs().GetGUIVersionNumberStr();

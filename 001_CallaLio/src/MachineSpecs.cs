@@ -48,7 +48,7 @@ namespace CallaLio
         public MachineSpecs()
         {
             // default to EZPGUI  
-            EZPDatastore eZPDatastore = new EZPDatastore();
+            EZPDatastore eZPDatastore = new EZPDatastore(false);
   
             m_printerMfgDate = new System.DateTime(2010, 1, 1, 0, 0, 0, 0);
             // The GUI version comes from the local datastore, not from the printer, so it is known

@@ -92,6 +92,7 @@ namespace Tests
             psi.UseShellExecute = false;
             psi.WorkingDirectory = Dir;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardInput = true;
             foreach (KeyValuePair<string, string> e in Env)
                 psi.EnvironmentVariables[e.Key] = e.Value;
             Process p = Process.Start(psi);
