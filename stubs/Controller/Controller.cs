@@ -16,6 +16,7 @@ namespace Controller
     public class Controller
     {
         private const int TickMs = 250;
+        private static readonly string[] BarcodeNames = { "build", "support", "plate" };
         private static readonly string[] StateNames = { "null", "init", "diag", "idle", "standby", "waiting", "running", "paused" };
 
         private readonly object m_lock = new object();
@@ -32,12 +33,17 @@ namespace Controller
         private EZPDatastore.JobState_t m_jobState = EZPDatastore.JobState_t.JobNone;
         private string m_jobName = "";
         private int m_layersTotal, m_layersPrinted;
+        private DateTime m_jobStart = DateTime.Now;
         private readonly int[] m_setPoint = { 115, 100, 115, 100, 95, 35 };
         private readonly int[] m_offset = new int[6];
         private readonly int[] m_reading = { 25, 25, 25, 25, 25, 25 };
         private float m_tablePosition;
         private EZPDatastore.TableStatus_t m_table = EZPDatastore.TableStatus_t.tableAtHome;
         private const float TableBottom = 8.0f, TopOfFoam = 2.5f;
+        private EZPDatastore.PlateCondition_t m_plate = EZPDatastore.PlateCondition_t.PlateClean;
+        private int m_trimTicks;
+        private readonly bool[] m_nag = new bool[2];
+        private readonly Queue<byte[]> m_scanResults = new Queue<byte[]>();
 
         public static int Main(string[] args)
         {
@@ -61,6 +67,7 @@ namespace Controller
             Console.WriteLine("listening on {0}:{1}", address, port);
             new Thread(c.Accept) { IsBackground = true }.Start(listener);
             new Thread(c.Run) { IsBackground = true }.Start();
+            new Thread(c.Tftp) { IsBackground = true }.Start(address);
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
                 c.Operate(line.Trim().Split(' '));
@@ -92,6 +99,15 @@ namespace Controller
                     case "cover":
                         m_cover = words[1] == "open" ? EZPDatastore.CoverOpenState_t.COS_CoverOpenManually : EZPDatastore.CoverOpenState_t.COS_CoverIsClosed;
                         break;
+                    case "plate":
+                        m_plate = (EZPDatastore.PlateCondition_t)Enum.Parse(typeof(EZPDatastore.PlateCondition_t), words[1]);
+                        break;
+                    case "nag":
+                        m_nag[words[1] == "build" ? 0 : 1] = true;
+                        break;
+                    case "scanfail":
+                        ScanResult((EZPDatastore.BarcodeType)Array.IndexOf(BarcodeNames, words[1]), false, 0);
+                        break;
                     case "revision":
                         SetRevision(int.Parse(words[1]));
                         break;
@@ -101,6 +117,66 @@ namespace Controller
                 }
             }
             Console.WriteLine("done: " + string.Join(" ", words));
+        }
+
+        /// <summary>
+        /// The controller's TFTP server (port 69): it serves each job's statistics file,
+        /// ..\Jobs\yyyyMMddHHmm_NAME.JobStats.txt, written from the job's state when asked for.
+        /// </summary>
+        private void Tftp(object address)
+        {
+            UdpClient server;
+            try
+            {
+                server = new UdpClient(new IPEndPoint(IPAddress.Parse((string)address), 69));
+            }
+            catch (SocketException e)
+            {
+                Console.WriteLine("no TFTP: " + e.Message);
+                return;
+            }
+            while (true)
+            {
+                IPEndPoint client = new IPEndPoint(IPAddress.Any, 0);
+                byte[] request = server.Receive(ref client);
+                string[] fields = System.Text.Encoding.ASCII.GetString(request, 2, request.Length - 2).Split('\0');
+                Console.WriteLine("tftp read " + fields[0]);
+                byte[] file = null;
+                lock (m_lock)
+                {
+                    string job = m_jobName.LastIndexOf('.') >= 0 ? m_jobName.Remove(m_jobName.LastIndexOf('.')) : m_jobName;
+                    string name = "..\\Jobs\\" + m_jobStart.ToString("yyyyMMddHHmm") + "_" + job + ".JobStats.txt";
+                    if (request[1] == 1 && fields[0] == name)
+                        file = System.Text.Encoding.ASCII.GetBytes(string.Format("Job {0}\r\nStarted {1}\r\nLayers printed {2} of {3}\r\n",
+                            m_jobName, m_jobStart, m_layersPrinted, m_layersTotal));
+                }
+                using (UdpClient transfer = new UdpClient(new IPEndPoint(IPAddress.Parse((string)address), 0)))
+                {
+                    transfer.Client.ReceiveTimeout = 5000;
+                    if (file == null)
+                    {
+                        byte[] error = { 0, 5, 0, 1, (byte)'n', (byte)'o', 0 };
+                        transfer.Send(error, error.Length, client);
+                        continue;
+                    }
+                    try
+                    {
+                        // the options acknowledged (blksize 8192), then the file in one block
+                        byte[] oack = System.Text.Encoding.ASCII.GetBytes("\0\u0006blksize\08192\0");
+                        transfer.Send(oack, oack.Length, client);
+                        transfer.Receive(ref client);
+                        byte[] data = new byte[4 + file.Length];
+                        data[1] = 3;
+                        data[3] = 1;
+                        file.CopyTo(data, 4);
+                        transfer.Send(data, data.Length, client);
+                        transfer.Receive(ref client);
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                }
+            }
         }
 
         private void SetState(EZPDatastore.SystemState_t state)
@@ -136,6 +212,13 @@ namespace Controller
                         || !ReadFully(client, frame, 8, length - 8))
                         break;
                     int command = frame[32];
+                    if (command == (int)EZPDatastore.CommandId.ManualBarcode)
+                    {
+                        lock (m_lock)
+                            Barcode((EZPDatastore.BarcodeType)frame[33], (EZPDatastore.BarcodeStatusType)frame[34], BitConverter.ToUInt32(frame, 35));
+                        Console.WriteLine("command ManualBarcode {0} {1} {2}", frame[33], frame[34], BitConverter.ToUInt32(frame, 35));
+                        continue;
+                    }
                     int sub = length > 33 ? frame[33] : 0;
                     short data = length > 35 ? BitConverter.ToInt16(frame, 34) : (short)0;
                     lock (m_lock)
@@ -173,7 +256,10 @@ namespace Controller
             {
                 case EZPDatastore.CommandId.StartJob:
                     if (s == EZPDatastore.SystemState_t.Idle_st && m_jobState == EZPDatastore.JobState_t.JobReady)
+                    {
+                        m_jobStart = DateTime.Now;
                         SetState(EZPDatastore.SystemState_t.JobWaiting_st);
+                    }
                     break;
                 case EZPDatastore.CommandId.EnterStandby:
                     if (s == EZPDatastore.SystemState_t.Idle_st)
@@ -207,6 +293,20 @@ namespace Controller
                         SetState(EZPDatastore.SystemState_t.Idle_st);
                     }
                     break;
+                case EZPDatastore.CommandId.CrossPlateUsageConfirmed:
+                    if (m_plate == EZPDatastore.PlateCondition_t.PlateUnrecognized)
+                        m_plate = sub == 1 ? EZPDatastore.PlateCondition_t.PlateInUse : EZPDatastore.PlateCondition_t.PlateRejected;
+                    break;
+                case EZPDatastore.CommandId.TrimCut:
+                    if (s == EZPDatastore.SystemState_t.Idle_st)
+                        m_trimTicks = 8;
+                    break;
+                case EZPDatastore.CommandId.ModelCutbackRequest:
+                    if (s == EZPDatastore.SystemState_t.JobPaused_st && sub == 3)
+                        m_layersPrinted = Math.Max(0, m_layersPrinted - data);
+                    else if (s == EZPDatastore.SystemState_t.JobPaused_st && sub == 2)
+                        m_layersPrinted = Math.Max(0, Math.Min(m_layersPrinted, (int)data));
+                    break;
                 case EZPDatastore.CommandId.OpenCover:
                     if (s == EZPDatastore.SystemState_t.Idle_st || s == EZPDatastore.SystemState_t.JobPaused_st)
                         m_cover = EZPDatastore.CoverOpenState_t.COS_CoverOpenRequested;
@@ -230,6 +330,25 @@ namespace Controller
                     m_logCopy = EZPDatastore.OneTouchLogRetrieval_t.CopyAllInProgress;
                     break;
             }
+        }
+
+        /// <summary>A barcode typed in at the GUI: a number other than 0 is taken as read.</summary>
+        private void Barcode(EZPDatastore.BarcodeType type, EZPDatastore.BarcodeStatusType status, uint value)
+        {
+            if (status != EZPDatastore.BarcodeStatusType.BST_OK)
+                return;
+            if (value != 0 && type != EZPDatastore.BarcodeType.BT_Plate)
+                m_nag[(int)type] = false;
+            ScanResult(type, value != 0, value);
+        }
+
+        private void ScanResult(EZPDatastore.BarcodeType type, bool success, uint value)
+        {
+            TlvObject t = new TlvObject();
+            t.setByte((byte)EZPDatastore.tlvBarcodeScanResult_t.barcodeType_e, (byte)type);
+            t.setByte((byte)EZPDatastore.tlvBarcodeScanResult_t.success_e, (byte)(success ? 1 : 0));
+            t.setUInt32((byte)EZPDatastore.tlvBarcodeScanResult_t.numericBarcodeValue_e, value);
+            m_scanResults.Enqueue(Frame(EZPDatastore.SubType.CmdDataBarcodeScanResult, t));
         }
 
         private static bool Printing(EZPDatastore.SystemState_t s)
@@ -273,6 +392,8 @@ namespace Controller
                 m_jobState = EZPDatastore.JobState_t.JobFinished;
                 SetState(EZPDatastore.SystemState_t.Idle_st);
             }
+            if (m_trimTicks > 0)
+                m_trimTicks--;
             if (m_cover == EZPDatastore.CoverOpenState_t.COS_CoverOpenRequested)
                 m_cover = EZPDatastore.CoverOpenState_t.COS_CoverIsOpen;
             if (m_logCopy == EZPDatastore.OneTouchLogRetrieval_t.CopyAllInProgress && m_stateTicks % 4 == 0)
@@ -368,6 +489,15 @@ namespace Controller
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.numberOfLayersPrinted_e, m_layersPrinted);
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeElapsed_sec_e, m_layersPrinted * 60);
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeRemaining_sec_e, (m_layersTotal - m_layersPrinted) * 60);
+            TlvObject time = new TlvObject();
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.year_e, (short)m_jobStart.Year);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.month_e, (short)m_jobStart.Month);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.day_e, (short)m_jobStart.Day);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.hour_e, (short)m_jobStart.Hour);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.minute_e, (short)m_jobStart.Minute);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.second_e, (short)m_jobStart.Second);
+            t.append(new byte[] { (byte)EZPDatastore.tlvJobStatus_t.jobStartTime_e, (byte)(time.getBuffer().Length + 1), 9 });
+            t.append(time.getBuffer());
             frames.Add(Frame(EZPDatastore.SubType.CmdDataJobStatus, t));
 
             t = new TlvObject();
@@ -386,6 +516,24 @@ namespace Controller
             t.setFloat((byte)EZPDatastore.tlvTableStatus_t.TopOfFoamPosition_inch_e, TopOfFoam);
             t.setByte((byte)EZPDatastore.tlvTableStatus_t.TableStatus_e, (byte)m_table);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataTable, t));
+
+            t = new TlvObject();
+            t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateCondition_e, (byte)m_plate);
+            t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateAction_e, (byte)(m_trimTicks > 0 ? EZPDatastore.PlateActions_t.PlateActionTrimming : EZPDatastore.PlateActions_t.PlateActionNone));
+            t.setFloat((byte)EZPDatastore.tlvPlateStatus_t.foamHeightRemaining_inch_e, 1.0f);
+            frames.Add(Frame(EZPDatastore.SubType.CmdDataPlateStatus, t));
+
+            t = new TlvObject();
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildTankLevel_e, (byte)EZPDatastore.MaterialLevel_t.LevelOK);
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportTankLevel_e, (byte)EZPDatastore.MaterialLevel_t.LevelOK);
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildTankPercent_e, 60);
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportTankPercent_e, 60);
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildNagForMaterialBarcode_e, (byte)(m_nag[0] ? 1 : 0));
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportNagForMaterialBarcode_e, (byte)(m_nag[1] ? 1 : 0));
+            t.setByte((byte)EZPDatastore.tlvTankDevices_t.materialBarcodesSupported_e, 1);
+            frames.Add(Frame(EZPDatastore.SubType.CmdDataTankDevices, t));
+            while (m_scanResults.Count > 0)
+                frames.Add(m_scanResults.Dequeue());
 
             for (int i = 0; i < 6; i++)
             {
