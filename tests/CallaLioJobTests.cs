@@ -19,18 +19,11 @@ namespace Tests
             m_printer.Dispose();
         }
 
-        /// <summary>Starts the controller and the GUI and waits for the Idle screen.</summary>
         private Form Idle(string job = null)
         {
-            Printer p = m_printer;
-            p.StartController("--init-seconds 1");
-            if (job != null)
-                p.Operate("job " + job);
-            p.Show();
-            p.PressStart();
-            Assert.True(p.Until(() => Printer.Screen() == "IdleState_Form"));
-            m_status = p.Field<EZPstatus>("m_EZPstatus");
-            return Printer.Showing("IdleState_Form");
+            Form idle = m_printer.StartIdle(job);
+            m_status = m_printer.Status;
+            return idle;
         }
 
         private PrinterStatus.PrinterState_t State

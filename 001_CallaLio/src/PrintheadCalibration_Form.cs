@@ -884,7 +884,7 @@ namespace CallaLio
         private void BuildJetMultiTest_iconClickable_UC_Click(object sender, System.EventArgs e)
         {
             BuildJetMultiTest_iconClickable_UC.Enabled = false;
-            m_EZPstatus.CmdJetTestBuild();
+            m_EZPstatus.CmdJetMultiTestBuild();
             JetActionStop_iconClickable_UC.Enabled = true;
         }
 

@@ -44,6 +44,29 @@ namespace Controller
         private int m_trimTicks;
         private readonly bool[] m_nag = new bool[2];
         private readonly Queue<byte[]> m_scanResults = new Queue<byte[]>();
+        private readonly Jet[] m_jets = { new Jet("B1001"), new Jet("S1001") };
+
+        /// <summary>A printhead: what it is doing, its voltages (low/high volume, hold/fire), offsets and checks.</summary>
+        private class Jet
+        {
+            public EZPDatastore.JetState_t State = EZPDatastore.JetState_t.JetOK;
+            public EZPDatastore.JetRecover_t Recover = EZPDatastore.JetRecover_t.JetRecoverIdle;
+            public EZPDatastore.JetCalState_t CalState = EZPDatastore.JetCalState_t.CalPassed;
+            public int Ticks, Checks, Passes, Hours = 120;
+            public string Serial;
+            public static readonly int[] Factory = { 20, 60, 22, 70 };
+            public const int MinFire = 10, MaxFire = 100;
+            public int[] Volts = (int[])Factory.Clone(), LastCal = (int[])Factory.Clone();
+            public float OffsetX, OffsetY;
+            public bool Replaced;
+            public Jet(string serial) { Serial = serial; }
+
+            public void Start(EZPDatastore.JetState_t state)
+            {
+                State = state;
+                Ticks = 8;
+            }
+        }
 
         public static int Main(string[] args)
         {
@@ -107,6 +130,11 @@ namespace Controller
                         break;
                     case "scanfail":
                         ScanResult((EZPDatastore.BarcodeType)Array.IndexOf(BarcodeNames, words[1]), false, 0);
+                        break;
+                    case "volts":
+                        Jet jet = m_jets[words[1] == "build" ? 0 : 1];
+                        jet.Volts[1] = int.Parse(words[2]);
+                        jet.Volts[3] = int.Parse(words[3]);
                         break;
                     case "revision":
                         SetRevision(int.Parse(words[1]));
@@ -259,6 +287,8 @@ namespace Controller
                     {
                         m_jobStart = DateTime.Now;
                         SetState(EZPDatastore.SystemState_t.JobWaiting_st);
+                        foreach (Jet jet in m_jets)
+                            jet.Start(EZPDatastore.JetState_t.JetTest);
                     }
                     break;
                 case EZPDatastore.CommandId.EnterStandby:
@@ -314,6 +344,9 @@ namespace Controller
                 case EZPDatastore.CommandId.TableMove:
                     MoveTable((EZPDatastore.CommandIdSubType)sub, data);
                     break;
+                case EZPDatastore.CommandId.PrintheadRequest:
+                    Printhead(sub, data);
+                    break;
                 case EZPDatastore.CommandId.ThermalSetPoint:
                     if (sub >= 1 && sub <= 6)
                         m_setPoint[sub - 1] = data;
@@ -329,6 +362,75 @@ namespace Controller
                 case EZPDatastore.CommandId.OneTouchLogRetrieval:
                     m_logCopy = EZPDatastore.OneTouchLogRetrieval_t.CopyAllInProgress;
                     break;
+            }
+        }
+
+        /// <summary>A printhead request (CommandIdSubType 100..150): the jet's state, voltages and offsets change.</summary>
+        private void Printhead(int sub, short data)
+        {
+            if (sub == (int)EZPDatastore.CommandIdSubType.JetStop)
+            {
+                foreach (Jet j in m_jets)
+                    j.Ticks = Math.Min(j.Ticks, 1);
+                return;
+            }
+            EZPDatastore.JetState_t[] maintenance = { EZPDatastore.JetState_t.JetPurge, EZPDatastore.JetState_t.JetFire,
+                EZPDatastore.JetState_t.JetFirePurge, EZPDatastore.JetState_t.JetWipe, EZPDatastore.JetState_t.JetTest, EZPDatastore.JetState_t.JetMultiTest };
+            if (sub >= 100 && sub < 112)
+                m_jets[(sub - 100) / 6].Start(maintenance[(sub - 100) % 6]);
+            else if (sub >= 112 && sub < 120)
+            {
+                Jet jet = m_jets[(sub - 112) / 4];
+                switch ((sub - 112) % 4)
+                {
+                    case 0: jet.Start(EZPDatastore.JetState_t.JetQuickRecovery); jet.Recover = EZPDatastore.JetRecover_t.JetRecoverQuick; break;
+                    case 1: jet.Start(EZPDatastore.JetState_t.JetFullRecovery); jet.Recover = EZPDatastore.JetRecover_t.JetRecoverFull; break;
+                    case 2: jet.Replaced = jet.State == EZPDatastore.JetState_t.JetUserReplace; if (!jet.Replaced) jet.Start(EZPDatastore.JetState_t.JetTest); break;
+                    case 3: jet.State = EZPDatastore.JetState_t.JetUserReplace; jet.Ticks = 0; jet.Replaced = false; break;
+                }
+            }
+            else if (sub >= 120 && sub < 128)
+            {
+                Jet jet = m_jets[(sub - 120) / 4];
+                jet.Start(EZPDatastore.JetState_t.JetCalibration);
+                jet.CalState = EZPDatastore.JetCalState_t.CalInProgress;
+            }
+            else if (sub >= 128 && sub < 134)
+                m_jets[(sub - 128) / 3].Start(EZPDatastore.JetState_t.JetTest);
+            else if (sub >= 134 && sub < 138)
+            {
+                // 134 high volume build, 135 high volume support, 136 low build, 137 low support: fire
+                // voltage, which the printhead takes only within its range
+                int fire = sub < 136 ? 3 : 1;
+                int volts = m_jets[(sub - 134) % 2].Volts[fire] + data;
+                if (volts < Jet.MinFire || volts > Jet.MaxFire)
+                    Console.WriteLine("refused: fire voltage {0}", volts);
+                else
+                    m_jets[(sub - 134) % 2].Volts[fire] = volts;
+            }
+            else if (sub >= 138 && sub < 142)
+                m_jets[(sub - 138) % 2].Volts = (int[])(sub < 140 ? m_jets[(sub - 138) % 2].LastCal : Jet.Factory).Clone();
+            else if (sub >= 142 && sub < 146)
+            {
+                Jet jet = m_jets[(sub - 142) / 2];
+                if ((sub - 142) % 2 == 0)
+                    jet.OffsetX += data;
+                else
+                    jet.OffsetY += data;
+            }
+            else if (sub == 147 || sub == 148)
+                m_jets[sub - 147].Start(EZPDatastore.JetState_t.JetQuickRecovery);
+            else if (sub == 149 || sub == 150)
+            {
+                // the replacement ends: a new printhead once it was set up, else the old one stays
+                Jet jet = m_jets[sub - 149];
+                if (jet.Replaced)
+                {
+                    jet.Serial = jet.Serial.Substring(0, 1) + (int.Parse(jet.Serial.Substring(1)) + 1);
+                    jet.Hours = 0;
+                }
+                jet.Replaced = false;
+                jet.Start(EZPDatastore.JetState_t.JetTest);
             }
         }
 
@@ -382,7 +484,7 @@ namespace Controller
             m_stateTicks++;
             if (m_state == EZPDatastore.SystemState_t.Init_st && m_stateTicks >= m_initTicks)
                 SetState(EZPDatastore.SystemState_t.Idle_st);
-            else if (m_state == EZPDatastore.SystemState_t.JobWaiting_st && m_stateTicks >= 8)
+            else if (m_state == EZPDatastore.SystemState_t.JobWaiting_st && m_stateTicks >= 8 && m_jets[0].Ticks == 0 && m_jets[1].Ticks == 0)
             {
                 m_jobState = EZPDatastore.JobState_t.JobRunning;
                 SetState(EZPDatastore.SystemState_t.JobRunning_st);
@@ -394,6 +496,24 @@ namespace Controller
             }
             if (m_trimTicks > 0)
                 m_trimTicks--;
+            foreach (Jet jet in m_jets)
+            {
+                if (jet.Ticks > 0 && --jet.Ticks == 0)
+                {
+                    if (jet.State == EZPDatastore.JetState_t.JetMultiTest)
+                    {
+                        jet.Checks += 10;
+                        jet.Passes += 10;
+                    }
+                    if (jet.State == EZPDatastore.JetState_t.JetCalibration)
+                    {
+                        jet.CalState = EZPDatastore.JetCalState_t.CalPassed;
+                        jet.LastCal = (int[])jet.Volts.Clone();
+                    }
+                    jet.State = EZPDatastore.JetState_t.JetOK;
+                    jet.Recover = EZPDatastore.JetRecover_t.JetRecoverIdle;
+                }
+            }
             if (m_cover == EZPDatastore.CoverOpenState_t.COS_CoverOpenRequested)
                 m_cover = EZPDatastore.CoverOpenState_t.COS_CoverIsOpen;
             if (m_logCopy == EZPDatastore.OneTouchLogRetrieval_t.CopyAllInProgress && m_stateTicks % 4 == 0)
@@ -469,8 +589,11 @@ namespace Controller
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.TerminateJobEnable_e, (byte)(Printing(s) ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.FinishJobEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.CoverOpenEnable_e, (byte)(idle || s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
-            t.setByte((byte)EZPDatastore.tlvCommandEnables_t.MoveTableEnable_e, (byte)(idle ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.CutbackEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
+            // the maintenance commands (printheads, tanks, table, camera, paper, tests, ...) while idle
+            foreach (EZPDatastore.tlvCommandEnables_t e in Enum.GetValues(typeof(EZPDatastore.tlvCommandEnables_t)))
+                if (t.findTlv((byte)e, 0) < 0)
+                    t.setByte((byte)e, (byte)(idle ? 1 : 0));
             frames.Add(Frame(EZPDatastore.SubType.CmdDataCommandEnables, t));
 
             t = new TlvObject();
@@ -534,6 +657,59 @@ namespace Controller
             frames.Add(Frame(EZPDatastore.SubType.CmdDataTankDevices, t));
             while (m_scanResults.Count > 0)
                 frames.Add(m_scanResults.Dequeue());
+
+            for (int i = 0; i < 2; i++)
+            {
+                Jet jet = m_jets[i];
+                t = new TlvObject();
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.whichJet_e, (byte)i);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetState_e, (byte)jet.State);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetTest_e, (byte)EZPDatastore.JetTest_t.JetTestOK);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetRecover_e, (byte)jet.Recover);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetCondition_e, (byte)EZPDatastore.JetCondition_t.JetConditionOK);
+                frames.Add(Frame(EZPDatastore.SubType.CmdDataJetStatus, t));
+
+                t = new TlvObject();
+                t.setByte((byte)EZPDatastore.tlvJetMemory_t.jetMemoryJet_e, (byte)i);
+                t.setString((byte)EZPDatastore.tlvJetMemory_t.serialNumber_e, jet.Serial);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.numberOfHours_e, jet.Hours);
+                t.setByte((byte)EZPDatastore.tlvJetMemory_t.compatibleJet_e, 1);
+                t.setByte((byte)EZPDatastore.tlvJetMemory_t.checksumValid_e, 1);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.factoryNormalHoldVoltage_e, Jet.Factory[0]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.factoryNormalFireVoltage_e, Jet.Factory[1]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.factoryResonanceHoldVoltage_e, Jet.Factory[2]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.factoryResonanceFireVoltage_e, Jet.Factory[3]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.lastNormalHoldVoltage_e, jet.LastCal[0]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.lastNormalFireVoltage_e, jet.LastCal[1]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.lastResonanceHoldVoltage_e, jet.LastCal[2]);
+                t.setInt32((byte)EZPDatastore.tlvJetMemory_t.lastResonanceFireVoltage_e, jet.LastCal[3]);
+                frames.Add(Frame(EZPDatastore.SubType.CmdDataJetMemory, t));
+
+                t = new TlvObject();
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.JetCalJet_e, i);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.LowVolumeHoldVoltage_e, jet.Volts[0]);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.LowVolumeFireVoltage_e, jet.Volts[1]);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.HighVolumeHoldVoltage_e, jet.Volts[2]);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.HighVolumeFireVoltage_e, jet.Volts[3]);
+                t.setFloat((byte)EZPDatastore.tlvJetCal_t.CurrentOffsetX_e, jet.OffsetX);
+                t.setFloat((byte)EZPDatastore.tlvJetCal_t.CurrentOffsetY_e, jet.OffsetY);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.HighVolCalState_e, (int)jet.CalState);
+                t.setInt32((byte)EZPDatastore.tlvJetCal_t.LowVolCalState_e, (int)jet.CalState);
+                frames.Add(Frame(EZPDatastore.SubType.CmdDataJetCal, t));
+
+                t = new TlvObject();
+                t.setInt32((byte)EZPDatastore.tlvJetUsage_t.JetUsageJet_e, i);
+                t.setInt32((byte)EZPDatastore.tlvJetUsage_t.ProgrammedHoldVoltage_e, jet.Volts[0]);
+                t.setInt32((byte)EZPDatastore.tlvJetUsage_t.ProgrammedFireVoltage_e, jet.Volts[1]);
+                frames.Add(Frame(EZPDatastore.SubType.CmdDataJetUsage, t));
+
+                t = new TlvObject();
+                t.setInt32((byte)EZPDatastore.tlvMultiJetCheck_t.MultiJetCheckJet_e, i);
+                t.setInt32((byte)EZPDatastore.tlvMultiJetCheck_t.JetCheckCount_e, jet.Checks);
+                t.setInt32((byte)EZPDatastore.tlvMultiJetCheck_t.JetCheckPasses_e, jet.Passes);
+                t.setByte((byte)EZPDatastore.tlvMultiJetCheck_t.MultiJetCheckActive_e, (byte)(jet.State == EZPDatastore.JetState_t.JetMultiTest ? 1 : 0));
+                frames.Add(Frame(EZPDatastore.SubType.CmdDataMultiJetCheck, t));
+            }
 
             for (int i = 0; i < 6; i++)
             {

@@ -62,6 +62,23 @@ namespace Tests
             Gui.Get<Button>(Form, "StartTheExperience_button").PerformClick();
         }
 
+        public EZPstatus Status
+        {
+            get { return Gui.Get<EZPstatus>(Form, "m_EZPstatus"); }
+        }
+
+        /// <summary>Starts the controller (with a job, if one is named) and the GUI; returns the Idle screen.</summary>
+        public Form StartIdle(string job = null)
+        {
+            StartController("--init-seconds 1");
+            if (job != null)
+                Operate("job " + job);
+            Show();
+            PressStart();
+            Xunit.Assert.True(Until(() => Screen() == "IdleState_Form"));
+            return Showing("IdleState_Form");
+        }
+
         /// <summary>Lets the screen run (its timers, its updates) until the condition holds.</summary>
         public bool Until(Func<bool> condition, int milliseconds = 20000)
         {
