@@ -12,23 +12,20 @@ namespace Tests
     public class CallaLioJobTests : IDisposable
     {
         private readonly Printer m_printer = new Printer();
-        private EZPstatus m_status;
 
         public void Dispose()
         {
             m_printer.Dispose();
         }
 
-        private Form Idle(string job = null)
+        private EZPstatus Status
         {
-            Form idle = m_printer.StartIdle(job);
-            m_status = m_printer.Status;
-            return idle;
+            get { return m_printer.Status; }
         }
 
         private PrinterStatus.PrinterState_t State
         {
-            get { return m_status.GetPrinterStatus().GetSystemState(); }
+            get { return Status.GetPrinterStatus().GetSystemState(); }
         }
 
         private bool Until(Func<bool> condition)
@@ -46,7 +43,7 @@ namespace Tests
         /// <summary>Starts the job from the Idle screen and waits for the running screen.</summary>
         private Form Running()
         {
-            Gui.Raise(Idle("Demo 1000"), "StartJob_iconClickable_UC_Click");
+            Gui.Raise(m_printer.StartIdle("Demo 1000"), "StartJob_iconClickable_UC_Click");
             Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobRunning_st));
             return Printer.Showing("JobRunningState_Form");
         }
@@ -57,16 +54,16 @@ namespace Tests
             Printer p = m_printer;
             p.Run(() =>
             {
-                Form idle = Idle("Demo 10");
+                Form idle = m_printer.StartIdle("Demo 10");
                 Gui.Raise(idle, "GUI_networkStatusIcon60x24_UC_Click");
-                Assert.True(Until(() => m_status.GetPrinterStatus().GetGUILockoutState() == PrinterStatus.GUILockoutState_t.GUILockoutActiveRemoteGUIs));
+                Assert.True(Until(() => Status.GetPrinterStatus().GetGUILockoutState() == PrinterStatus.GUILockoutState_t.GUILockoutActiveRemoteGUIs));
 
                 Gui.Raise(idle, "PlateTrim_iconClickable_UC_Click");
                 Confirm(true);
-                Assert.True(Until(() => m_status.GetPlateDevice().GetPlateState() == PlateDevice.PlateState_t.PlateTrimming));
+                Assert.True(Until(() => Status.GetPlateDevice().GetPlateState() == PlateDevice.PlateState_t.PlateTrimming));
 
                 Gui.Raise(idle, "OneTouchLogRetrieval_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetPrinterStatus().GetOneTouchLogRetrievalState() == PrinterStatus.OneTouchLogRetrieval_t.CopyAllSuccess));
+                Assert.True(Until(() => Status.GetPrinterStatus().GetOneTouchLogRetrievalState() == PrinterStatus.OneTouchLogRetrieval_t.CopyAllSuccess));
                 Assert.True(p.Field<UserNotice_Form>("m_oneTouchLogRetrieval_Form").Visible);
 
                 Gui.Raise(idle, "EnterStandby_iconClickable_UC_Click");
@@ -75,10 +72,10 @@ namespace Tests
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.Idle_st));
 
                 Gui.Raise(idle, "ClearJob_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobNone));
+                Assert.True(Until(() => Status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobNone));
 
                 Gui.Raise(idle, "OpenCover_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetPrinterStatus().GetCoverOpen()));
+                Assert.True(Until(() => Status.GetPrinterStatus().GetCoverOpen()));
 
                 Gui.Raise(idle, "Quit_button_Click");
                 Assert.True(Until(() => p.Form.IsDisposed));
@@ -92,7 +89,7 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Gui.Raise(Idle("Demo 1000"), "StartJob_iconClickable_UC_Click");
+                Gui.Raise(m_printer.StartIdle("Demo 1000"), "StartJob_iconClickable_UC_Click");
                 Assert.True(Until(() => Printer.Screen() == "JobWaitingState_Form"));
                 Gui.Raise(Printer.Showing("JobWaitingState_Form"), "PauseJob_iconClickable_UC_Click");
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobPaused_st));
@@ -122,9 +119,9 @@ namespace Tests
                 Assert.NotNull(Printer.Showing("JobCutback_Form"));
                 Printer.Showing("JobCutback_Form").Close();
                 Gui.Raise(running, "OpenCover_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetPrinterStatus().GetCoverOpen()));
+                Assert.True(Until(() => Status.GetPrinterStatus().GetCoverOpen()));
                 m_printer.Operate("cover closed");
-                Assert.True(Until(() => !m_status.GetPrinterStatus().GetCoverOpen()));
+                Assert.True(Until(() => !Status.GetPrinterStatus().GetCoverOpen()));
 
                 Gui.Raise(running, "TerminateJob_iconClickable_UC_Click");
                 Confirm(true);
@@ -145,7 +142,7 @@ namespace Tests
                 Assert.True(Until(() => Gui.Get<Control>(running, "FinishJob_iconClickable_UC").Enabled));
                 Gui.Raise(running, "FinishJob_iconClickable_UC_Click");
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.Idle_st));
-                Assert.Equal(JobModel.JobModelState_t.JobComplete, m_status.GetJobModel().GetJobState());
+                Assert.Equal(JobModel.JobModelState_t.JobComplete, Status.GetJobModel().GetJobState());
             });
         }
 
@@ -155,10 +152,10 @@ namespace Tests
             m_printer.Run(() =>
             {
                 Form running = Running();
-                Assert.True(Until(() => m_status.GetJobModel().GetJobNumberOfLayersPrinted() >= 3));
+                Assert.True(Until(() => Status.GetJobModel().GetJobNumberOfLayersPrinted() >= 3));
                 Gui.Raise(running, "JobPause_iconClickable_UC_Click");
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobPaused_st));
-                uint printed = m_status.GetJobModel().GetJobNumberOfLayersPrinted();
+                uint printed = Status.GetJobModel().GetJobNumberOfLayersPrinted();
                 Gui.Raise(running, "Cutback_iconClickable_UC_Click");
                 Form cutback = Printer.Showing("JobCutback_Form");
 
@@ -177,7 +174,7 @@ namespace Tests
                 Assert.True(cut > 0);
                 Assert.True(Until(() => Gui.Get<Control>(cutback, "PerformCut_iconClickable_UC").Enabled));
                 Gui.Raise(cutback, "PerformCut_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetJobModel().GetJobNumberOfLayersPrinted() == printed - (uint)cut));
+                Assert.True(Until(() => Status.GetJobModel().GetJobNumberOfLayersPrinted() == printed - (uint)cut));
                 Gui.Raise(cutback, "AbortJobCutback_iconClickable_UC_Click");
             });
             Assert.Contains("command ModelCutbackRequest 3", m_printer.Said);
@@ -188,15 +185,15 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Form idle = Idle("Demo 10");
-                Assert.True(Until(() => m_status.GetJobModel().GetJobName() == "Demo"));
+                Form idle = m_printer.StartIdle("Demo 10");
+                Assert.True(Until(() => Status.GetJobModel().GetJobName() == "Demo"));
                 Gui.Raise(idle, "JobModel_jobStatusIcon48x48_UC_Click");
                 Form info = Printer.Showing("JobInfo_Form");
                 Assert.NotNull(info);
                 Gui.Raise(info, "OpenCover_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetPrinterStatus().GetCoverOpen()));
+                Assert.True(Until(() => Status.GetPrinterStatus().GetCoverOpen()));
                 Gui.Raise(info, "ClearJob_iconClickable_UC_Click");
-                Assert.True(Until(() => m_status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobNone));
+                Assert.True(Until(() => Status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobNone));
             });
         }
 
@@ -205,7 +202,7 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Gui.Raise(Idle(), "Idle_ReadyStatus_48x48_UC_Click");
+                Gui.Raise(m_printer.StartIdle(), "Idle_ReadyStatus_48x48_UC_Click");
                 Form grid = Printer.Showing("ReadyStatus_Form");
                 Assert.NotNull(grid);
                 foreach (System.Reflection.MethodInfo click in grid.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
@@ -226,11 +223,11 @@ namespace Tests
             m_printer.Run(() =>
             {
                 Form running = Running();
-                Assert.True(Until(() => m_status.GetJobModel().GetJobStartTime().Year > 2000));
+                Assert.True(Until(() => Status.GetJobModel().GetJobStartTime().Year > 2000));
                 Gui.Raise(running, "JobStatus_iconClickable_UC_Click");
                 Form status = Printer.Showing("JobStatus_Form");
                 Assert.NotNull(status);
-                DateTime start = m_status.GetJobModel().GetJobStartTime();
+                DateTime start = Status.GetJobModel().GetJobStartTime();
                 string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), start.ToString("yyyyMMddHHmm") + "_Demo.JobStats.txt");
                 System.IO.File.Delete(saved);
                 Gui.Raise(status, "JobLog_iconClickable_UC_Click");
@@ -245,7 +242,7 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Idle();
+                m_printer.StartIdle();
                 m_printer.Operate("nag build");
                 Assert.True(Until(() => Printer.Showing("BarcodeNeeded_Form") != null));
                 Gui.Raise(Printer.Showing("BarcodeNeeded_Form"), "BarcodeNeededBuild_iconClickable_UC_Click");
@@ -260,7 +257,7 @@ namespace Tests
                     Gui.Raise(entry, digit + "_Click");
                 Assert.True(Gui.Get<Control>(entry, "ApplyValue_iconClickable_UC").Visible);
                 Gui.Raise(entry, "Apply_iconClickable_UC_Click");
-                Assert.True(Until(() => !Gui.Get<bool>(Gui.Get<object>(m_status.GetTankDevices().BuildTank, "m_materialAdded"), "NagForMaterialBarcode")));
+                Assert.True(Until(() => !Gui.Get<bool>(Gui.Get<object>(Status.GetTankDevices().BuildTank, "m_materialAdded"), "NagForMaterialBarcode")));
             });
             Assert.Contains("command ManualBarcode 0 0 427", m_printer.Said);
         }

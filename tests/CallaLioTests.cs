@@ -55,7 +55,7 @@ namespace Tests
                     new[] { "paused", "JobRunningState_Form" }, new[] { "diag", "DiagnosticState_Form" },
                     new[] { "standby", "IdleState_Form" },
                 };
-                PrinterStatus status = p.Field<EZPstatus>("m_EZPstatus").GetPrinterStatus();
+                PrinterStatus status = p.Status.GetPrinterStatus();
                 foreach (string[] step in steps)
                 {
                     p.Operate("state " + step[0]);
@@ -114,12 +114,9 @@ namespace Tests
         public void SameRevisionShowsNoMismatchNotice()
         {
             Printer p = m_printer;
-            p.StartController("--init-seconds 1");
             p.Run(() =>
             {
-                p.Show();
-                p.PressStart();
-                Assert.True(p.Until(() => Printer.Screen() == "IdleState_Form"));
+                p.StartIdle();
                 p.Until(() => false, 1500);
                 Assert.Null(p.Field<UserNotice_Form>("m_SWMismatchForm"));
             });
