@@ -34,15 +34,28 @@ namespace Controller
         private string m_jobName = "";
         private int m_layersTotal, m_layersPrinted;
         private DateTime m_jobStart = DateTime.Now;
-        private readonly int[] m_setPoint = { 115, 100, 115, 100, 95, 35 };
+        private static readonly int[] SetPointDefault = { 115, 100, 115, 100, 95, 35 };
+        private readonly int[] m_setPoint = (int[])SetPointDefault.Clone();
         private readonly int[] m_offset = new int[6];
         private readonly int[] m_reading = { 25, 25, 25, 25, 25, 25 };
+        private const int RangeLL = 20, RangeUL = 150;
         private float m_tablePosition;
         private EZPDatastore.TableStatus_t m_table = EZPDatastore.TableStatus_t.tableAtHome;
         private const float TableBottom = 8.0f, TopOfFoam = 2.5f;
         private EZPDatastore.PlateCondition_t m_plate = EZPDatastore.PlateCondition_t.PlateClean;
         private int m_trimTicks;
         private readonly bool[] m_nag = new bool[2];
+        // the tanks (build, support): depth in percent, a level-sensor fault, the material last added
+        private const int TankFull_mils = 1200;
+        private readonly int[] m_tankPercent = { 60, 60 };
+        private readonly bool[] m_tankFault = new bool[2];
+        private readonly string[] m_materialCode = { "", "" };
+        private readonly EZPDatastore.MaterialBrand_t[] m_materialBrand = { EZPDatastore.MaterialBrand_t.Material3ZModel, EZPDatastore.MaterialBrand_t.Material3ZSupport };
+        private readonly DateTime[] m_materialAdded = { DateTime.Now, DateTime.Now };
+        private int m_barcodesRead = 100000;
+        // a zone whose heater no longer follows its set point holds its reading; a zone can lose its sensor link
+        private readonly bool[] m_zoneHeld = new bool[6];
+        private readonly bool[] m_zoneCommFault = new bool[6];
         private readonly Queue<byte[]> m_scanResults = new Queue<byte[]>();
         private readonly Jet[] m_jets = { new Jet("B1001"), new Jet("S1001") };
 
@@ -135,6 +148,19 @@ namespace Controller
                         Jet jet = m_jets[words[1] == "build" ? 0 : 1];
                         jet.Volts[1] = int.Parse(words[2]);
                         jet.Volts[3] = int.Parse(words[3]);
+                        break;
+                    case "tank":
+                        int tank = words[1] == "build" ? 0 : 1;
+                        m_tankFault[tank] = words[2] == "fault";
+                        if (!m_tankFault[tank])
+                            m_tankPercent[tank] = int.Parse(words[2]);
+                        break;
+                    case "zone":
+                        int zone = int.Parse(words[1]);
+                        m_zoneCommFault[zone] = words[2] == "comm";
+                        m_zoneHeld[zone] = words[2] != "ok" && words[2] != "comm";
+                        if (m_zoneHeld[zone])
+                            m_reading[zone] = int.Parse(words[2]);
                         break;
                     case "revision":
                         SetRevision(int.Parse(words[1]));
@@ -348,12 +374,21 @@ namespace Controller
                     Printhead(sub, data);
                     break;
                 case EZPDatastore.CommandId.ThermalSetPoint:
-                    if (sub >= 1 && sub <= 6)
+                    if (sub >= 1 && sub <= 6 && (data < RangeLL || data > RangeUL))
+                        Console.WriteLine("refused: set point {0}", data);
+                    else if (sub >= 1 && sub <= 6)
                         m_setPoint[sub - 1] = data;
                     break;
                 case EZPDatastore.CommandId.ThermalOffset:
+                    // the temperature measured at the zone: the sensor's reading is corrected by the difference
                     if (sub >= 1 && sub <= 6)
-                        m_offset[sub - 1] = data;
+                    {
+                        m_offset[sub - 1] = m_reading[sub - 1] - data;
+                        m_reading[sub - 1] = data;
+                    }
+                    break;
+                case EZPDatastore.CommandId.TankRequest:
+                    Tank((EZPDatastore.CommandIdSubType)sub, data);
                     break;
                 case EZPDatastore.CommandId.LockoutRequest:
                     m_lockout = m_lockout == EZPDatastore.CmdLockoutState_t.CmdLockoutActiveRemoteGUIs
@@ -432,6 +467,59 @@ namespace Controller
                 jet.Replaced = false;
                 jet.Start(EZPDatastore.JetState_t.JetTest);
             }
+        }
+
+        /// <summary>A tank request: the depth measured by hand, material to be added (the cover opens), its barcode placed under the reader.</summary>
+        private void Tank(EZPDatastore.CommandIdSubType how, short data)
+        {
+            switch (how)
+            {
+                case EZPDatastore.CommandIdSubType.CalDepthBuild:
+                case EZPDatastore.CommandIdSubType.CalDepthSupport:
+                    m_tankPercent[(int)how] = Math.Min(100, data * 100 / TankFull_mils);
+                    m_tankFault[(int)how] = false;
+                    break;
+                case EZPDatastore.CommandIdSubType.MaterialAddRequest:
+                    if (data >= 1 && data <= 2 && (m_state == EZPDatastore.SystemState_t.Idle_st || m_state == EZPDatastore.SystemState_t.JobPaused_st))
+                        m_cover = EZPDatastore.CoverOpenState_t.COS_CoverOpenRequested;
+                    break;
+                case EZPDatastore.CommandIdSubType.MaterialBarcodeReadyToRead:
+                    if (data < 1 || data > 2)
+                        break;
+                    // the reader takes the new bottle's barcode; the material fills the tank
+                    int tank = data - 1;
+                    m_materialCode[tank] = (++m_barcodesRead).ToString();
+                    m_materialAdded[tank] = DateTime.Now;
+                    m_tankPercent[tank] = 100;
+                    m_nag[tank] = false;
+                    ScanResult((EZPDatastore.BarcodeType)tank, true, (uint)m_barcodesRead);
+                    break;
+            }
+        }
+
+        private static EZPDatastore.MaterialLevel_t Level(int percent)
+        {
+            return percent <= 0 ? EZPDatastore.MaterialLevel_t.LevelEmpty : percent < 10 ? EZPDatastore.MaterialLevel_t.LevelVeryLow
+                : percent < 25 ? EZPDatastore.MaterialLevel_t.LevelLow : percent < 95 ? EZPDatastore.MaterialLevel_t.LevelOK : EZPDatastore.MaterialLevel_t.LevelFull;
+        }
+
+        /// <summary>An EZPTimeStamp record, embedded in another record.</summary>
+        private static void Embed(TlvObject t, byte type, DateTime when)
+        {
+            TlvObject time = new TlvObject();
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.year_e, (short)when.Year);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.month_e, (short)when.Month);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.day_e, (short)when.Day);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.hour_e, (short)when.Hour);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.minute_e, (short)when.Minute);
+            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.second_e, (short)when.Second);
+            Embed(t, type, time);
+        }
+
+        private static void Embed(TlvObject t, byte type, TlvObject inner)
+        {
+            t.append(new byte[] { type, (byte)(inner.getBuffer().Length + 1), 9 });
+            t.append(inner.getBuffer());
         }
 
         /// <summary>A barcode typed in at the GUI: a number other than 0 is taken as read.</summary>
@@ -522,8 +610,8 @@ namespace Controller
                 m_logCopy = EZPDatastore.OneTouchLogRetrieval_t.CopyAllIdle;
             for (int i = 0; i < 6; i++)
             {
-                int target = m_setPoint[i] + m_offset[i];
-                m_reading[i] += Math.Max(-5, Math.Min(5, target - m_reading[i]));
+                if (!m_zoneHeld[i] && !m_zoneCommFault[i])
+                    m_reading[i] += Math.Max(-5, Math.Min(5, m_setPoint[i] - m_reading[i]));
             }
         }
 
@@ -612,15 +700,7 @@ namespace Controller
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.numberOfLayersPrinted_e, m_layersPrinted);
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeElapsed_sec_e, m_layersPrinted * 60);
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeRemaining_sec_e, (m_layersTotal - m_layersPrinted) * 60);
-            TlvObject time = new TlvObject();
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.year_e, (short)m_jobStart.Year);
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.month_e, (short)m_jobStart.Month);
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.day_e, (short)m_jobStart.Day);
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.hour_e, (short)m_jobStart.Hour);
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.minute_e, (short)m_jobStart.Minute);
-            time.setInt16((byte)EZPDatastore.tlvEZPTimeStamp_t.second_e, (short)m_jobStart.Second);
-            t.append(new byte[] { (byte)EZPDatastore.tlvJobStatus_t.jobStartTime_e, (byte)(time.getBuffer().Length + 1), 9 });
-            t.append(time.getBuffer());
+            Embed(t, (byte)EZPDatastore.tlvJobStatus_t.jobStartTime_e, m_jobStart);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataJobStatus, t));
 
             t = new TlvObject();
@@ -647,10 +727,16 @@ namespace Controller
             frames.Add(Frame(EZPDatastore.SubType.CmdDataPlateStatus, t));
 
             t = new TlvObject();
-            t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildTankLevel_e, (byte)EZPDatastore.MaterialLevel_t.LevelOK);
-            t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportTankLevel_e, (byte)EZPDatastore.MaterialLevel_t.LevelOK);
-            t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildTankPercent_e, 60);
-            t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportTankPercent_e, 60);
+            for (int i = 0; i < 2; i++)
+            {
+                t.setByte((byte)((byte)EZPDatastore.tlvTankDevices_t.buildTankLevel_e + i), (byte)(m_tankFault[i] ? EZPDatastore.MaterialLevel_t.LevelFault : Level(m_tankPercent[i])));
+                t.setByte((byte)((byte)EZPDatastore.tlvTankDevices_t.buildTankPercent_e + i), (byte)m_tankPercent[i]);
+                TlvObject material = new TlvObject();
+                Embed(material, (byte)EZPDatastore.tlvMaterialBarcodeInfo_t.MaterialBarcodeInfoTimestamp_e, m_materialAdded[i]);
+                material.setByte((byte)EZPDatastore.tlvMaterialBarcodeInfo_t.MaterialBarcodeInfoBrand_e, (byte)m_materialBrand[i]);
+                material.setString((byte)EZPDatastore.tlvMaterialBarcodeInfo_t.MaterialBarcodeInfoBarCode_e, m_materialCode[i]);
+                Embed(t, (byte)((byte)EZPDatastore.tlvTankDevices_t.materialBarcodeBuild_e + i), material);
+            }
             t.setByte((byte)EZPDatastore.tlvTankDevices_t.buildNagForMaterialBarcode_e, (byte)(m_nag[0] ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvTankDevices_t.supportNagForMaterialBarcode_e, (byte)(m_nag[1] ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvTankDevices_t.materialBarcodesSupported_e, 1);
@@ -720,10 +806,11 @@ namespace Controller
                 t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.calOffset_degC_e, m_offset[i]);
                 t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.toleranceUL_degC_e, m_setPoint[i] + 5);
                 t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.toleranceLL_degC_e, m_setPoint[i] - 5);
-                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.rangeUL_degC_e, 150);
-                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.rangeLL_degC_e, 20);
-                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.setptDefault_degC_e, m_setPoint[i]);
-                t.setByte((byte)EZPDatastore.tlvThermalDevice_t.stabilizing_e, (byte)(m_reading[i] != m_setPoint[i] + m_offset[i] ? 1 : 0));
+                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.rangeUL_degC_e, RangeUL);
+                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.rangeLL_degC_e, RangeLL);
+                t.setByte((byte)EZPDatastore.tlvThermalDevice_t.commFault_e, (byte)(m_zoneCommFault[i] ? 1 : 0));
+                t.setInt32((byte)EZPDatastore.tlvThermalDevice_t.setptDefault_degC_e, SetPointDefault[i]);
+                t.setByte((byte)EZPDatastore.tlvThermalDevice_t.stabilizing_e, (byte)(!m_zoneHeld[i] && m_reading[i] != m_setPoint[i] ? 1 : 0));
                 frames.Add(Frame(EZPDatastore.SubType.CmdDataThermalDevice, t));
             }
             return frames;
