@@ -446,12 +446,19 @@ namespace CallaLio
 
 				m_EZPstatus.SimulationInit_sim();
 			}
+			else if (m_LED_form == null)
+			{
+				// The LED panel shows the controller's LEDStatus.
+				m_LED_form = new LEDStatusIndicators_Form(m_EZPstatus);
+				m_LED_form.Show();
+				m_LED_form.Owner = this;
+				SetForAlternateDisplay();
+			}
 
 			this.BringToFront();
 			ResumeLayout();
 
-			// LED power-up runs after layout resumes, and only when the LED form exists, which
-			// happens only in simulation mode.
+			// LED power-up runs after layout resumes, and only when the LED form exists.
 			if (m_LED_form != null)
 				m_LED_form.DoPowerUpLEDs(QuickStart_checkBox.Checked, m_EZPstatus.GetDictateMode());
 

@@ -39,8 +39,28 @@ namespace Controller
         private readonly int[] m_offset = new int[6];
         private readonly int[] m_reading = { 25, 25, 25, 25, 25, 25 };
         private const int RangeLL = 20, RangeUL = 150;
-        private float m_tablePosition;
-        private EZPDatastore.TableStatus_t m_table = EZPDatastore.TableStatus_t.tableAtHome;
+        // the table moves a quarter inch a tick toward its target, and stands at its status there
+        private float m_tablePosition, m_tableTarget, m_foamRemaining = 1.0f;
+        private EZPDatastore.TableStatus_t m_table = EZPDatastore.TableStatus_t.tableAtHome, m_tableArrival;
+        // the other devices: what each is doing for a few ticks, its power, and a fault played at the console
+        private int m_paperTicks, m_cutterTicks;
+        private EZPDatastore.PaperState_t m_paperAction;
+        private bool m_cutterOn = true, m_vacuumOn = true, m_cameraOn = true, m_fanOn = true;
+        private readonly bool[] m_lights = new bool[3];
+        private int m_connections = 0xFFFFFF;
+        private readonly Dictionary<string, int> m_fault = new Dictionary<string, int>();
+        private static readonly Dictionary<string, Type> Devices = new Dictionary<string, Type>
+        {
+            { "paper", typeof(EZPDatastore.PaperState_t) }, { "cutter", typeof(EZPDatastore.CutterState_t) },
+            { "vacuum", typeof(EZPDatastore.VacuumState_t) }, { "camera", typeof(EZPDatastore.CameraState_t) },
+            { "table", typeof(EZPDatastore.TableStatus_t) }, { "mds", typeof(EZPDatastore.MDSstate_t) },
+        };
+        // the material deposition scale: its calibration runs in steps, two of them waiting for the user
+        private const int CardTarget = 155, CardLow = 140, CardHigh = 170;
+        private EZPDatastore.MDSstate_t m_mds = EZPDatastore.MDSstate_t.MDS_OK;
+        private EZPDatastore.MDScalSequence_t m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_CalInit;
+        private EZPDatastore.JetVolume_t m_mdsVolume = EZPDatastore.JetVolume_t.JetUnknownVol;
+        private int m_mdsTicks, m_mdsMeasured, m_mdsCounts;
         private const float TableBottom = 8.0f, TopOfFoam = 2.5f;
         private EZPDatastore.PlateCondition_t m_plate = EZPDatastore.PlateCondition_t.PlateClean;
         private int m_trimTicks;
@@ -161,6 +181,16 @@ namespace Controller
                         m_zoneHeld[zone] = words[2] != "ok" && words[2] != "comm";
                         if (m_zoneHeld[zone])
                             m_reading[zone] = int.Parse(words[2]);
+                        break;
+                    case "fault":
+                        if (words[2] == "ok")
+                            m_fault.Remove(words[1]);
+                        else
+                            m_fault[words[1]] = (int)Enum.Parse(Devices[words[1]], words[2]);
+                        break;
+                    case "cable":
+                        int cable = (int)Enum.Parse(typeof(EZPDatastore.connection_Status), "connector_" + words[1]);
+                        m_connections = words[2] == "off" ? m_connections & ~cable : m_connections | cable;
                         break;
                     case "revision":
                         SetRevision(int.Parse(words[1]));
@@ -387,6 +417,39 @@ namespace Controller
                         m_reading[sub - 1] = data;
                     }
                     break;
+                case EZPDatastore.CommandId.FoamCut:
+                    if (s == EZPDatastore.SystemState_t.Idle_st && m_cutterOn)
+                    {
+                        m_cutterTicks = 8;
+                        m_foamRemaining = Math.Max(0, m_foamRemaining - 0.01f);
+                    }
+                    break;
+                case EZPDatastore.CommandId.PaperRequest:
+                    // 10 auto-feed and 11 advance use the tape, 12 test and 13 wipe test it, 14 stops
+                    m_paperTicks = sub == 14 ? 0 : 8;
+                    m_paperAction = sub < 12 ? EZPDatastore.PaperState_t.PaperDeviceInUse : EZPDatastore.PaperState_t.PaperDeviceInTest;
+                    break;
+                case EZPDatastore.CommandId.CutterRequest:
+                    m_cutterOn = sub == 20 || (sub == 22 ? !m_cutterOn : m_cutterOn);
+                    if (sub == 23 && m_cutterOn)
+                        m_cutterTicks = 8;
+                    break;
+                case EZPDatastore.CommandId.VacuumRequest:
+                    m_vacuumOn = sub == 0 || (sub == 2 ? !m_vacuumOn : m_vacuumOn && sub != 1);
+                    break;
+                case EZPDatastore.CommandId.CoolingFanRequest:
+                    m_fanOn = sub == 0 || (sub == 2 ? !m_fanOn : m_fanOn && sub != 1);
+                    break;
+                case EZPDatastore.CommandId.CameraRequest:
+                    // 0 power (data 1 on), 1..3 full, side and chamber lights (data a LightState: off, on, toggle)
+                    if (sub == 0)
+                        m_cameraOn = data != 0;
+                    else if (sub <= 3)
+                        m_lights[sub - 1] = data == 2 ? !m_lights[sub - 1] : data == 1;
+                    break;
+                case EZPDatastore.CommandId.MDSCalRequest:
+                    Mds(sub, data);
+                    break;
                 case EZPDatastore.CommandId.TankRequest:
                     Tank((EZPDatastore.CommandIdSubType)sub, data);
                     break;
@@ -467,6 +530,39 @@ namespace Controller
                 jet.Replaced = false;
                 jet.Start(EZPDatastore.JetState_t.JetTest);
             }
+        }
+
+        /// <summary>A scale calibration request: start (0..6, which printhead and volume), big chip (7), the chip's weight (8), stop (11), terminate (12).</summary>
+        private void Mds(int sub, short data)
+        {
+            EZPDatastore.JetVolume_t[] volumes = { EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt,
+                EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetHighVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt, EZPDatastore.JetVolume_t.JetHighVolSpt };
+            if (sub <= 6 && m_state == EZPDatastore.SystemState_t.Idle_st && m_mds != EZPDatastore.MDSstate_t.MDS_Calibrating)
+            {
+                m_mdsVolume = volumes[sub];
+                MdsStep(EZPDatastore.MDScalSequence_t.MDS_DoingCalChips, 12);
+            }
+            else if (sub == 7 && m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightSetup)
+                MdsStep(EZPDatastore.MDScalSequence_t.MDS_DoingBigChip, 12);
+            else if (sub == 8 && m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightEntry)
+            {
+                m_mdsMeasured = data;
+                MdsStep(data >= CardLow && data <= CardHigh ? EZPDatastore.MDScalSequence_t.MDS_CalCompleteSuccess : EZPDatastore.MDScalSequence_t.MDS_CalFailed, 8);
+            }
+            else if ((sub == 11 || sub == 12) && m_mds == EZPDatastore.MDSstate_t.MDS_Calibrating)
+                MdsStep(EZPDatastore.MDScalSequence_t.MDS_CalFailed, 8);
+        }
+
+        private void MdsStep(EZPDatastore.MDScalSequence_t step, int ticks)
+        {
+            m_mds = EZPDatastore.MDSstate_t.MDS_Calibrating;
+            m_mdsStep = step;
+            m_mdsTicks = ticks;
+        }
+
+        private int Fault(string device, int state)
+        {
+            return m_fault.ContainsKey(device) ? m_fault[device] : state;
         }
 
         /// <summary>A tank request: the depth measured by hand, material to be added (the cover opens), its barcode placed under the reader.</summary>
@@ -559,11 +655,13 @@ namespace Controller
                 case EZPDatastore.CommandIdSubType.TableTopOfFoam: to = TopOfFoam; at = EZPDatastore.TableStatus_t.tableAtTopOfFoam; break;
                 case EZPDatastore.CommandIdSubType.TableMidway: to = TableBottom / 2; break;
                 case EZPDatastore.CommandIdSubType.TableBottom: to = TableBottom; break;
-                case EZPDatastore.CommandIdSubType.TableStop: break;
+                case EZPDatastore.CommandIdSubType.TableStop: to = m_tablePosition; break;
                 default: return;
             }
-            m_tablePosition = Math.Max(0, Math.Min(TableBottom, to));
-            m_table = at;
+            m_tableTarget = Math.Max(0, Math.Min(TableBottom, to));
+            m_tableArrival = how == EZPDatastore.CommandIdSubType.TableStop ? EZPDatastore.TableStatus_t.tableAtPosition : at;
+            m_table = m_tableTarget < m_tablePosition ? EZPDatastore.TableStatus_t.tableMovingUp
+                : m_tableTarget > m_tablePosition ? EZPDatastore.TableStatus_t.tableMovingDown : m_tableArrival;
         }
 
         /// <summary>The machine's own course: power-up tests, warming, printing a layer a tick.</summary>
@@ -584,6 +682,30 @@ namespace Controller
             }
             if (m_trimTicks > 0)
                 m_trimTicks--;
+            if (m_paperTicks > 0)
+                m_paperTicks--;
+            if (m_cutterTicks > 0)
+                m_cutterTicks--;
+            if (m_tablePosition != m_tableTarget)
+            {
+                m_tablePosition += Math.Max(-0.25f, Math.Min(0.25f, m_tableTarget - m_tablePosition));
+                if (m_tablePosition == m_tableTarget)
+                    m_table = m_tableArrival;
+            }
+            m_mdsCounts += m_mds == EZPDatastore.MDSstate_t.MDS_Calibrating ? 7 : 0;
+            if (m_mdsTicks > 0 && --m_mdsTicks == 0)
+            {
+                // the printing steps end waiting for the user; a success ends the calibration, a failure stays shown
+                if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_DoingCalChips)
+                    m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightSetup;
+                else if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_DoingBigChip)
+                    m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightEntry;
+                else if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalCompleteSuccess)
+                {
+                    m_mds = EZPDatastore.MDSstate_t.MDS_OK;
+                    m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_CalInit;
+                }
+            }
             foreach (Jet jet in m_jets)
             {
                 if (jet.Ticks > 0 && --jet.Ticks == 0)
@@ -665,6 +787,15 @@ namespace Controller
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_guiConnections_e, (byte)m_clients.Count);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cmdLockoutState_e, (byte)m_lockout);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_oneTouchLogRetrievalState_e, (byte)m_logCopy);
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_plateCondition_e, (byte)m_plate);
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_papertapeState_e, (byte)Fault("paper", (int)(m_paperTicks > 0 ? m_paperAction : EZPDatastore.PaperState_t.PaperDeviceOK)));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraState_e, (byte)Fault("camera", (int)(m_cameraOn ? EZPDatastore.CameraState_t.CameraOK : EZPDatastore.CameraState_t.CameraUnknown)));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraImageState_e, (byte)EZPDatastore.CameraImageState_t.CameraImageOk);
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraFocusState_e, (byte)EZPDatastore.CameraFocusState_t.CameraFocusOk);
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraOffsetCalState_e, (byte)EZPDatastore.CameraOffsetCalState_t.CameraOffsetCalOk);
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cutterState_e, (byte)Fault("cutter", (int)(!m_cutterOn ? EZPDatastore.CutterState_t.CutterNoPower
+                : m_cutterTicks > 0 ? EZPDatastore.CutterState_t.CutterInuse : EZPDatastore.CutterState_t.CutterOK)));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_vacuumState_e, (byte)Fault("vacuum", (int)(m_vacuumOn ? EZPDatastore.VacuumState_t.VacuumStateOK : EZPDatastore.VacuumState_t.VacuumStateNotWorking)));
             frames.Add(Frame(EZPDatastore.SubType.CmdDataServerStatus, t));
 
             t = new TlvObject();
@@ -711,20 +842,31 @@ namespace Controller
             frames.Add(Frame(EZPDatastore.SubType.CmdDataLEDStatus, t));
 
             t = new TlvObject();
-            t.setInt32((byte)EZPDatastore.tlvConnectionStatus_t.status_e, 0xFFFFFF);
+            t.setInt32((byte)EZPDatastore.tlvConnectionStatus_t.status_e, m_connections);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataConnectionStatus, t));
 
             t = new TlvObject();
             t.setFloat((byte)EZPDatastore.tlvTableStatus_t.CurrentTablePosition_e, m_tablePosition);
             t.setFloat((byte)EZPDatastore.tlvTableStatus_t.TopOfFoamPosition_inch_e, TopOfFoam);
-            t.setByte((byte)EZPDatastore.tlvTableStatus_t.TableStatus_e, (byte)m_table);
+            t.setByte((byte)EZPDatastore.tlvTableStatus_t.TableStatus_e, (byte)Fault("table", (int)m_table));
             frames.Add(Frame(EZPDatastore.SubType.CmdDataTable, t));
 
             t = new TlvObject();
             t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateCondition_e, (byte)m_plate);
             t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateAction_e, (byte)(m_trimTicks > 0 ? EZPDatastore.PlateActions_t.PlateActionTrimming : EZPDatastore.PlateActions_t.PlateActionNone));
-            t.setFloat((byte)EZPDatastore.tlvPlateStatus_t.foamHeightRemaining_inch_e, 1.0f);
+            t.setFloat((byte)EZPDatastore.tlvPlateStatus_t.foamHeightRemaining_inch_e, m_foamRemaining);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataPlateStatus, t));
+
+            t = new TlvObject();
+            t.setByte((byte)EZPDatastore.tlvMDSDevice_t.whichJetVol_e, (byte)m_mdsVolume);
+            t.setByte((byte)EZPDatastore.tlvMDSDevice_t.state_e, (byte)Fault("mds", (int)m_mds));
+            t.setByte((byte)EZPDatastore.tlvMDSDevice_t.calSequenceNumber_e, (byte)m_mdsStep);
+            t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.HWcounts_e, m_mdsCounts);
+            t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.cardLowLimit_mg_e, CardLow);
+            t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.cardHighLimit_mg_e, CardHigh);
+            t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.cardTartget_mg_e, CardTarget);
+            t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.cardMeasured_mg_e, m_mdsMeasured);
+            frames.Add(Frame(EZPDatastore.SubType.CmdDataMDSStatus, t));
 
             t = new TlvObject();
             for (int i = 0; i < 2; i++)
