@@ -560,6 +560,15 @@ namespace Controller
             m_mdsTicks = ticks;
         }
 
+        /// <summary>
+        /// Whether the power-up test of a device (0 cables, 1 camera, 2 tanks, 3 plate, 4 table homing,
+        /// 5 paper, 6 scale, 7 printheads) is done: they pass one after the other through the Init state.
+        /// </summary>
+        private bool Tested(int device)
+        {
+            return m_state != EZPDatastore.SystemState_t.Init_st || m_stateTicks * 9 > (device + 1) * m_initTicks;
+        }
+
         private int Fault(string device, int state)
         {
             return m_fault.ContainsKey(device) ? m_fault[device] : state;
@@ -669,7 +678,7 @@ namespace Controller
         {
             m_stateTicks++;
             if (m_state == EZPDatastore.SystemState_t.Init_st && m_stateTicks >= m_initTicks)
-                SetState(EZPDatastore.SystemState_t.Idle_st);
+                SetState(m_fault.Count > 0 || m_connections != 0xFFFFFF ? EZPDatastore.SystemState_t.Diagnostic_st : EZPDatastore.SystemState_t.Idle_st);
             else if (m_state == EZPDatastore.SystemState_t.JobWaiting_st && m_stateTicks >= 8 && m_jets[0].Ticks == 0 && m_jets[1].Ticks == 0)
             {
                 m_jobState = EZPDatastore.JobState_t.JobRunning;
@@ -787,9 +796,9 @@ namespace Controller
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_guiConnections_e, (byte)m_clients.Count);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cmdLockoutState_e, (byte)m_lockout);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_oneTouchLogRetrievalState_e, (byte)m_logCopy);
-            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_plateCondition_e, (byte)m_plate);
-            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_papertapeState_e, (byte)Fault("paper", (int)(m_paperTicks > 0 ? m_paperAction : EZPDatastore.PaperState_t.PaperDeviceOK)));
-            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraState_e, (byte)Fault("camera", (int)(m_cameraOn ? EZPDatastore.CameraState_t.CameraOK : EZPDatastore.CameraState_t.CameraUnknown)));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_plateCondition_e, (byte)(Tested(3) ? m_plate : EZPDatastore.PlateCondition_t.PlateUnknown));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_papertapeState_e, (byte)(Tested(5) ? Fault("paper", (int)(m_paperTicks > 0 ? m_paperAction : EZPDatastore.PaperState_t.PaperDeviceOK)) : 0));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraState_e, (byte)(Tested(1) ? Fault("camera", (int)(m_cameraOn ? EZPDatastore.CameraState_t.CameraOK : EZPDatastore.CameraState_t.CameraUnknown)) : 0));
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraImageState_e, (byte)EZPDatastore.CameraImageState_t.CameraImageOk);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraFocusState_e, (byte)EZPDatastore.CameraFocusState_t.CameraFocusOk);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraOffsetCalState_e, (byte)EZPDatastore.CameraOffsetCalState_t.CameraOffsetCalOk);
@@ -817,6 +826,14 @@ namespace Controller
 
             t = new TlvObject();
             t.setInt32((byte)EZPDatastore.tlvMachineSpecs_t.printerSN_e, 1001);
+            // the boards' and the driver's identity, as the machine's memory holds them
+            t.setInt32((byte)EZPDatastore.tlvMachineSpecs_t.operatingHours_e, 1200 + m_jets[0].Hours);
+            ushort[] words = { 5001, 3, 2025, 4001, 2025, 0x105, 2026, 2026, 2025 };
+            for (int i = 0; i < words.Length; i++)
+                t.setUInt16((byte)((byte)EZPDatastore.tlvMachineSpecs_t.ctrlBdSN_e + i), words[i]);
+            byte[] bytes = { 7, 1, 11, 30, 2, 1, 0, 7, 3, 1, 6, 18, 2, 6, 10, (byte)'C' };
+            for (int i = 0; i < bytes.Length; i++)
+                t.setByte((byte)((byte)EZPDatastore.tlvMachineSpecs_t.machineMfgMonth_e + (i < 2 ? i : i + 4)), bytes[i]);
             t.setByte((byte)EZPDatastore.tlvMachineSpecs_t.machineKind_e, (byte)EZPDatastore.MachineKind_t.Model3ZStudio);
             t.setByte((byte)EZPDatastore.tlvMachineSpecs_t.controlSWVersionMajor_e, (byte)m_version.Major);
             t.setByte((byte)EZPDatastore.tlvMachineSpecs_t.controlSWVersionMinor_e, (byte)m_version.Minor);
@@ -842,24 +859,24 @@ namespace Controller
             frames.Add(Frame(EZPDatastore.SubType.CmdDataLEDStatus, t));
 
             t = new TlvObject();
-            t.setInt32((byte)EZPDatastore.tlvConnectionStatus_t.status_e, m_connections);
+            t.setInt32((byte)EZPDatastore.tlvConnectionStatus_t.status_e, Tested(0) ? m_connections : 0);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataConnectionStatus, t));
 
             t = new TlvObject();
             t.setFloat((byte)EZPDatastore.tlvTableStatus_t.CurrentTablePosition_e, m_tablePosition);
             t.setFloat((byte)EZPDatastore.tlvTableStatus_t.TopOfFoamPosition_inch_e, TopOfFoam);
-            t.setByte((byte)EZPDatastore.tlvTableStatus_t.TableStatus_e, (byte)Fault("table", (int)m_table));
+            t.setByte((byte)EZPDatastore.tlvTableStatus_t.TableStatus_e, (byte)(Tested(4) ? Fault("table", (int)m_table) : (int)EZPDatastore.TableStatus_t.tableMovingUp));
             frames.Add(Frame(EZPDatastore.SubType.CmdDataTable, t));
 
             t = new TlvObject();
-            t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateCondition_e, (byte)m_plate);
+            t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateCondition_e, (byte)(Tested(3) ? m_plate : EZPDatastore.PlateCondition_t.PlateUnknown));
             t.setByte((byte)EZPDatastore.tlvPlateStatus_t.plateAction_e, (byte)(m_trimTicks > 0 ? EZPDatastore.PlateActions_t.PlateActionTrimming : EZPDatastore.PlateActions_t.PlateActionNone));
             t.setFloat((byte)EZPDatastore.tlvPlateStatus_t.foamHeightRemaining_inch_e, m_foamRemaining);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataPlateStatus, t));
 
             t = new TlvObject();
             t.setByte((byte)EZPDatastore.tlvMDSDevice_t.whichJetVol_e, (byte)m_mdsVolume);
-            t.setByte((byte)EZPDatastore.tlvMDSDevice_t.state_e, (byte)Fault("mds", (int)m_mds));
+            t.setByte((byte)EZPDatastore.tlvMDSDevice_t.state_e, (byte)(Tested(6) ? Fault("mds", (int)m_mds) : 0));
             t.setByte((byte)EZPDatastore.tlvMDSDevice_t.calSequenceNumber_e, (byte)m_mdsStep);
             t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.HWcounts_e, m_mdsCounts);
             t.setInt32((byte)EZPDatastore.tlvMDSDevice_t.cardLowLimit_mg_e, CardLow);
@@ -871,7 +888,7 @@ namespace Controller
             t = new TlvObject();
             for (int i = 0; i < 2; i++)
             {
-                t.setByte((byte)((byte)EZPDatastore.tlvTankDevices_t.buildTankLevel_e + i), (byte)(m_tankFault[i] ? EZPDatastore.MaterialLevel_t.LevelFault : Level(m_tankPercent[i])));
+                t.setByte((byte)((byte)EZPDatastore.tlvTankDevices_t.buildTankLevel_e + i), (byte)(!Tested(2) ? EZPDatastore.MaterialLevel_t.LevelUnknown : m_tankFault[i] ? EZPDatastore.MaterialLevel_t.LevelFault : Level(m_tankPercent[i])));
                 t.setByte((byte)((byte)EZPDatastore.tlvTankDevices_t.buildTankPercent_e + i), (byte)m_tankPercent[i]);
                 TlvObject material = new TlvObject();
                 Embed(material, (byte)EZPDatastore.tlvMaterialBarcodeInfo_t.MaterialBarcodeInfoTimestamp_e, m_materialAdded[i]);
@@ -891,7 +908,7 @@ namespace Controller
                 Jet jet = m_jets[i];
                 t = new TlvObject();
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.whichJet_e, (byte)i);
-                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetState_e, (byte)jet.State);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetState_e, (byte)(Tested(7) ? jet.State : EZPDatastore.JetState_t.JetUnknown));
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetTest_e, (byte)EZPDatastore.JetTest_t.JetTestOK);
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetRecover_e, (byte)jet.Recover);
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetCondition_e, (byte)EZPDatastore.JetCondition_t.JetConditionOK);
