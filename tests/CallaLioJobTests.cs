@@ -141,8 +141,8 @@ namespace Tests
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobPaused_st));
                 Assert.True(Until(() => Gui.Get<Control>(running, "FinishJob_iconClickable_UC").Enabled));
                 Gui.Raise(running, "FinishJob_iconClickable_UC_Click");
-                Assert.True(Until(() => State == PrinterStatus.PrinterState_t.Idle_st));
-                Assert.Equal(JobModel.JobModelState_t.JobComplete, Status.GetJobModel().GetJobState());
+                Assert.True(Until(() => State == PrinterStatus.PrinterState_t.Idle_st
+                    && Status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobComplete));
             });
         }
 

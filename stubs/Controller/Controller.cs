@@ -828,9 +828,13 @@ namespace Controller
             t.setInt32((byte)EZPDatastore.tlvMachineSpecs_t.printerSN_e, 1001);
             // the boards' and the driver's identity, as the machine's memory holds them
             t.setInt32((byte)EZPDatastore.tlvMachineSpecs_t.operatingHours_e, 1200 + m_jets[0].Hours);
+            // ctrlBdSN, ctrlBdRev, ctrlBdMfgYear, backplaneSN, backplaneMfgYear, heatersMicroRev, controlSWDateYear,
+            // driverSWDateYear, machineMfgYear (tags 2..10)
             ushort[] words = { 5001, 3, 2025, 4001, 2025, 0x105, 2026, 2026, 2025 };
             for (int i = 0; i < words.Length; i++)
                 t.setUInt16((byte)((byte)EZPDatastore.tlvMachineSpecs_t.ctrlBdSN_e + i), words[i]);
+            // machine made 7/1; control software dated 11/30; driver 2.1.0.7 dated 3/1; control board made 6/18;
+            // backplane rev 2 made 6/10; PLD rev C (tags 12, 13 and 18..31)
             byte[] bytes = { 7, 1, 11, 30, 2, 1, 0, 7, 3, 1, 6, 18, 2, 6, 10, (byte)'C' };
             for (int i = 0; i < bytes.Length; i++)
                 t.setByte((byte)((byte)EZPDatastore.tlvMachineSpecs_t.machineMfgMonth_e + (i < 2 ? i : i + 4)), bytes[i]);
