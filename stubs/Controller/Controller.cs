@@ -45,8 +45,7 @@ namespace Controller
         // the other devices: what each is doing for a few ticks, its power, and a fault played at the console
         private int m_paperTicks, m_cutterTicks;
         private EZPDatastore.PaperState_t m_paperAction;
-        private bool m_cutterOn = true, m_vacuumOn = true, m_cameraOn = true, m_fanOn = true;
-        private readonly bool[] m_lights = new bool[3];
+        private bool m_cutterOn = true, m_vacuumOn = true, m_cameraOn = true;
         private int m_connections = 0xFFFFFF;
         private readonly Dictionary<string, int> m_fault = new Dictionary<string, int>();
         private static readonly Dictionary<string, Type> Devices = new Dictionary<string, Type>
@@ -430,22 +429,18 @@ namespace Controller
                     m_paperAction = sub < 12 ? EZPDatastore.PaperState_t.PaperDeviceInUse : EZPDatastore.PaperState_t.PaperDeviceInTest;
                     break;
                 case EZPDatastore.CommandId.CutterRequest:
-                    m_cutterOn = sub == 20 || (sub == 22 ? !m_cutterOn : m_cutterOn);
+                    m_cutterOn = Power(m_cutterOn, sub - 20);
                     if (sub == 23 && m_cutterOn)
                         m_cutterTicks = 8;
                     break;
                 case EZPDatastore.CommandId.VacuumRequest:
-                    m_vacuumOn = sub == 0 || (sub == 2 ? !m_vacuumOn : m_vacuumOn && sub != 1);
-                    break;
-                case EZPDatastore.CommandId.CoolingFanRequest:
-                    m_fanOn = sub == 0 || (sub == 2 ? !m_fanOn : m_fanOn && sub != 1);
+                    m_vacuumOn = Power(m_vacuumOn, sub);
                     break;
                 case EZPDatastore.CommandId.CameraRequest:
-                    // 0 power (data 1 on), 1..3 full, side and chamber lights (data a LightState: off, on, toggle)
+                    // 0 power (data 1 on); the lights (1..3) and the fan (CoolingFanRequest) report
+                    // no state, so their commands are only printed
                     if (sub == 0)
                         m_cameraOn = data != 0;
-                    else if (sub <= 3)
-                        m_lights[sub - 1] = data == 2 ? !m_lights[sub - 1] : data == 1;
                     break;
                 case EZPDatastore.CommandId.MDSCalRequest:
                     Mds(sub, data);
@@ -553,6 +548,12 @@ namespace Controller
                 MdsStep(EZPDatastore.MDScalSequence_t.MDS_CalFailed, 8);
         }
 
+        /// <summary>A power request's subtype counted from its group's first: 0 on, 1 off, 2 toggle; others leave it.</summary>
+        private static bool Power(bool on, int request)
+        {
+            return request == 0 || (request == 2 ? !on : on && request != 1);
+        }
+
         private void MdsStep(EZPDatastore.MDScalSequence_t step, int ticks)
         {
             m_mds = EZPDatastore.MDSstate_t.MDS_Calibrating;
@@ -623,6 +624,7 @@ namespace Controller
 
         private static void Embed(TlvObject t, byte type, TlvObject inner)
         {
+            // 9 is the tag of an embedded record (TlvObject.encodedType.tEmbeddedTlv)
             t.append(new byte[] { type, (byte)(inner.getBuffer().Length + 1), 9 });
             t.append(inner.getBuffer());
         }
