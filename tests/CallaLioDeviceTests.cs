@@ -25,19 +25,6 @@ namespace Tests
             return m_printer.Until(condition, 8000);
         }
 
-        private static string Text(Form form, string label)
-        {
-            return Gui.Get<Label>(form, label).Text;
-        }
-
-        /// <summary>Taps an icon of the form once it is enabled.</summary>
-        private void Press(Form form, string icon)
-        {
-            Control control = Gui.Get<Control>(form, icon);
-            Assert.True(Until(() => control.Enabled), icon + " stays disabled");
-            Gui.Raise(form, icon + "_Click");
-        }
-
         /// <summary>The ready-status grid's form for a device, as its icon opens it.</summary>
         private Form FromGrid(Form idle, string icon, string form)
         {
@@ -59,30 +46,30 @@ namespace Tests
             {
                 Gui.Raise(m_printer.StartIdle(), "TableMaint_iconClickable_UC_Click");
                 Form table = Printer.Showing("TableMaint_Form");
-                Press(table, "TableBottom_iconClickable_UC");
+                m_printer.Press(table, "TableBottom_iconClickable_UC");
                 Assert.True(Until(() => Status.GetTableDevice().GetTableState() == TableDevice.TableState_t.TableMovingDown));
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtPos, 8000));
-                Press(table, "TableMidway_iconClickable_UC");
+                m_printer.Press(table, "TableMidway_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtPos, 4000));
-                Press(table, "TableTop_iconClickable_UC");
+                m_printer.Press(table, "TableTop_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtHome, 0));
-                Press(table, "TableTopOfFoam_iconClickable_UC");
+                m_printer.Press(table, "TableTopOfFoam_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtTOF, 2500));
-                Press(table, "tableDown25mil_iconClickable_UC");
+                m_printer.Press(table, "tableDown25mil_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtPos, 2525));
-                Press(table, "tableUp10mil_iconClickable_UC");
+                m_printer.Press(table, "tableUp10mil_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtPos, 2515));
-                Press(table, "TableHome_iconClickable_UC");
+                m_printer.Press(table, "TableHome_iconClickable_UC");
                 Assert.True(TableAt(TableDevice.TableState_t.TableAtHome, 0));
 
-                Press(table, "TableBottom_iconClickable_UC");
+                m_printer.Press(table, "TableBottom_iconClickable_UC");
                 Control stop = Gui.Get<Control>(table, "TableActionStop_iconClickable_UC");
                 Assert.True(Until(() => stop.Visible && Status.GetTableDevice().GetTablePosition_mils() > 0));
-                Press(table, "TableActionStop_iconClickable_UC");
+                m_printer.Press(table, "TableActionStop_iconClickable_UC");
                 Assert.True(Until(() => Status.GetTableDevice().GetTableState() == TableDevice.TableState_t.TableAtPos && !stop.Visible));
                 Assert.InRange(Status.GetTableDevice().GetTablePosition_mils(), 1, 7999);
 
-                Press(table, "FoamCut_iconClickable_UC");
+                m_printer.Press(table, "FoamCut_iconClickable_UC");
                 Assert.True(Until(() => Status.GetCutterVacuumDevices().GetCutterInUse()));
                 Gui.Raise(table, "Table_tableStatusIcon48x48_UC_Click");
                 Assert.NotNull(Printer.Showing("TableInfo_Form"));
@@ -98,12 +85,12 @@ namespace Tests
             {
                 Gui.Raise(m_printer.StartIdle(), "Paper_PaperStatusIcon48x48_UC_Click");
                 Form paper = Printer.Showing("PaperInfo_Form");
-                Press(paper, "PaperAutoFeed_iconClickable_UC");
+                m_printer.Press(paper, "PaperAutoFeed_iconClickable_UC");
                 Assert.True(Until(() => Status.GetPaperDevice().GetPaperState() == PaperDevice.PaperState_t.PaperInUse));
-                Press(paper, "PaperTest_iconClickable_UC");
+                m_printer.Press(paper, "PaperTest_iconClickable_UC");
                 Assert.True(Until(() => Status.GetPaperDevice().GetPaperState() == PaperDevice.PaperState_t.PaperInTest));
                 Assert.True(Until(() => Status.GetPaperDevice().GetPaperState() == PaperDevice.PaperState_t.PaperDeviceOK));
-                Press(paper, "OpenCover_iconClickable_UC");
+                m_printer.Press(paper, "OpenCover_iconClickable_UC");
                 Assert.True(Until(() => Status.GetPrinterStatus().GetCoverOpen()));
             });
             Assert.Contains("command PaperRequest 10", m_printer.Said);
@@ -121,10 +108,10 @@ namespace Tests
                 Form plate = Printer.Showing("PlateInfo_Form");
                 m_printer.Operate("plate PlateUnrecognized");
                 Assert.True(Until(() => Printer.Showing("UserConfirm_Form") != null));
-                string unrecognized = Text(plate, "PlateExplanation_label");
+                string unrecognized = Gui.Text(plate, "PlateExplanation_label");
                 Gui.Raise(Printer.Showing("UserConfirm_Form"), "Yes_iconClickable_UC_Click");
                 Assert.True(Until(() => Status.GetPlateDevice().GetPlateState() == PlateDevice.PlateState_t.PlateInUse));
-                Assert.True(Until(() => Text(plate, "PlateExplanation_label") != unrecognized));
+                Assert.True(Until(() => Gui.Text(plate, "PlateExplanation_label") != unrecognized));
             });
             Assert.Contains("command CrossPlateUsageConfirmed 1", m_printer.Said);
         }
@@ -133,7 +120,7 @@ namespace Tests
         {
             Gui.Raise(idle, "MDSMaint_iconClickable_UC_Click");
             Form info = Printer.Showing("MDSInfo_Form");
-            Assert.True(Until(() => Text(info, "MDSExplanation_label") == "MDS mechanism ready for use."));
+            Assert.True(Until(() => Gui.Text(info, "MDSExplanation_label") == "MDS mechanism ready for use."));
             Gui.Raise(info, "MDSCalibration_iconClickable_UC_Click");
             return Printer.Showing("MDSCalibration_Form");
         }
@@ -151,25 +138,25 @@ namespace Tests
             {
                 Form idle = m_printer.StartIdle();
                 Form calibration = Calibration(idle);
-                Press(calibration, "ProceedMDScalibration_iconClickable_UC");
+                m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
                 Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup));
                 Gui.Raise(calibration, "NextInstruction_iconClickable_UC_Click");
                 Gui.Raise(calibration, "NextInstruction_iconClickable_UC_Click");
-                Press(calibration, "ProceedMDScalibration_iconClickable_UC");
+                m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
                 Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.WaitingUserChipWeightEntry));
                 Gui.Raise(calibration, "NextInstruction_iconClickable_UC_Click");
                 Gui.Raise(calibration, "ChipWeightEnter_iconClickable_UC_Click");
-                Press(calibration, "ProceedMDScalibration_iconClickable_UC");
-                Assert.True(Until(() => Text(calibration, "MDScalibrationInfo_label") == "MDS calibration complete."));
+                m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
+                Assert.True(Until(() => Gui.Text(calibration, "MDScalibrationInfo_label") == "MDS calibration complete."));
                 Assert.True(Until(() => Status.GetMDSDevice().GetMDSState() == MDSDevice.MDSState_t.MDSDeviceOK));
                 Gui.Raise(calibration, "Done_iconClickable_UC_Click");
 
                 calibration = Calibration(idle);
-                Press(calibration, "ProceedMDScalibration_iconClickable_UC");
+                m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
                 Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.DoingCalChips));
                 Gui.Raise(calibration, "AbortMDScalibration_iconClickable_UC_Click");
                 Gui.Raise(Printer.Showing("UserConfirm_Form"), "Yes_iconClickable_UC_Click");
-                Assert.True(Until(() => Text(calibration, "MDScalibrationInfo_label") == "MDS calibration failed/terminated."));
+                Assert.True(Until(() => Gui.Text(calibration, "MDScalibrationInfo_label") == "MDS calibration failed/terminated."));
             });
             Assert.Contains("command MDSCalRequest 0 0", m_printer.Said);
             Assert.Contains("command MDSCalRequest 7 0", m_printer.Said);
@@ -186,14 +173,14 @@ namespace Tests
                 m_printer.Operate("fault camera CameraDirtyLens");
                 Assert.True(Until(() => Status.GetCameraDevice().GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceLensDirty));
                 Form info = FromGrid(idle, "CameraFaultIcon_Click", "CameraInfo_Form");
-                Assert.True(Until(() => Text(info, "cameraExplanation_label") == "Camera lens is dirty."));
+                Assert.True(Until(() => Gui.Text(info, "cameraExplanation_label") == "Camera lens is dirty."));
                 m_printer.Operate("fault camera ok");
                 Gui.Raise(info, "CameramMaintenance_iconClickable_UC_Click");
                 Form maintenance = Printer.Showing("CameraMaint_Form");
                 Gui.Get<Button>(maintenance, "powerOff_button").PerformClick();
                 Assert.True(Until(() => Status.GetCameraDevice().GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceUnknown));
                 Gui.Get<Button>(maintenance, "powerOn_button").PerformClick();
-                Assert.True(Until(() => Text(info, "cameraExplanation_label") == "Camera ready for use."));
+                Assert.True(Until(() => Gui.Text(info, "cameraExplanation_label") == "Camera ready for use."));
                 Gui.Get<Button>(maintenance, "lightsSide_button").PerformClick();
                 Assert.True(Until(() => m_printer.Said.Contains("command CameraRequest 2 2")));
             });
@@ -207,16 +194,16 @@ namespace Tests
             {
                 Form idle = m_printer.StartIdle();
                 Form cutter = FromGrid(idle, "CutterFaultIcon_Click", "CutterInfo_Form");
-                Press(cutter, "CutterPowerToggle_iconClickable_UC");
-                Assert.True(Until(() => Text(cutter, "CutterExplanation_label") == "No cutter power detected."));
-                Press(cutter, "CutterPowerToggle_iconClickable_UC");
-                Assert.True(Until(() => Text(cutter, "CutterExplanation_label") == "Cutter ready for use."));
+                m_printer.Press(cutter, "CutterPowerToggle_iconClickable_UC");
+                Assert.True(Until(() => Gui.Text(cutter, "CutterExplanation_label") == "No cutter power detected."));
+                m_printer.Press(cutter, "CutterPowerToggle_iconClickable_UC");
+                Assert.True(Until(() => Gui.Text(cutter, "CutterExplanation_label") == "Cutter ready for use."));
 
                 Form vacuum = FromGrid(idle, "VacuumFaultIcon_Click", "VacuumInfo_Form");
-                Press(vacuum, "VacuumPowerToggle_iconClickable_UC");
-                Assert.True(Until(() => Text(vacuum, "VacuumExplanation_label").StartsWith("No suction detected")));
-                Press(vacuum, "VacuumPowerToggle_iconClickable_UC");
-                Assert.True(Until(() => Text(vacuum, "VacuumExplanation_label") == "Vacuum OK, ready for use"));
+                m_printer.Press(vacuum, "VacuumPowerToggle_iconClickable_UC");
+                Assert.True(Until(() => Gui.Text(vacuum, "VacuumExplanation_label").StartsWith("No suction detected")));
+                m_printer.Press(vacuum, "VacuumPowerToggle_iconClickable_UC");
+                Assert.True(Until(() => Gui.Text(vacuum, "VacuumExplanation_label") == "Vacuum OK, ready for use"));
             });
             Assert.Contains("command CutterRequest 22", m_printer.Said);
             Assert.Contains("command VacuumRequest 2", m_printer.Said);
@@ -229,7 +216,7 @@ namespace Tests
             {
                 Form idle = m_printer.StartIdle();
                 Form comm = FromGrid(idle, "CommConnectFaultIcon_Click", "CommConnectInfo_Form");
-                Assert.True(Until(() => Text(comm, "ConnectExplanation_label") == "3ZP connected."));
+                Assert.True(Until(() => Gui.Text(comm, "ConnectExplanation_label") == "3ZP connected."));
                 m_printer.Operate("cable Fan off");
                 Form cables = FromGrid(idle, "CableFaultIcon_Click", "CableDisconnectInfo_Form");
                 ListBox list = Gui.Get<ListBox>(cables, "cables_listBox");

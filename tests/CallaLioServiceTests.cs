@@ -26,11 +26,6 @@ namespace Tests
             return m_printer.Until(condition, 10000);
         }
 
-        private static string Text(Form form, string label)
-        {
-            return Gui.Get<Label>(form, label).Text;
-        }
-
         [Fact]
         public void InitShowsPowerUpResultsAboutAndEndsInDiagnostics()
         {
@@ -51,9 +46,9 @@ namespace Tests
 
                 Gui.Raise(init, "About_iconClickable_UC_Click");
                 Form about = Printer.Showing("AboutSystem_Form");
-                Assert.Equal("1001", Text(about, "About_PrinterSN_label"));
-                Assert.Equal("5001", Text(about, "About_ControlBdSN_label"));
-                Assert.Contains(Text(about, "IPAddressValue_label"), string.Join(" ", Array.ConvertAll(System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList, a => a.ToString())));
+                Assert.Equal("1001", Gui.Text(about, "About_PrinterSN_label"));
+                Assert.Equal("5001", Gui.Text(about, "About_ControlBdSN_label"));
+                Assert.Contains(Gui.Text(about, "IPAddressValue_label"), string.Join(" ", Array.ConvertAll(System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList, a => a.ToString())));
                 Gui.Raise(about, "GoBack_iconClickable_UC_Click");
 
                 Assert.True(Until(() => Printer.Screen() == "DiagnosticState_Form"));
@@ -96,9 +91,7 @@ namespace Tests
                 Form test = Printer.Showing("FunctionalTest_Form");
                 Action<string, Func<bool>> press = (icon, result) =>
                 {
-                    Control control = Gui.Get<Control>(test, icon + "_iconClickable_UC");
-                    Assert.True(Until(() => control.Enabled), icon);
-                    Gui.Raise(test, icon + "_iconClickable_UC_Click");
+                    m_printer.Press(test, icon + "_iconClickable_UC");
                     Assert.True(Until(result), icon);
                 };
                 press("TableDown", () => Status.GetTableDevice().GetTablePosition_mils() == 500);

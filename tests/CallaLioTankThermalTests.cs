@@ -25,16 +25,6 @@ namespace Tests
             get { return m_printer.Status.GetTankDevices(); }
         }
 
-        private static T Control<T>(Form form, string name)
-        {
-            return Gui.Get<T>(form, name);
-        }
-
-        private static string Text(Form form, string label)
-        {
-            return Control<Label>(form, label).Text;
-        }
-
         [Fact]
         public void TankInfoShowsEachTanksMaterialAndLevel()
         {
@@ -42,11 +32,11 @@ namespace Tests
             {
                 Gui.Raise(m_printer.StartIdle(), "TankInfo_iconClickable_UC_Click");
                 Form info = Printer.Showing("TankInfo_Form");
-                TankDevice_UC build = Control<TankDevice_UC>(info, "Build_TankDevice_UC"), support = Control<TankDevice_UC>(info, "Support_TankDevice_UC");
+                TankDevice_UC build = Gui.Get<TankDevice_UC>(info, "Build_TankDevice_UC"), support = Gui.Get<TankDevice_UC>(info, "Support_TankDevice_UC");
                 Assert.True(Until(() => build.TankLevel == TankDevices.MaterialLevel_t.LevelOK));
-                Assert.Equal("3Z™Model", Text(info, "LastAddedBrandBuild_label"));
-                Assert.Equal("3Z™Support", Text(info, "LastAddedBrandSupport_label"));
-                Assert.Equal(string.Format("{0}/{1}/{2}", DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Year), Text(info, "LastAddedDateBuild_label"));
+                Assert.Equal("3Z™Model", Gui.Text(info, "LastAddedBrandBuild_label"));
+                Assert.Equal("3Z™Support", Gui.Text(info, "LastAddedBrandSupport_label"));
+                Assert.Equal(string.Format("{0}/{1}/{2}", DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Year), Gui.Text(info, "LastAddedDateBuild_label"));
                 m_printer.Operate("tank support 5");
                 Assert.True(Until(() => support.TankLevel == TankDevices.MaterialLevel_t.LevelVeryLow));
                 Assert.Equal(TankDevices.MaterialLevel_t.LevelOK, build.TankLevel);
@@ -61,7 +51,7 @@ namespace Tests
                 Form idle = m_printer.StartIdle();
                 Gui.Raise(idle, "Build_TankStatus48x48_UC_Click");
                 Form maintenance = Printer.Showing("TankMaintenance_Form");
-                IconClickable_UC add = Control<IconClickable_UC>(maintenance, "AddMaterialBuild_iconClickable_UC");
+                IconClickable_UC add = Gui.Get<IconClickable_UC>(maintenance, "AddMaterialBuild_iconClickable_UC");
                 Assert.True(Until(() => add.Enabled));
                 // the code refuses to add material while the cover is open
                 m_printer.Operate("cover open");
@@ -70,15 +60,15 @@ namespace Tests
                 Assert.True(Until(() => add.Enabled));
 
                 Gui.Raise(maintenance, "AddMaterialBuild_iconClickable_UC_Click");
-                IconClickable_UC ready = Control<IconClickable_UC>(maintenance, "ReadyToReadBarcode_iconClickable_UC");
+                IconClickable_UC ready = Gui.Get<IconClickable_UC>(maintenance, "ReadyToReadBarcode_iconClickable_UC");
                 Assert.True(Until(() => ready.Enabled));
                 Gui.Raise(maintenance, "ReadyToReadBarcode_iconClickable_UC_Click");
-                Assert.True(Until(() => Text(maintenance, "LastAddedCode_label") == "100001"));
+                Assert.True(Until(() => Gui.Text(maintenance, "LastAddedCode_label") == "100001"));
                 Assert.Equal(TankDevices.MaterialLevel_t.LevelFull, Tanks.BuildTank.GetMaterialLevel());
                 m_printer.Operate("cover closed");
 
                 Gui.Raise(maintenance, "TankLevelCalibration_iconClickable_UC_Click");
-                UserEntry_UC depth = Control<UserEntry_UC>(maintenance, "MeasuredTankDepth_UserEntry_UC");
+                UserEntry_UC depth = Gui.Get<UserEntry_UC>(maintenance, "MeasuredTankDepth_UserEntry_UC");
                 depth.InitValue = 9;
                 Gui.Raise(depth, "UserEnterApply_iconClickable_UC_Click");
                 Assert.True(Until(() => Tanks.BuildTank.GetMaterialDepth_percent() == 75));
@@ -94,8 +84,8 @@ namespace Tests
             m_printer.Run(() =>
             {
                 Form idle = m_printer.StartIdle();
-                TankStatusIcon48x48_UC build = Control<TankStatusIcon48x48_UC>(idle, "Build_TankStatus48x48_UC");
-                TankStatusIcon48x48_UC support = Control<TankStatusIcon48x48_UC>(idle, "Support_TankStatus48x48_UC");
+                TankStatusIcon48x48_UC build = Gui.Get<TankStatusIcon48x48_UC>(idle, "Build_TankStatus48x48_UC");
+                TankStatusIcon48x48_UC support = Gui.Get<TankStatusIcon48x48_UC>(idle, "Support_TankStatus48x48_UC");
                 Assert.True(Until(() => build.GetTankLevel() == TankDevices.MaterialLevel_t.LevelOK));
                 m_printer.Operate("tank build 0");
                 Assert.True(Until(() => build.GetTankLevel() == TankDevices.MaterialLevel_t.LevelEmpty && build.WarningActive));
@@ -108,7 +98,7 @@ namespace Tests
                 Assert.True(Until(() => Gui.Get<TankStatusIcon48x48_UC>(grid, "m_tankStatusIcon") != null));
                 Gui.Raise(grid, "TankFaultIcon_Click");
                 Form info = Printer.Showing("TankInfo_Form");
-                Assert.Equal(TankDevices.MaterialLevel_t.LevelEmpty, Control<TankDevice_UC>(info, "Build_TankDevice_UC").TankLevel);
+                Assert.Equal(TankDevices.MaterialLevel_t.LevelEmpty, Gui.Get<TankDevice_UC>(info, "Build_TankDevice_UC").TankLevel);
             });
         }
 
@@ -123,7 +113,7 @@ namespace Tests
                 int[] setPoints = { 115, 100, 115, 100, 95, 35 };
                 for (int i = 0; i < zones.Length; i++)
                 {
-                    ThermalDevice_UC zone = Control<ThermalDevice_UC>(info, zones[i] + "_ThermalDevice_UC");
+                    ThermalDevice_UC zone = Gui.Get<ThermalDevice_UC>(info, zones[i] + "_ThermalDevice_UC");
                     Assert.True(Until(() => Gui.Get<Label>(zone, "ThermalReading_label").Text == setPoints[i] + "°C"), zones[i]);
                     Assert.Equal(setPoints[i] + 5 + "°C", Gui.Get<Label>(zone, "UpperLimit_label").Text);
                     Assert.Equal(setPoints[i] - 5 + "°C", Gui.Get<Label>(zone, "LowerLimit_label").Text);
@@ -144,23 +134,23 @@ namespace Tests
                 Gui.Raise(idle, "ThermalMaint_iconClickable_UC_Click");
                 Gui.Raise(Printer.Showing("TemperatureInfo_Form"), "BuildLine_ThermalDevice_UC_Click");
                 Form properties = Printer.Showing("ThermalDeviceProperties_Form");
-                UserEntry_UC setPoint = Control<UserEntry_UC>(properties, "ThermalSetPt_UserEntry_UC");
-                Assert.True(Until(() => setPoint.Enabled && Text(properties, "CurrentReading_label").Contains(" 100 ")));
+                UserEntry_UC setPoint = Gui.Get<UserEntry_UC>(properties, "ThermalSetPt_UserEntry_UC");
+                Assert.True(Until(() => setPoint.Enabled && Gui.Text(properties, "CurrentReading_label").Contains(" 100 ")));
 
                 setPoint.InitValue = 110;
                 Gui.Raise(setPoint, "UserEnterApply_iconClickable_UC_Click");
-                Assert.True(Until(() => Text(properties, "SetPointCurrent_label").StartsWith("set point (°C):  110")));
-                Assert.Equal(System.Drawing.Color.Yellow, Control<Label>(properties, "SetPointCurrent_label").BackColor);
+                Assert.True(Until(() => Gui.Text(properties, "SetPointCurrent_label").StartsWith("set point (°C):  110")));
+                Assert.Equal(System.Drawing.Color.Yellow, Gui.Get<Label>(properties, "SetPointCurrent_label").BackColor);
                 // a set point beyond the zone's range is held at its upper limit
                 setPoint.InitValue = 200;
                 Assert.Equal(150, setPoint.InitValue);
 
                 Gui.Raise(properties, "ThermalCalibration_iconClickable_UC_Click");
-                UserEntry_UC measured = Control<UserEntry_UC>(properties, "ThermalCalValue_UserEntry_UC");
+                UserEntry_UC measured = Gui.Get<UserEntry_UC>(properties, "ThermalCalValue_UserEntry_UC");
                 Assert.True(Until(() => m_printer.Status.GetThermalDevices().BuildLine.GetReading_degC() == 110 && measured.Enabled));
                 measured.InitValue = 104;
                 Gui.Raise(measured, "UserEnterApply_iconClickable_UC_Click");
-                Assert.True(Until(() => Text(properties, "CalibratedOffset_label").EndsWith("offset (°C):  6")));
+                Assert.True(Until(() => Gui.Text(properties, "CalibratedOffset_label").EndsWith("offset (°C):  6")));
             });
             Assert.Contains("command ThermalSetPoint 2 110", m_printer.Said);
             Assert.Contains("command ThermalOffset 2 104", m_printer.Said);
@@ -172,14 +162,14 @@ namespace Tests
             m_printer.Run(() =>
             {
                 Form idle = m_printer.StartIdle();
-                ThermalStatusIcon30x48_UC temps = Control<ThermalStatusIcon30x48_UC>(idle, "SystemTemps_thermalStatusIcon30x48_UC");
+                ThermalStatusIcon30x48_UC temps = Gui.Get<ThermalStatusIcon30x48_UC>(idle, "SystemTemps_thermalStatusIcon30x48_UC");
                 Assert.True(Until(() => temps.Visible && temps.ThermalStatus == ThermalStatusIcon30x48_UC.ThermalStatus_t.ThermalStablization));
                 Assert.True(Until(() => !temps.Visible));
 
                 Gui.Raise(idle, "ThermalMaint_iconClickable_UC_Click");
                 Form info = Printer.Showing("TemperatureInfo_Form");
-                ThermalStatusIcon30x48_UC buildJet = Gui.Get<ThermalStatusIcon30x48_UC>(Control<ThermalDevice_UC>(info, "BuildJet_ThermalDevice_UC"), "ThermalStatusIcon_UC");
-                ThermalStatusIcon30x48_UC chamber = Gui.Get<ThermalStatusIcon30x48_UC>(Control<ThermalDevice_UC>(info, "Chamber_ThermalDevice_UC"), "ThermalStatusIcon_UC");
+                ThermalStatusIcon30x48_UC buildJet = Gui.Get<ThermalStatusIcon30x48_UC>(Gui.Get<ThermalDevice_UC>(info, "BuildJet_ThermalDevice_UC"), "ThermalStatusIcon_UC");
+                ThermalStatusIcon30x48_UC chamber = Gui.Get<ThermalStatusIcon30x48_UC>(Gui.Get<ThermalDevice_UC>(info, "Chamber_ThermalDevice_UC"), "ThermalStatusIcon_UC");
                 Assert.True(Until(() => buildJet.ThermalStatus == ThermalStatusIcon30x48_UC.ThermalStatus_t.ThermalNormal));
                 m_printer.Operate("zone 0 130");
                 Assert.True(Until(() => buildJet.ThermalStatus == ThermalStatusIcon30x48_UC.ThermalStatus_t.ThermalFaultOver));

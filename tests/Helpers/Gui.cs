@@ -38,6 +38,12 @@ namespace Tests
             Call(form, handler, sender, EventArgs.Empty);
         }
 
+        /// <summary>The text of a form's label.</summary>
+        public static string Text(object form, string label)
+        {
+            return Get<Label>(form, label).Text;
+        }
+
         public static T Get<T>(object target, string field)
         {
             Type t = target as Type ?? target.GetType();

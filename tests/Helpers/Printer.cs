@@ -93,6 +93,14 @@ namespace Tests
             return condition();
         }
 
+        /// <summary>Taps an icon of a form once it is enabled.</summary>
+        public void Press(Form form, string icon)
+        {
+            Control control = Gui.Get<Control>(form, icon);
+            Xunit.Assert.True(Until(() => control.Enabled, 8000), icon + " stays disabled");
+            Gui.Raise(form, icon + "_Click");
+        }
+
         public T Field<T>(string name)
         {
             return Gui.Get<T>(Form, name);
