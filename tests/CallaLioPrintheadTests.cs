@@ -30,13 +30,27 @@ namespace Tests
             return Until(() => Jets.GetJetState(jet) == state);
         }
 
-        /// <summary>The maintenance screen, from the Idle screen's printhead menu.</summary>
+        /// <summary>The form of that type, once it is on the screen.</summary>
+        private Form OnScreen(string type)
+        {
+            Form form = Printer.Showing(type);
+            Assert.NotNull(form);
+            Assert.True(Until(() => Gui.OnScreen(form)), type + " is not on the screen");
+            return form;
+        }
+
+        /// <summary>The build printhead's screen, from the Idle screen's menu.</summary>
+        private Form Info(string job = null)
+        {
+            Gui.Raise(m_printer.StartIdle(job), "PrintheadInfoBuild_iconClickable_UC_Click");
+            return OnScreen("PrintheadInfo_Form");
+        }
+
+        /// <summary>The maintenance screen: More on the printhead screen.</summary>
         private Form Maintenance()
         {
-            Gui.Raise(m_printer.StartIdle(), "PrintheadMaint_iconClickable_UC_Click");
-            Form maintenance = Printer.Showing("PrintheadMaintenance_Form");
-            Assert.NotNull(maintenance);
-            return maintenance;
+            Gui.Raise(Info(), "MoreInfo_iconClickable_UC_Click");
+            return OnScreen("PrintheadMaintenance_Form");
         }
 
         [Fact]
@@ -44,8 +58,7 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Gui.Raise(m_printer.StartIdle(), "PrintheadInfoBuild_iconClickable_UC_Click");
-                Form info = Printer.Showing("PrintheadInfo_Form");
+                Form info = Info();
                 Assert.True(Until(() => Jets.BuildJet.GetJetSerialNumber() == "B1001"));
                 Gui.Raise(info, "QuickRecoverBldJet_iconClickable_UC_Click");
                 Assert.True(JetIs(JetKind_t.JetBld, JetDevices.JetState_t.JetQuickRecovery));
@@ -55,6 +68,11 @@ namespace Tests
                 Assert.True(JetIs(JetKind_t.JetSpt, JetDevices.JetState_t.JetFullRecovery));
                 Gui.Raise(info, "PrintheadSetupBld_iconClickable_UC_Click");
                 Assert.True(JetIs(JetKind_t.JetBld, JetDevices.JetState_t.JetTest));
+
+                // the screen stays up while the system changes state and its popups change owner
+                m_printer.Operate("state diag");
+                Assert.True(Until(() => Printer.Screen() == "DiagnosticState_Form"));
+                Assert.True(Until(() => Gui.OnScreen(info)), "the printhead screen left the screen");
             });
             Assert.Contains("command PrintheadRequest 146", m_printer.Said);
             Assert.Contains("command PrintheadRequest 114", m_printer.Said);
@@ -89,8 +107,7 @@ namespace Tests
             m_printer.Run(() =>
             {
                 Gui.Raise(Maintenance(), "MoreInfo_iconClickable_UC_Click");
-                Form calibration = Printer.Showing("PrintheadCalibration_Form");
-                Assert.NotNull(calibration);
+                Form calibration = OnScreen("PrintheadCalibration_Form");
                 Gui.Raise(calibration, "BuildJetCalLowVol_iconClickable_UC_Click");
                 Assert.True(JetIs(JetKind_t.JetBld, JetDevices.JetState_t.JetInCalibration));
                 Assert.True(JetIs(JetKind_t.JetBld, JetDevices.JetState_t.JetOK));
@@ -112,9 +129,8 @@ namespace Tests
                 Form maintenance = Maintenance();
                 Jets.SetUserSelectedJet(JetKind_t.JetBld);
                 Gui.Raise(maintenance, "MoreInfo_iconClickable_UC_Click");
-                Gui.Raise(Printer.Showing("PrintheadCalibration_Form"), "MoreInfo_iconClickable_UC_Click");
-                Form verification = Printer.Showing("PrintheadVerification_Form");
-                Assert.NotNull(verification);
+                Gui.Raise(OnScreen("PrintheadCalibration_Form"), "MoreInfo_iconClickable_UC_Click");
+                Form verification = OnScreen("PrintheadVerification_Form");
                 // the voltage buttons act on the printhead the screen was opened for
                 JetDevices.JetDeviceDescriptor jet = Gui.Get<JetKind_t>(verification, "m_selectedJet") == JetKind_t.JetBld ? Jets.BuildJet : Jets.SupportJet;
                 Assert.True(Until(() => jet.GetCurrentVoltages().highVolFireVoltage == 70));
@@ -147,8 +163,7 @@ namespace Tests
         {
             m_printer.Run(() =>
             {
-                Gui.Raise(m_printer.StartIdle(), "PrintheadInfoBuild_iconClickable_UC_Click");
-                Form info = Printer.Showing("PrintheadInfo_Form");
+                Form info = Info();
                 Assert.True(Until(() => Jets.BuildJet.GetJetSerialNumber() == "B1001"));
 
                 // cancelled: Done before the steps are through, the printhead stays
@@ -171,12 +186,32 @@ namespace Tests
         }
 
         [Fact]
+        public void TheLastTestsResultShows()
+        {
+            m_printer.Run(() =>
+            {
+                // the power-up tests passed; a printhead that fires no higher than it holds fails its next test
+                Form maintenance = Maintenance();
+                Form info = Printer.Showing("PrintheadInfo_Form");
+                Assert.True(Until(() => Gui.Text(info, "JetExplanation_label") == "Printhead ready for use."));
+                m_printer.Operate("volts build 15 70");
+                Gui.Raise(maintenance, "BuildJetTest_iconClickable_UC_Click");
+                Assert.True(Until(() => Gui.Text(info, "JetExplanation_label") == "Printhead failed last test."), Gui.Text(info, "JetExplanation_label"));
+                m_printer.Operate("volts build 60 70");
+                Gui.Raise(maintenance, "BuildJetMultiTest_iconClickable_UC_Click");
+                Assert.True(Until(() => Gui.Text(info, "JetExplanation_label") == "Printhead ready for use."), Gui.Text(info, "JetExplanation_label"));
+            });
+        }
+
+        [Fact]
         public void WaitingScreenIconsFollowTheJetsChecks()
         {
             m_printer.Run(() =>
             {
                 // before a job runs the controller tests both printheads, and the waiting screen shows them
-                Gui.Raise(m_printer.StartIdle("Demo 1000"), "StartJob_iconClickable_UC_Click");
+                Form idle = m_printer.StartIdle("Demo 1000");
+                m_printer.Operate("volts build 15 70");
+                Gui.Raise(idle, "StartJob_iconClickable_UC_Click");
                 Assert.True(Until(() => Printer.Screen() == "JobWaitingState_Form"));
                 Form waiting = Printer.Showing("JobWaitingState_Form");
                 PrintheadStatusIcon48x48_UC build = Gui.Get<PrintheadStatusIcon48x48_UC>(waiting, "JetBuild_PrintheadStatusIcon48x48_UC");
@@ -185,6 +220,8 @@ namespace Tests
                 PrintheadStatusIcon48x48_UC support = Gui.Get<PrintheadStatusIcon48x48_UC>(waiting, "JetSupport_PrintheadStatusIcon48x48_UC");
                 Assert.True(Until(() => support.PrintheadStatus == PrintheadStatusIcon48x48_UC.PrnthdStatus_t.JetPurge), support.PrintheadStatus.ToString());
                 Assert.True(Until(() => build.PrintheadStatus == PrintheadStatusIcon48x48_UC.PrnthdStatus_t.JetOK), build.PrintheadStatus.ToString());
+                Assert.Equal(PrintheadStatusIcon48x48_UC.PrnthdTest_t.JetTestFailSoft, build.PrintheadTest);
+                Assert.Equal(PrintheadStatusIcon48x48_UC.PrnthdTest_t.JetTestOK, support.PrintheadTest);
             });
         }
     }

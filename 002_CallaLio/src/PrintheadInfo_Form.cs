@@ -208,6 +208,7 @@ namespace CallaLio
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            this.m_disposing = true;
             if (this.m_images != null)
             {
                 Image[] images = this.m_images;
@@ -225,6 +226,21 @@ namespace CallaLio
                 this.components.Dispose();
             }
             base.Dispose(disposing);
+        }
+        private bool m_disposing;
+        /// <summary>
+        /// Under Mono a form whose owner changes or closes is taken out of the old owner's list
+        /// (Form.RemoveOwnedForm), which moves its window under a hidden one: it still reports
+        /// Visible but nothing shows. A new window puts it back on the screen, unless the form is
+        /// being disposed, when it drops its own owner.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (base.Parent == null && base.IsHandleCreated && !this.m_disposing)
+            {
+                base.RecreateHandle();
+            }
         }
         public bool OwnedBySystemStateForm
         {

@@ -670,6 +670,7 @@ namespace CallaLio
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            m_disposing = true;
             if (m_images != null)
             {
                 foreach (Image image in m_images)
@@ -684,6 +685,22 @@ namespace CallaLio
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        private bool m_disposing;
+        /// <summary>
+        /// Under Mono a form whose owner changes or closes is taken out of the old owner's list
+        /// (Form.RemoveOwnedForm), which moves its window under a hidden one: it still reports
+        /// Visible but nothing shows. A new window puts it back on the screen, unless the form is
+        /// being disposed, when it drops its own owner.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null && IsHandleCreated && !m_disposing)
+            {
+                RecreateHandle();
+            }
         }
 
         public bool OwnedBySystemStateForm

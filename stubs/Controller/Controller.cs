@@ -78,7 +78,7 @@ namespace Controller
         private readonly Queue<byte[]> m_scanResults = new Queue<byte[]>();
         private readonly Jet[] m_jets = { new Jet("B1001"), new Jet("S1001") };
 
-        /// <summary>A printhead: what it is doing, its voltages (low/high volume, hold/fire), offsets and checks.</summary>
+        /// <summary>A printhead: what it is doing, its voltages (low/high volume, hold/fire), offsets, checks and its last check's results.</summary>
         private class Jet
         {
             public EZPDatastore.JetState_t State = EZPDatastore.JetState_t.JetOK;
@@ -91,7 +91,16 @@ namespace Controller
             public int[] Volts = (int[])Factory.Clone(), LastCal = (int[])Factory.Clone();
             public float OffsetX, OffsetY;
             public bool Replaced;
+            // the last check at each volume: -1 not checked yet, 0 failed, 1 passed
+            public int LowVolCheck = -1, HighVolCheck = -1;
             public Jet(string serial) { Serial = serial; }
+
+            /// <summary>A check fires the jets at each volume: they fire only with the fire voltage above the hold voltage.</summary>
+            public void Check()
+            {
+                LowVolCheck = Volts[1] > Volts[0] ? 1 : 0;
+                HighVolCheck = Volts[3] > Volts[2] ? 1 : 0;
+            }
 
             public void Start(EZPDatastore.JetState_t state)
             {
@@ -680,7 +689,12 @@ namespace Controller
         {
             m_stateTicks++;
             if (m_state == EZPDatastore.SystemState_t.Init_st && m_stateTicks >= m_initTicks)
+            {
+                // the power-up tests have checked the printheads
+                foreach (Jet jet in m_jets)
+                    jet.Check();
                 SetState(m_fault.Count > 0 || m_connections != 0xFFFFFF ? EZPDatastore.SystemState_t.Diagnostic_st : EZPDatastore.SystemState_t.Idle_st);
+            }
             else if (m_state == EZPDatastore.SystemState_t.JobWaiting_st && m_stateTicks >= 8 && m_jets[0].Ticks == 0 && m_jets[1].Ticks == 0)
             {
                 m_jobState = EZPDatastore.JobState_t.JobRunning;
@@ -721,10 +735,12 @@ namespace Controller
             {
                 if (jet.Ticks > 0 && --jet.Ticks == 0)
                 {
+                    if (jet.State == EZPDatastore.JetState_t.JetTest || jet.State == EZPDatastore.JetState_t.JetMultiTest)
+                        jet.Check();
                     if (jet.State == EZPDatastore.JetState_t.JetMultiTest)
                     {
                         jet.Checks += 10;
-                        jet.Passes += 10;
+                        jet.Passes += jet.LowVolCheck + jet.HighVolCheck == 2 ? 10 : 0;
                     }
                     if (jet.State == EZPDatastore.JetState_t.JetCalibration)
                     {
@@ -915,7 +931,7 @@ namespace Controller
                 t = new TlvObject();
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.whichJet_e, (byte)i);
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetState_e, (byte)(Tested(7) ? jet.State : EZPDatastore.JetState_t.JetUnknown));
-                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetTest_e, (byte)EZPDatastore.JetTest_t.JetTestOK);
+                t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetTest_e, (byte)(jet.LowVolCheck < 0 ? EZPDatastore.JetTest_t.JetTestUnknown : jet.LowVolCheck == 1 ? EZPDatastore.JetTest_t.JetTestOK : EZPDatastore.JetTest_t.JetTestFail));
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetRecover_e, (byte)jet.Recover);
                 t.setByte((byte)EZPDatastore.tlvJetStatus_t.jetCondition_e, (byte)EZPDatastore.JetCondition_t.JetConditionOK);
                 frames.Add(Frame(EZPDatastore.SubType.CmdDataJetStatus, t));
@@ -952,6 +968,8 @@ namespace Controller
                 t.setInt32((byte)EZPDatastore.tlvJetUsage_t.JetUsageJet_e, i);
                 t.setInt32((byte)EZPDatastore.tlvJetUsage_t.ProgrammedHoldVoltage_e, jet.Volts[0]);
                 t.setInt32((byte)EZPDatastore.tlvJetUsage_t.ProgrammedFireVoltage_e, jet.Volts[1]);
+                t.setInt32((byte)EZPDatastore.tlvJetUsage_t.LastLowVolJetCheckResult_e, jet.LowVolCheck);
+                t.setInt32((byte)EZPDatastore.tlvJetUsage_t.LastHighVolJetCheckResult_e, jet.HighVolCheck);
                 frames.Add(Frame(EZPDatastore.SubType.CmdDataJetUsage, t));
 
                 t = new TlvObject();

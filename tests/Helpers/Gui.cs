@@ -50,6 +50,23 @@ namespace Tests
             return (T)t.GetField(field, All).GetValue(target is Type ? null : target);
         }
 
+        /// <summary>
+        /// Whether the control's window is on the screen: mapped, and its parents with it, as X
+        /// reports it (a form can report Visible while X shows nothing of it).
+        /// </summary>
+        public static bool OnScreen(Control control)
+        {
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("xwininfo", "-id " + control.Handle.ToInt64());
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            using (System.Diagnostics.Process x = System.Diagnostics.Process.Start(info))
+            {
+                string said = x.StandardOutput.ReadToEnd();
+                x.WaitForExit();
+                return said.Contains("Map State: IsViewable");
+            }
+        }
+
         public static string Lines(ListBox box)
         {
             string[] lines = new string[box.Items.Count];
