@@ -132,7 +132,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ScaleCalibrationRunsToTheEndAndIsCancelled()
+        public void ScaleCalibrationRunsToTheEndIsCancelledAndStartsAgain()
         {
             m_printer.Run(() =>
             {
@@ -157,6 +157,14 @@ namespace Tests
                 Gui.Raise(calibration, "AbortMDScalibration_iconClickable_UC_Click");
                 Gui.Raise(Printer.Showing("UserConfirm_Form"), "Yes_iconClickable_UC_Click");
                 Assert.True(Until(() => Gui.Text(calibration, "MDScalibrationInfo_label") == "MDS calibration failed/terminated."));
+                Gui.Raise(calibration, "Done_iconClickable_UC_Click");
+
+                // a new calibration starts over
+                Gui.Raise(idle, "MDSMaint_iconClickable_UC_Click");
+                Gui.Raise(Printer.Showing("MDSInfo_Form"), "MDSCalibration_iconClickable_UC_Click");
+                calibration = Printer.Showing("MDSCalibration_Form");
+                m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
+                Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.DoingCalChips));
             });
             Assert.Contains("command MDSCalRequest 0 0", m_printer.Said);
             Assert.Contains("command MDSCalRequest 7 0", m_printer.Said);
@@ -198,6 +206,12 @@ namespace Tests
                 Assert.True(Until(() => Gui.Text(cutter, "CutterExplanation_label") == "No cutter power detected."));
                 m_printer.Press(cutter, "CutterPowerToggle_iconClickable_UC");
                 Assert.True(Until(() => Gui.Text(cutter, "CutterExplanation_label") == "Cutter ready for use."));
+                m_printer.Operate("fault cutter CutterBrokenBelt");
+                Assert.True(Until(() => Gui.Text(cutter, "CutterExplanation_label") == "Cutter belt broken; check/replace."));
+                Form grid = Printer.Showing("ReadyStatus_Form");
+                Assert.True(Until(() => Gui.Get<CutterStatusIcon48x48_UC>(grid, "m_cutterStatusIcon") != null
+                    && Gui.Get<CutterStatusIcon48x48_UC>(grid, "m_cutterStatusIcon").CutterStatus == CutterStatusIcon48x48_UC.CutterStatus_t.CutterBrokenBelt));
+                m_printer.Operate("fault cutter ok");
 
                 Form vacuum = FromGrid(idle, "VacuumFaultIcon_Click", "VacuumInfo_Form");
                 m_printer.Press(vacuum, "VacuumPowerToggle_iconClickable_UC");

@@ -132,18 +132,23 @@ namespace Tests
         }
 
         [Fact]
-        public void FinishEndsAPausedJob()
+        public void FinishEndsACompleteJob()
         {
             m_printer.Run(() =>
             {
-                Form running = Running();
-                Gui.Raise(running, "JobPause_iconClickable_UC_Click");
-                Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobPaused_st));
-                Assert.True(Until(() => Gui.Get<Control>(running, "FinishJob_iconClickable_UC").Enabled));
-                Gui.Raise(running, "FinishJob_iconClickable_UC_Click");
+                Gui.Raise(m_printer.StartIdle("Demo 12"), "StartJob_iconClickable_UC_Click");
+                Assert.True(Until(() => State == PrinterStatus.PrinterState_t.JobRunning_st));
+                Form running = Printer.Showing("JobRunningState_Form");
+                // its last layer done, the job waits on its screen, where Finish takes Terminate's place
+                Assert.True(Until(() => Status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobComplete));
+                Assert.Equal("JobRunningState_Form", Printer.Screen());
+                Assert.True(Until(() => !Gui.Get<Control>(running, "TerminateJob_iconClickable_UC").Visible));
+                Assert.True(Gui.OnScreen(Gui.Get<Control>(running, "FinishJob_iconClickable_UC")));
+                m_printer.Press(running, "FinishJob_iconClickable_UC");
                 Assert.True(Until(() => State == PrinterStatus.PrinterState_t.Idle_st
                     && Status.GetJobModel().GetJobState() == JobModel.JobModelState_t.JobComplete));
             });
+            Assert.Contains("command FinishJob", m_printer.Said);
         }
 
         [Fact]

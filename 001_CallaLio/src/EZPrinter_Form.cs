@@ -161,6 +161,7 @@ namespace CallaLio
                         m_idleStateForm.Size = m_EZPstatus.GetPrimaryScreenSize();
                         m_idleStateForm.Owner = this;
                         m_idleStateForm.Focus();
+						m_idleStateForm.Location = this.Location;
 					}
                     winForm = m_idleStateForm;
 					break;

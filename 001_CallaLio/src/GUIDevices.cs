@@ -652,7 +652,7 @@ namespace CallaLio
 				case EZPDatastore.CutterState_t.CutterDullBlade: { m_cutterState = CutterState_t.CutterDeviceUnknown; break; }
 				case EZPDatastore.CutterState_t.CutterHighCurrent: { m_cutterState = CutterState_t.CutterDeviceUnknown; break; }
 				case EZPDatastore.CutterState_t.CutterInuse: { m_cutterState = CutterState_t.CutterDeviceInUse; break; }
-				case EZPDatastore.CutterState_t.CutterBrokenBelt: { m_cutterState = CutterState_t.CutterDeviceOK; break; }
+				case EZPDatastore.CutterState_t.CutterBrokenBelt: { m_cutterState = CutterState_t.CutterDeviceBrokenBelt; break; }
 				case EZPDatastore.CutterState_t.CutterNoPower: { m_cutterState = CutterState_t.CutterDeviceNoPower; break; }
 				case EZPDatastore.CutterState_t.CutterFault: { m_cutterState = CutterState_t.CutterDeviceFault; break; }
 				case EZPDatastore.CutterState_t.CutterInuseHighCurrent: { m_cutterState = CutterState_t.CutterDeviceUnknown; break; }

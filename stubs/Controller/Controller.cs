@@ -33,7 +33,7 @@ namespace Controller
         private EZPDatastore.JobState_t m_jobState = EZPDatastore.JobState_t.JobNone;
         private string m_jobName = "";
         private int m_layersTotal, m_layersPrinted;
-        private DateTime m_jobStart = DateTime.Now;
+        private DateTime m_jobStart = DateTime.Now, m_lastLayer = DateTime.Now;
         private static readonly int[] SetPointDefault = { 115, 100, 115, 100, 95, 35 };
         private readonly int[] m_setPoint = (int[])SetPointDefault.Clone();
         private readonly int[] m_offset = new int[6];
@@ -134,7 +134,16 @@ namespace Controller
             new Thread(c.Tftp) { IsBackground = true }.Start(address);
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-                c.Operate(line.Trim().Split(' '));
+            {
+                try
+                {
+                    c.Operate(line.Trim().Split(' '));
+                }
+                catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException || e is IndexOutOfRangeException || e is KeyNotFoundException)
+                {
+                    Console.WriteLine("not understood: " + line);
+                }
+            }
             return 0;
         }
 
@@ -152,8 +161,8 @@ namespace Controller
                 switch (words[0])
                 {
                     case "job":
-                        m_jobName = words[1];
                         m_layersTotal = int.Parse(words[2]);
+                        m_jobName = words[1];
                         m_layersPrinted = 0;
                         m_jobState = EZPDatastore.JobState_t.JobReady;
                         break;
@@ -174,8 +183,9 @@ namespace Controller
                         break;
                     case "volts":
                         Jet jet = m_jets[words[1] == "build" ? 0 : 1];
-                        jet.Volts[1] = int.Parse(words[2]);
-                        jet.Volts[3] = int.Parse(words[3]);
+                        int[] fire = { int.Parse(words[2]), int.Parse(words[3]) };
+                        jet.Volts[1] = fire[0];
+                        jet.Volts[3] = fire[1];
                         break;
                     case "tank":
                         int tank = words[1] == "build" ? 0 : 1;
@@ -349,7 +359,7 @@ namespace Controller
                 case EZPDatastore.CommandId.StartJob:
                     if (s == EZPDatastore.SystemState_t.Idle_st && m_jobState == EZPDatastore.JobState_t.JobReady)
                     {
-                        m_jobStart = DateTime.Now;
+                        m_jobStart = m_lastLayer = DateTime.Now;
                         SetState(EZPDatastore.SystemState_t.JobWaiting_st);
                         foreach (Jet jet in m_jets)
                             jet.Start(EZPDatastore.JetState_t.JetTest);
@@ -368,15 +378,17 @@ namespace Controller
                         SetState(EZPDatastore.SystemState_t.JobPaused_st);
                     break;
                 case EZPDatastore.CommandId.ResumeJob:
-                    if (s == EZPDatastore.SystemState_t.JobPaused_st)
+                    if (s == EZPDatastore.SystemState_t.JobPaused_st && m_jobState != EZPDatastore.JobState_t.JobFinished)
                         SetState(EZPDatastore.SystemState_t.JobRunning_st);
                     break;
                 case EZPDatastore.CommandId.ClearJob:
-                    if (s == EZPDatastore.SystemState_t.Idle_st)
+                    // a job is cleared while idle, or once complete from the job's screen
+                    if (s == EZPDatastore.SystemState_t.Idle_st || (s == EZPDatastore.SystemState_t.JobPaused_st && m_jobState == EZPDatastore.JobState_t.JobFinished))
                     {
                         m_jobState = EZPDatastore.JobState_t.JobNone;
                         m_jobName = "";
                         m_layersTotal = m_layersPrinted = 0;
+                        SetState(EZPDatastore.SystemState_t.Idle_st);
                     }
                     break;
                 case EZPDatastore.CommandId.TerminateJob:
@@ -541,7 +553,8 @@ namespace Controller
         {
             EZPDatastore.JetVolume_t[] volumes = { EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt,
                 EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetHighVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt, EZPDatastore.JetVolume_t.JetHighVolSpt };
-            if (sub <= 6 && m_state == EZPDatastore.SystemState_t.Idle_st && m_mds != EZPDatastore.MDSstate_t.MDS_Calibrating)
+            // a new calibration starts over after a failed or cancelled one, which stays shown until then
+            if (sub <= 6 && m_state == EZPDatastore.SystemState_t.Idle_st && (m_mds != EZPDatastore.MDSstate_t.MDS_Calibrating || m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalFailed))
             {
                 m_mdsVolume = volumes[sub];
                 MdsStep(EZPDatastore.MDScalSequence_t.MDS_DoingCalChips, 12);
@@ -700,10 +713,16 @@ namespace Controller
                 m_jobState = EZPDatastore.JobState_t.JobRunning;
                 SetState(EZPDatastore.SystemState_t.JobRunning_st);
             }
-            else if (m_state == EZPDatastore.SystemState_t.JobRunning_st && ++m_layersPrinted >= m_layersTotal)
+            else if (m_state == EZPDatastore.SystemState_t.JobRunning_st)
             {
-                m_jobState = EZPDatastore.JobState_t.JobFinished;
-                SetState(EZPDatastore.SystemState_t.Idle_st);
+                m_layersPrinted++;
+                m_lastLayer = DateTime.Now;
+                // a complete job waits, paused, until the GUI finishes or clears it
+                if (m_layersPrinted >= m_layersTotal)
+                {
+                    m_jobState = EZPDatastore.JobState_t.JobFinished;
+                    SetState(EZPDatastore.SystemState_t.JobPaused_st);
+                }
             }
             if (m_trimTicks > 0)
                 m_trimTicks--;
@@ -827,11 +846,12 @@ namespace Controller
 
             t = new TlvObject();
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.StartJobEnable_e, (byte)(idle && m_jobState == EZPDatastore.JobState_t.JobReady ? 1 : 0));
-            t.setByte((byte)EZPDatastore.tlvCommandEnables_t.ClearJobEnable_e, (byte)(idle && m_jobState != EZPDatastore.JobState_t.JobNone ? 1 : 0));
+            bool complete = s == EZPDatastore.SystemState_t.JobPaused_st && m_jobState == EZPDatastore.JobState_t.JobFinished;
+            t.setByte((byte)EZPDatastore.tlvCommandEnables_t.ClearJobEnable_e, (byte)((idle && m_jobState != EZPDatastore.JobState_t.JobNone) || complete ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.EnterStandbyEnable_e, (byte)(idle ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.WakeSystemEnable_e, (byte)(s == EZPDatastore.SystemState_t.Standby_st ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.PauseJobEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobRunning_st || s == EZPDatastore.SystemState_t.JobWaiting_st ? 1 : 0));
-            t.setByte((byte)EZPDatastore.tlvCommandEnables_t.ResumeJobEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
+            t.setByte((byte)EZPDatastore.tlvCommandEnables_t.ResumeJobEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobPaused_st && !complete ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.TerminateJobEnable_e, (byte)(Printing(s) ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.FinishJobEnable_e, (byte)(s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
             t.setByte((byte)EZPDatastore.tlvCommandEnables_t.CoverOpenEnable_e, (byte)(idle || s == EZPDatastore.SystemState_t.JobPaused_st ? 1 : 0));
@@ -871,6 +891,8 @@ namespace Controller
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeElapsed_sec_e, m_layersPrinted * 60);
             t.setInt32((byte)EZPDatastore.tlvJobStatus_t.jobTimeRemaining_sec_e, (m_layersTotal - m_layersPrinted) * 60);
             Embed(t, (byte)EZPDatastore.tlvJobStatus_t.jobStartTime_e, m_jobStart);
+            // the time the last layer was done, which the GUI reads from this tag
+            Embed(t, (byte)EZPDatastore.tlvJobStatus_t.jobCompleteTime_e, m_lastLayer);
             frames.Add(Frame(EZPDatastore.SubType.CmdDataJobStatus, t));
 
             t = new TlvObject();
