@@ -87,28 +87,43 @@ namespace Tests
             string cancelled = Client("copy", m.PathOf("disk/sub/big.bin"), m.PathOf("recv"), "--cancel-after", "2");
             Assert.Contains("file transfer sd_file_blk_BlockType_Error", cancelled);
             Assert.Equal(2 * 4096, new FileInfo(m.PathOf("recv/big.bin")).Length);
+
+            // a block asked for again is sent again; a file that cannot be read is never begun
+            File.Delete(m.PathOf("recv/a.txt"));
+            string again = Client("copy", m.PathOf("disk/a.txt"), m.PathOf("recv"), "--nak", "1");
+            Assert.Contains("nak 1", again);
+            Assert.Contains("received " + m.PathOf("recv/a.txt") + " 5", again);
+            Assert.Equal("hello", m.Read("recv/a.txt"));
+            string missing = Client("copy", m.PathOf("disk/missing.txt"), m.PathOf("recv"));
+            Assert.Contains("file transfer sd_file_blk_BlockType_Error", missing);
+            Assert.False(File.Exists(m.PathOf("recv/missing.txt")));
+        }
+
+        /// <summary>A controller command frame (EZPDatastore.CmdWrapper) of 36 bytes, in hex.</summary>
+        private static string Frame(int command)
+        {
+            return "55AA5500240000000000000000000000000000000000000000000000000000000" + command + "000000";
         }
 
         [Fact]
-        public void GuiFramesAreRelayedAfterConnectGuiUntilDisconnectGui()
+        public void GuiFramesReachTheControllerThroughTheRelayOnly()
         {
-            TcpListener controller = new TcpListener(IPAddress.Loopback, 65271);
-            controller.Start();
-            byte[] got = new byte[12];
-            System.Threading.Thread peer = new System.Threading.Thread(() =>
-            {
-                using (Socket s = controller.AcceptSocket())
-                {
-                    s.Receive(got);
-                    s.Send(new byte[] { 0x55, 0xAA, 0x55, 0x00, 12, 0, 0, 0, (byte)'P', (byte)'O', (byte)'N', (byte)'G' });
-                    s.Receive(new byte[1]);
-                }
-            });
-            peer.Start();
-            Assert.Equal("Gui 55AA55000C000000504F4E47\n", Client("gui", "55AA55000C00000050494E47"));
-            Assert.True(peer.Join(10000), "DisconnectGUI closes the relay's connection");
-            controller.Stop();
-            Assert.Equal("PING", System.Text.Encoding.ASCII.GetString(got, 8, 4));
+            Process controller = m.Start("Controller", "--port 65271 --init-seconds 1");
+            System.Text.StringBuilder said = new System.Text.StringBuilder();
+            controller.OutputDataReceived += (s, e) => { lock (said) said.AppendLine(e.Data); };
+            controller.BeginOutputReadLine();
+            Func<string> Said = () => { lock (said) return said.ToString(); };
+            Assert.True(Machine.WaitFor(() => Said().Contains("state idle")));
+
+            // a frame while no relay is connected is dropped, not delivered to the next relay
+            Client("raw", "31000000010000002400000001" + Frame(2));
+            string answers = Client("gui", Frame(0), "3");
+            Assert.Equal(3, answers.Split(new[] { "Gui 55AA5500" }, StringSplitOptions.None).Length - 1);
+            Assert.True(Machine.WaitFor(() => Said().Contains("command NoOp")));
+            Assert.DoesNotContain("EnterStandby", Said());
+
+            Client("gui", Frame(2), "3");
+            Assert.True(Machine.WaitFor(() => Said().Contains("state standby")));
         }
 
         [Fact]
@@ -119,6 +134,9 @@ namespace Tests
             Assert.Contains("ValueDWord Count = 7", Client("regset", key, "Count", "dword", "7"));
             Assert.Contains("ValueDWord Count = 8", Client("regset", key, "Count", "dword", "8"));
             Assert.DoesNotContain("Count", Client("regdel", key, "Count"));
+            Client("regset", key + "\\Old", "Count", "dword", "1");
+            Assert.Contains("Registry " + key + "\\Old", Client("regdel", key + "\\Old"));
+            Assert.DoesNotContain("Old", Client("reg", key));
 
             Client("regset", "HKLM\\" + Key + "\\Logger", "Level", "string", "Debug");
             Client("reload");
@@ -129,9 +147,9 @@ namespace Tests
         [Fact]
         public void ProcessesAreListedStartedAndTerminated()
         {
-            File.WriteAllText(m.PathOf("started.sh"), "#!/bin/sh\ntouch " + m.PathOf("started") + "\n");
+            File.WriteAllText(m.PathOf("started.sh"), "#!/bin/sh\ntouch \"$1\"\n");
             Process.Start("chmod", "+x " + m.PathOf("started.sh")).WaitForExit();
-            Client("start", m.PathOf("started.sh"));
+            Client("start", m.PathOf("started.sh") + " " + m.PathOf("started"));
             Assert.True(Machine.WaitFor(() => File.Exists(m.PathOf("started"))));
 
             Process sleeper = Process.Start("sleep", "60");

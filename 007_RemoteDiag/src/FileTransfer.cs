@@ -65,13 +65,14 @@ namespace RemoteDiag
             }
             try
             {
-                Int64 time = System.IO.File.GetLastWriteTime(from).ToFileTime();
-                byte[] name = new byte[to.Length];
-                for (int i = 0; i < to.Length; i++)
-                    name[i] = (byte)to[i];
-                if (SendBlock(new Block(sd_file_blk_BlockType.sd_file_blk_BlockType_FileName, 0, time, name, name.Length)))
+                // the source is opened first: a file that cannot be read is never named to the remote side
+                using (FileStream fs = new FileStream(from, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    using (FileStream fs = new FileStream(from, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    Int64 time = System.IO.File.GetLastWriteTime(from).ToFileTime();
+                    byte[] name = new byte[to.Length];
+                    for (int i = 0; i < to.Length; i++)
+                        name[i] = (byte)to[i];
+                    if (SendBlock(new Block(sd_file_blk_BlockType.sd_file_blk_BlockType_FileName, 0, time, name, name.Length)))
                     {
                         byte[] data = new byte[BlockSize];
                         int id = 1;
@@ -99,7 +100,8 @@ namespace RemoteDiag
         }
 
         /*
-         * queues a block and waits for its Ack: false on a Nak or Error, a time-out or a cancel
+         * queues a block and waits for its Ack, sending it again for each Nak: false on an Error,
+         * a time-out or a cancel
          */
         private bool SendBlock(Block block)
         {
@@ -116,6 +118,13 @@ namespace RemoteDiag
                 Block answer = new Block(wrapper.Data);
                 if (answer.Type == sd_file_blk_BlockType.sd_file_blk_BlockType_Ack && answer.BlockId == block.BlockId)
                     return true;
+                if (answer.Type == sd_file_blk_BlockType.sd_file_blk_BlockType_Nak)
+                {
+                    // the remote side asks for the block again
+                    m_sendQueue.Add(new Wrapper(sd_wrapper_PacketType.sd_wrapper_PacketType_FileBlock, block.ToBuffer()));
+                    start = Environment.TickCount;
+                    continue;
+                }
                 if (answer.Type != sd_file_blk_BlockType.sd_file_blk_BlockType_Ack)
                     return false;
             }

@@ -60,8 +60,8 @@ namespace RemoteDiag
         }
 
         /// <summary>
-        /// A process: its name (or, to start one, the program and its arguments), id, thread
-        /// count and base address.
+        /// A process: its name (or, to start one, a command line: the program, quoted where it
+        /// holds a space, and its arguments), id, thread count and base address.
         /// </summary>
         public class Item
         {

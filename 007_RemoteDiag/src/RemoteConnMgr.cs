@@ -140,7 +140,9 @@ namespace RemoteDiag
                         ProcessCommand(wrapper);
                         break;
                     case sd_wrapper_PacketType.sd_wrapper_PacketType_Gui:
-                        m_guiIO.Send(wrapper);
+                        // a frame that comes while no relay is connected is dropped, not kept for the next one
+                        if (m_guiIO.Connected)
+                            m_guiIO.Send(wrapper);
                         break;
                     case sd_wrapper_PacketType.sd_wrapper_PacketType_Directory:
                         m_fileSystem.ProcessDirectory(wrapper);
@@ -299,7 +301,7 @@ namespace RemoteDiag
                     if (request.Items.Count == 0)
                     {
                         hive.DeleteSubKeyTree(path, false);
-                        return;
+                        break;
                     }
                     using (RegistryKey key = hive.OpenSubKey(path, true))
                     {
@@ -357,7 +359,11 @@ namespace RemoteDiag
                 }
                 else if (request.Command == sd_process_Action.sd_process_Action_Create)
                 {
-                    System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(item.Name);
+                    // the name is a command line: the program (quoted where it holds a space), then its arguments
+                    string line = item.Name.Trim();
+                    int end = line.StartsWith("\"") ? line.IndexOf('"', 1) : line.IndexOf(' ');
+                    System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(
+                        (end < 0 ? line : line.Substring(0, end)).Trim('"'), end < 0 ? "" : line.Substring(end + 1).Trim());
                     psi.UseShellExecute = false;
                     System.Diagnostics.Process.Start(psi);
                 }

@@ -111,13 +111,15 @@ namespace Controller
 
         public static int Main(string[] args)
         {
-            string address = "127.1.1.1";
+            // the GUI's RemoteIO joins 127.1.1.1; RemoteDiag's GUI relay joins 127.0.0.1 on its GuiPort
+            string address = "127.1.1.1", relayAddress = "127.0.0.1";
             int port = 65259, initSeconds = 3, revision = new EZPDatastore(false).m_subCommandSetVersion;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
                 {
                     case "--address": address = args[i + 1]; break;
+                    case "--relay-address": relayAddress = args[i + 1]; break;
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--init-seconds": initSeconds = int.Parse(args[i + 1]); break;
                     case "--revision": revision = int.Parse(args[i + 1]); break;
@@ -126,10 +128,13 @@ namespace Controller
             Controller c = new Controller();
             c.m_initTicks = initSeconds * 1000 / TickMs;
             c.SetRevision(revision);
-            TcpListener listener = new TcpListener(IPAddress.Parse(address), port);
-            listener.Start();
-            Console.WriteLine("listening on {0}:{1}", address, port);
-            new Thread(c.Accept) { IsBackground = true }.Start(listener);
+            foreach (string listen in new HashSet<string> { address, relayAddress })
+            {
+                TcpListener listener = new TcpListener(IPAddress.Parse(listen), port);
+                listener.Start();
+                Console.WriteLine("listening on {0}:{1}", listen, port);
+                new Thread(c.Accept) { IsBackground = true }.Start(listener);
+            }
             new Thread(c.Run) { IsBackground = true }.Start();
             new Thread(c.Tftp) { IsBackground = true }.Start(address);
             string line;

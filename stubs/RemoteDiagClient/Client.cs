@@ -12,7 +12,7 @@ using RemoteDiag;
 class Client
 {
     static Socket s_socket;
-    static int s_cancelAfter = -1;
+    static int s_cancelAfter = -1, s_nak = -1;
     static int s_blocks;
     static FileStream s_file;
     static string s_localDir;
@@ -50,6 +50,12 @@ class Client
             s_cancelAfter = int.Parse(a[cancel + 1]);
             a.RemoveRange(cancel, 2);
         }
+        int nak = a.IndexOf("--nak");
+        if (nak >= 0)
+        {
+            s_nak = int.Parse(a[nak + 1]);
+            a.RemoveRange(nak, 2);
+        }
         if (a.Count == 0)
         {
             Console.Error.WriteLine("usage: RemoteDiagClient [--port N] info|dir|mkdir|rmdir|mvdir|files|rm|mv|copy|copydir|gui|reg|regset|regdel|reload|ps|kill|start|reboot|upgrade|close|raw ...");
@@ -86,15 +92,20 @@ class Client
                 Command(new CmdConnectGUI());
                 System.Threading.Thread.Sleep(500);
                 Send(sd_wrapper_PacketType.sd_wrapper_PacketType_Gui, Hex(a[1]));
-                Print(2500);
+                // a controller that never goes quiet: the frames asked for end the request, and
+                // those still on their way are read unseen
+                Print(2500, a.Count > 2 ? int.Parse(a[2]) : int.MaxValue);
                 Command(new CmdDisconnectGUI());
-                break;
+                Print(quiet, int.MaxValue, false);
+                return 0;
             case "reg": SendRegistry(sd_registry_Action.sd_registry_Action_Get, a[1]); break;
             case "regset":
                 Registry.Item item = (a[3] == "dword") ? new Registry.Item(a[2], UInt32.Parse(a[4])) : new Registry.Item(a[2], a[4]);
                 SendRegistry(sd_registry_Action.sd_registry_Action_Modify, a[1], item);
                 break;
-            case "regdel": SendRegistry(sd_registry_Action.sd_registry_Action_Delete, a[1], new Registry.Item(a[2], "")); break;
+            case "regdel": // a value, or without a name the whole key
+                SendRegistry(sd_registry_Action.sd_registry_Action_Delete, a[1], a.Count > 2 ? new[] { new Registry.Item(a[2], "") } : new Registry.Item[0]);
+                break;
             case "ps": SendProcess(sd_process_Action.sd_process_Action_Get, null, 0); break;
             case "kill": SendProcess(sd_process_Action.sd_process_Action_Terminate, "", UInt32.Parse(a[1])); break;
             case "start": SendProcess(sd_process_Action.sd_process_Action_Create, a[1], 0); break;
@@ -151,14 +162,17 @@ class Client
         return true;
     }
 
-    /// <summary>Prints each packet that comes back until none has come for 'quiet' ms.</summary>
-    static void Print(int quiet)
+    /// <summary>
+    /// Prints each packet that comes back until none has come for 'quiet' ms, or until 'count'
+    /// have come; with 'show' false it reads them unseen.
+    /// </summary>
+    static void Print(int quiet, int count = int.MaxValue, bool show = true)
     {
         s_socket.ReceiveTimeout = quiet;
         byte[] header = new byte[Wrapper.HeaderSize];
         try
         {
-            while (true)
+            for (int read = 0; read < count; read++)
             {
                 if (!Read(header, header.Length))
                 {
@@ -167,7 +181,8 @@ class Client
                 }
                 byte[] data = new byte[BitConverter.ToInt32(header, 8)];
                 Read(data, data.Length);
-                Show((sd_wrapper_PacketType)header[12], data);
+                if (show)
+                    Show((sd_wrapper_PacketType)header[12], data);
             }
         }
         catch (SocketException)
@@ -233,6 +248,15 @@ class Client
                 Console.WriteLine("receiving " + to);
                 break;
             case sd_file_blk_BlockType.sd_file_blk_BlockType_Block:
+                if (block.BlockId == s_nak)
+                {
+                    // the block asked for again, once, as for a block that could not be taken
+                    s_nak = -1;
+                    Console.WriteLine("nak " + block.BlockId);
+                    Send(sd_wrapper_PacketType.sd_wrapper_PacketType_FileBlock,
+                        new FileTransfer.Block(sd_file_blk_BlockType.sd_file_blk_BlockType_Nak, block.BlockId, 0, null, 0).ToBuffer());
+                    return;
+                }
                 s_file.Write(block.Data, 0, block.Data.Length);
                 if (++s_blocks == s_cancelAfter)
                 {
