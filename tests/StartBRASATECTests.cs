@@ -136,11 +136,19 @@ namespace Tests
         {
             Gui.OnThread(() =>
             {
-                File.WriteAllBytes("\\Hard Disk\\3Z Installer.zip", Zip("app.txt", "new version"));
+                // with a large entry the unzip outlasts the progress window's start
+                System.Text.StringBuilder large = new System.Text.StringBuilder();
+                Random random = new Random(1);
+                while (large.Length < 16000000)
+                    large.Append(random.Next().ToString("x8"));
+                File.WriteAllBytes("\\Hard Disk\\3Z Installer.zip", Zip("app.txt", "new version", "large.txt", large.ToString()));
                 List<string> seen = Load("Yes");
                 Assert.Contains("3Z Installer.zip detected.", seen[0]);
                 Assert.Equal("new version", m_machine.Read("\\Hard Disk\\app.txt"));
                 Assert.False(File.Exists("\\Hard Disk\\3Z Installer.zip"));
+                // the progress window is gone once the unzip has ended
+                foreach (Form f in Application.OpenForms)
+                    Assert.NotEqual("unzipProgress", f.GetType().Name);
             });
         }
 
@@ -204,7 +212,7 @@ namespace Tests
         {
             Gui.OnThread(() =>
             {
-                File.WriteAllText("\\Hard Disk\\BRASATECAutoRun.bat", "@echo off\r\nrem update\r\ncopy \"\\Hard Disk\\a.txt\" \"\\Hard Disk\\b.txt\"\r\n");
+                File.WriteAllText("\\Hard Disk\\BRASATECAutoRun.bat", "@echo off\r\nrem update\r\ncopy \"\\Hard Disk\\missing.txt\" \"\\Hard Disk\\c.txt\"\r\ncopy \"\\Hard Disk\\a.txt\" \"\\Hard Disk\\b.txt\"\r\n");
                 File.WriteAllText("\\Hard Disk\\a.txt", "copied");
                 List<string> seen = Load("Yes");
                 Assert.Contains("BRASATECAutoRun.bat detected.", seen[0]);

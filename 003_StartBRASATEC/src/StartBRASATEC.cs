@@ -208,7 +208,7 @@ Do you wish to install it?", "StartBRASATEC", MessageBoxButtons.YesNo, MessageBo
                     Thread thread = new Thread (new ThreadStart (unzipProgressThread));
                     thread.Start();
                     uint unzipOK = UnzipFile (InstallZip1, DestinationFolder, deleteFlag);
-                    thread.Abort() ;
+                    unzipProgressEnd (thread) ;
                     if (unzipOK == 0) {
                         unzipInstallRc = UnzipInstallRc.fromHardDisk;
                     }
@@ -235,7 +235,7 @@ Do you wish to install it?", "StartBRASATEC", MessageBoxButtons.YesNo, MessageBo
                                 Thread thread = new Thread (new ThreadStart (unzipProgressThread));
                                 thread.Start();
                                 uint unzipOK = UnzipFile (InstallZip2, DestinationFolder, deleteFlag);
-                                thread.Abort() ;
+                                unzipProgressEnd (thread) ;
                                 if (unzipOK == 0) {
                                     unzipInstallRc = UnzipInstallRc.fromStorageCard;
                                 } else {
@@ -254,9 +254,26 @@ Do you wish to install it?", "StartBRASATEC", MessageBoxButtons.YesNo, MessageBo
         }
 
 
+        private static unzipProgress unzipProgressForm ;
+
         private static void unzipProgressThread ()
         {
-            Application.Run (new unzipProgress());
+            unzipProgressForm = new unzipProgress();
+            Application.Run (unzipProgressForm);
+        }
+
+        // Ends the progress window on its own thread once the window exists, and waits for it: an
+        // aborted thread leaves its window on the screen under Mono.
+        private static void unzipProgressEnd (Thread thread)
+        {
+            while (thread.IsAlive && (unzipProgressForm == null || !unzipProgressForm.IsHandleCreated)){
+                Thread.Sleep (10);
+            }
+            if (thread.IsAlive){
+                unzipProgressForm.BeginInvoke (new MethodInvoker (unzipProgressForm.Close));
+            }
+            thread.Join ();
+            unzipProgressForm = null;
         }
 
         private void StartBRASATEC_Load(object sender, System.EventArgs e) {
