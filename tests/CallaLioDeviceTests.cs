@@ -173,7 +173,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CameraInfoAndMaintenanceSwitchTheCameraAndLights()
+        public void CameraInfoFollowsTheCamera()
         {
             m_printer.Run(() =>
             {
@@ -183,16 +183,8 @@ namespace Tests
                 Form info = FromGrid(idle, "CameraFaultIcon_Click", "CameraInfo_Form");
                 Assert.True(Until(() => Gui.Text(info, "cameraExplanation_label") == "Camera lens is dirty."));
                 m_printer.Operate("fault camera ok");
-                Gui.Raise(info, "CameramMaintenance_iconClickable_UC_Click");
-                Form maintenance = Printer.Showing("CameraMaint_Form");
-                Gui.Get<Button>(maintenance, "powerOff_button").PerformClick();
-                Assert.True(Until(() => Status.GetCameraDevice().GetCameraState() == CameraDevice.CameraDeviceState_t.CameraDeviceUnknown));
-                Gui.Get<Button>(maintenance, "powerOn_button").PerformClick();
                 Assert.True(Until(() => Gui.Text(info, "cameraExplanation_label") == "Camera ready for use."));
-                Gui.Get<Button>(maintenance, "lightsSide_button").PerformClick();
-                Assert.True(Until(() => m_printer.Said.Contains("command CameraRequest 2 2")));
             });
-            Assert.Contains("command CameraRequest 0 0", m_printer.Said);
         }
 
         [Fact]

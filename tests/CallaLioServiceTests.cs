@@ -48,7 +48,6 @@ namespace Tests
                 Form about = Printer.Showing("AboutSystem_Form");
                 Assert.Equal("1001", Gui.Text(about, "About_PrinterSN_label"));
                 Assert.Equal("5001", Gui.Text(about, "About_ControlBdSN_label"));
-                Assert.Contains(Gui.Text(about, "IPAddressValue_label"), string.Join(" ", Array.ConvertAll(System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName()).AddressList, a => a.ToString())));
                 Gui.Raise(about, "GoBack_iconClickable_UC_Click");
 
                 Assert.True(Until(() => Printer.Screen() == "DiagnosticState_Form"));

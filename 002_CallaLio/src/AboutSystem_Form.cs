@@ -627,10 +627,6 @@ namespace CallaLio
 
             About_HeatersRev_label.Text = string.Format( "{0}", machineSpecs.GetHeatersRev() );
             About_PLDrev_label.Text = string.Format( "{0}", machineSpecs.GetPLDrev() );
-            // This machine's address, found as the main form finds it: the last IPv4 address of its host.
-            foreach( System.Net.IPAddress address in System.Net.Dns.GetHostEntry( System.Net.Dns.GetHostName() ).AddressList )
-                if( address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork )
-                    IPAddressValue_label.Text = address.ToString();
 
             // The global icon-name setting overrides the caption visibility set in the designer.
             GoBack_iconClickable48x48_UC.IconNameVisible = m_EZPstatus.GetShowIconNames();

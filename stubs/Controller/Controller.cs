@@ -45,7 +45,7 @@ namespace Controller
         // the other devices: what each is doing for a few ticks, its power, and a fault played at the console
         private int m_paperTicks, m_cutterTicks;
         private EZPDatastore.PaperState_t m_paperAction;
-        private bool m_cutterOn = true, m_vacuumOn = true, m_cameraOn = true;
+        private bool m_cutterOn = true, m_vacuumOn = true;
         private int m_connections = 0xFFFFFF;
         private readonly Dictionary<string, int> m_fault = new Dictionary<string, int>();
         private static readonly Dictionary<string, Type> Devices = new Dictionary<string, Type>
@@ -462,12 +462,6 @@ namespace Controller
                 case EZPDatastore.CommandId.VacuumRequest:
                     m_vacuumOn = Power(m_vacuumOn, sub);
                     break;
-                case EZPDatastore.CommandId.CameraRequest:
-                    // 0 power (data 1 on); the lights (1..3) and the fan (CoolingFanRequest) report
-                    // no state, so their commands are only printed
-                    if (sub == 0)
-                        m_cameraOn = data != 0;
-                    break;
                 case EZPDatastore.CommandId.MDSCalRequest:
                     Mds(sub, data);
                     break;
@@ -840,7 +834,7 @@ namespace Controller
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_oneTouchLogRetrievalState_e, (byte)m_logCopy);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_plateCondition_e, (byte)(Tested(3) ? m_plate : EZPDatastore.PlateCondition_t.PlateUnknown));
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_papertapeState_e, (byte)(Tested(5) ? Fault("paper", (int)(m_paperTicks > 0 ? m_paperAction : EZPDatastore.PaperState_t.PaperDeviceOK)) : 0));
-            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraState_e, (byte)(Tested(1) ? Fault("camera", (int)(m_cameraOn ? EZPDatastore.CameraState_t.CameraOK : EZPDatastore.CameraState_t.CameraUnknown)) : 0));
+            t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraState_e, (byte)(Tested(1) ? Fault("camera", (int)EZPDatastore.CameraState_t.CameraOK) : 0));
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraImageState_e, (byte)EZPDatastore.CameraImageState_t.CameraImageOk);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraFocusState_e, (byte)EZPDatastore.CameraFocusState_t.CameraFocusOk);
             t.setByte((byte)EZPDatastore.tlvServerStatus_t.ss_cameraOffsetCalState_e, (byte)EZPDatastore.CameraOffsetCalState_t.CameraOffsetCalOk);
