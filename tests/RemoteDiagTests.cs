@@ -119,11 +119,11 @@ namespace Tests
             Client("raw", "31000000010000002400000001" + Frame(2));
             string answers = Client("gui", Frame(0), "3");
             Assert.Equal(3, answers.Split(new[] { "Gui 55AA5500" }, StringSplitOptions.None).Length - 1);
-            Assert.True(Machine.WaitFor(() => Said().Contains("command NoOp")));
+            Assert.True(Machine.WaitFor(() => Said().Contains("command NoOp")), Said());
             Assert.DoesNotContain("EnterStandby", Said());
 
             Client("gui", Frame(2), "3");
-            Assert.True(Machine.WaitFor(() => Said().Contains("state standby")));
+            Assert.True(Machine.WaitFor(() => Said().Contains("state standby")), Said());
         }
 
         [Fact]

@@ -23,6 +23,8 @@ namespace RemoteDiag
         private RemoteFileSystem m_fileSystem;
         private Socket m_client;
         private bool m_closeSession;
+        // the remote side asked for the GUI relay (ConnectGUI) and has not ended it
+        private bool m_guiConnected;
 
         public RemoteConnMgr()
         {
@@ -61,6 +63,7 @@ namespace RemoteDiag
                 ReceiveLoop(client);
                 m_client = null;
                 client.Close();
+                m_guiConnected = false;
                 m_guiIO.Stop();
                 m_fileSystem.CancelFileXfer();
                 Log.Info("RemoteConnMgr client disconnected");
@@ -140,8 +143,8 @@ namespace RemoteDiag
                         ProcessCommand(wrapper);
                         break;
                     case sd_wrapper_PacketType.sd_wrapper_PacketType_Gui:
-                        // a frame that comes while no relay is connected is dropped, not kept for the next one
-                        if (m_guiIO.Connected)
+                        // a frame that comes while no relay is asked for is dropped, not kept for the next one
+                        if (m_guiConnected)
                             m_guiIO.Send(wrapper);
                         break;
                     case sd_wrapper_PacketType.sd_wrapper_PacketType_Directory:
@@ -193,9 +196,11 @@ namespace RemoteDiag
                     Reply(sd_wrapper_PacketType.sd_wrapper_PacketType_Command, Info().ToBuffer());
                     break;
                 case sd_command_CmdType.sd_command_CmdType_ConnectGUI:
+                    m_guiConnected = true;
                     m_guiIO.Start();
                     break;
                 case sd_command_CmdType.sd_command_CmdType_DisconnectGUI:
+                    m_guiConnected = false;
                     m_guiIO.Stop();
                     break;
                 case sd_command_CmdType.sd_command_CmdType_Reboot:

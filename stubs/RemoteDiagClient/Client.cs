@@ -91,6 +91,9 @@ class Client
             case "gui":
                 Command(new CmdConnectGUI());
                 System.Threading.Thread.Sleep(500);
+                // what came before the frame is no answer to it
+                while (s_socket.Available > 0)
+                    Print(2500, 1, false);
                 Send(sd_wrapper_PacketType.sd_wrapper_PacketType_Gui, Hex(a[1]));
                 // a controller that never goes quiet: the frames asked for end the request, and
                 // those still on their way are read unseen
