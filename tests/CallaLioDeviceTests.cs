@@ -157,14 +157,21 @@ namespace Tests
                 Gui.Raise(calibration, "AbortMDScalibration_iconClickable_UC_Click");
                 Gui.Raise(Printer.Showing("UserConfirm_Form"), "Yes_iconClickable_UC_Click");
                 Assert.True(Until(() => Gui.Text(calibration, "MDScalibrationInfo_label") == "MDS calibration failed/terminated."));
+                // the run ends at its start: the open screen keeps its result
+                Assert.True(Until(() => Status.GetMDSDevice().GetMDSState() == MDSDevice.MDSState_t.MDSDeviceUnknown));
+                m_printer.Until(() => false, 600);
+                Assert.Equal("MDS calibration failed/terminated.", Gui.Text(calibration, "MDScalibrationInfo_label"));
                 Gui.Raise(calibration, "Done_iconClickable_UC_Click");
+                m_printer.Until(() => false, 600);
 
                 // a new calibration starts over
                 Gui.Raise(idle, "MDSMaint_iconClickable_UC_Click");
                 Gui.Raise(Printer.Showing("MDSInfo_Form"), "MDSCalibration_iconClickable_UC_Click");
                 calibration = Printer.Showing("MDSCalibration_Form");
+                Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.CalInit));
                 m_printer.Press(calibration, "ProceedMDScalibration_iconClickable_UC");
                 Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.DoingCalChips));
+                Assert.True(Step(calibration, MDSDevice.MDScalSequence_t.WaitingUserChipWeightSetup));
             });
             Assert.Contains("command MDSCalRequest 0 0", m_printer.Said);
             Assert.Contains("command MDSCalRequest 7 0", m_printer.Said);

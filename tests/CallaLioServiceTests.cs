@@ -43,6 +43,10 @@ namespace Tests
                 Assert.True(Until(() => camera.CameraStatus == CameraStatusIcon48x48_UC.CameraStatus_t.CameraFault));
                 Assert.Equal(PaperStatusIcon48x48_UC.PaperStatus_t.PaperUnknown, paper.PaperStatus);
                 Assert.True(Until(() => paper.PaperStatus == PaperStatusIcon48x48_UC.PaperStatus_t.PaperOK));
+                // the printheads, tested last, show their result before Init ends
+                PrintheadStatusIcon48x48_UC build = Gui.Get<PrintheadStatusIcon48x48_UC>(init, "buildJet_printheadStatusIcon48x48_UC");
+                Assert.Equal(PrintheadStatusIcon48x48_UC.PrnthdStatus_t.JetUnknown, build.PrintheadStatus);
+                Assert.True(Until(() => build.PrintheadStatus == PrintheadStatusIcon48x48_UC.PrnthdStatus_t.JetOK));
 
                 Gui.Raise(init, "About_iconClickable_UC_Click");
                 Form about = Printer.Showing("AboutSystem_Form");

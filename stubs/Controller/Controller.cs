@@ -552,7 +552,7 @@ namespace Controller
         {
             EZPDatastore.JetVolume_t[] volumes = { EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt,
                 EZPDatastore.JetVolume_t.JetLowVolBld, EZPDatastore.JetVolume_t.JetHighVolBld, EZPDatastore.JetVolume_t.JetLowVolSpt, EZPDatastore.JetVolume_t.JetHighVolSpt };
-            // a new calibration starts over after a failed or cancelled one, which stays shown until then
+            // a new calibration may start over a failed or cancelled one that is still ending
             if (sub <= 6 && m_state == EZPDatastore.SystemState_t.Idle_st && (m_mds != EZPDatastore.MDSstate_t.MDS_Calibrating || m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalFailed))
             {
                 m_mdsVolume = volumes[sub];
@@ -700,12 +700,13 @@ namespace Controller
         private void Tick()
         {
             m_stateTicks++;
-            if (m_state == EZPDatastore.SystemState_t.Init_st && m_stateTicks >= m_initTicks)
+            if (m_state == EZPDatastore.SystemState_t.Init_st && Tested(7))
             {
-                // the power-up tests have checked the printheads
+                // the printheads' power-up step, the last, has checked them
                 foreach (Jet jet in m_jets)
                     jet.Check();
-                SetState(m_fault.Count > 0 || m_connections != 0xFFFFFF ? EZPDatastore.SystemState_t.Diagnostic_st : EZPDatastore.SystemState_t.Idle_st);
+                if (m_stateTicks >= m_initTicks)
+                    SetState(m_fault.Count > 0 || m_connections != 0xFFFFFF ? EZPDatastore.SystemState_t.Diagnostic_st : EZPDatastore.SystemState_t.Idle_st);
             }
             else if (m_state == EZPDatastore.SystemState_t.JobWaiting_st && m_stateTicks >= 8 && m_jets[0].Ticks == 0 && m_jets[1].Ticks == 0)
             {
@@ -738,14 +739,14 @@ namespace Controller
             m_mdsCounts += m_mds == EZPDatastore.MDSstate_t.MDS_Calibrating ? 7 : 0;
             if (m_mdsTicks > 0 && --m_mdsTicks == 0)
             {
-                // the printing steps end waiting for the user; a success ends the calibration, a failure stays shown
+                // the printing steps end waiting for the user; a run ends back at its start, the scale ready only after a success
                 if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_DoingCalChips)
                     m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightSetup;
                 else if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_DoingBigChip)
                     m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_WaitingUserChipWeightEntry;
-                else if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalCompleteSuccess)
+                else if (m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalCompleteSuccess || m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalFailed)
                 {
-                    m_mds = EZPDatastore.MDSstate_t.MDS_OK;
+                    m_mds = m_mdsStep == EZPDatastore.MDScalSequence_t.MDS_CalFailed ? EZPDatastore.MDSstate_t.MDS_Unknown : EZPDatastore.MDSstate_t.MDS_OK;
                     m_mdsStep = EZPDatastore.MDScalSequence_t.MDS_CalInit;
                 }
             }
