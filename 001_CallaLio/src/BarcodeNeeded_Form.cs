@@ -174,8 +174,11 @@ namespace CallaLio {
     private bool m_timerTickActive = false;
     private void BarcodeNeededSupport_iconClickable_UC_Click( object sender, EventArgs e ) {
       this.BarcodeNeededSupport_iconClickable_UC.Enabled = false;
-      // The status holds one shared entry form, and a live one is reused as it is. The add request
-      // below is sent on every click.
+      // The status holds one shared entry form, and a live one is closed so one typed for this
+      // material replaces it. The add request below is sent on every click.
+      if (( m_EZPstatus.m_BarcodeEntry_Form != null ) && ( !m_EZPstatus.m_BarcodeEntry_Form.IsDisposed )) {
+        m_EZPstatus.m_BarcodeEntry_Form.CloseOutForm();
+      }
       if (( m_EZPstatus.m_BarcodeEntry_Form == null ) || ( m_EZPstatus.m_BarcodeEntry_Form.IsDisposed )) {
         m_EZPstatus.m_BarcodeEntry_Form = new BarcodeEntry_Form( m_EZPstatus, EZPDatastore.BarcodeType.BT_MaterialSupport, BarcodeEntry_Form.BarcodeEntryReason.BER_NagUser );
         m_EZPstatus.m_BarcodeEntry_Form.OwnedBySystemStateForm = false;
@@ -186,6 +189,9 @@ namespace CallaLio {
     } // End BarcodeNeededSupport_iconClickable_UC_Click()
     private void BarcodeNeededBuild_iconClickable_UC_Click( object sender, EventArgs e ) {
       this.BarcodeNeededBuild_iconClickable_UC.Enabled = false;
+      if (( m_EZPstatus.m_BarcodeEntry_Form != null ) && ( !m_EZPstatus.m_BarcodeEntry_Form.IsDisposed )) {
+        m_EZPstatus.m_BarcodeEntry_Form.CloseOutForm();
+      }
       if (( m_EZPstatus.m_BarcodeEntry_Form == null ) || ( m_EZPstatus.m_BarcodeEntry_Form.IsDisposed )) {
         m_EZPstatus.m_BarcodeEntry_Form = new BarcodeEntry_Form( m_EZPstatus, EZPDatastore.BarcodeType.BT_MaterialBuild, BarcodeEntry_Form.BarcodeEntryReason.BER_NagUser );
         m_EZPstatus.m_BarcodeEntry_Form.OwnedBySystemStateForm = false;
