@@ -234,7 +234,8 @@ namespace CallaLio
                         byte[] sourceBytes = new byte[cbSourceData];
                         // The pixels are copied out and the source unlocked before conversion, so
                         // the source stays locked only for the copy.
-                        System.Runtime.InteropServices.Marshal.Copy(sourceDataPtr, sourceBytes, 0, cbSourceData);
+                        for (int row = 0; row < src.Height; row++)
+                            System.Runtime.InteropServices.Marshal.Copy(new IntPtr(sourceDataPtr.ToInt64() + (long)row * sourceData.Stride), sourceBytes, row * src.Width * sourceByteCount, src.Width * sourceByteCount);
                         sourceBitmap.UnlockBits(sourceData);
 
                         int cbGrayscaleData = pixelCount * 2;
@@ -328,7 +329,8 @@ namespace CallaLio
                         // The output bitmap was created as 565, so this lock uses its own format.
                         System.Drawing.Imaging.BitmapData grayscaleData = bitmap.LockBits(rect, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
                         IntPtr grayscaleDataPtr = grayscaleData.Scan0;
-                        System.Runtime.InteropServices.Marshal.Copy(grayscaleBytes, 0, grayscaleDataPtr, cbGrayscaleData);
+                        for (int row = 0; row < src.Height; row++)
+                            System.Runtime.InteropServices.Marshal.Copy(grayscaleBytes, row * src.Width * 2, new IntPtr(grayscaleDataPtr.ToInt64() + (long)row * grayscaleData.Stride), src.Width * 2);
                         bitmap.UnlockBits(grayscaleData);
                     }
                     else
@@ -385,6 +387,8 @@ namespace CallaLio
                 // 15-pixel label and a 32x32 image give (16, 8).
                 Rectangle destRect = new Rectangle((Width - image.Width) / 2, (Height - m_text.Height - image.Height) / 2, image.Width, image.Height);
                 e.Graphics.DrawImage(image, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                if (image != m_enabledImage && image != m_disabledImage)
+                    image.Dispose();
             }
             catch (Exception ex)
             {
