@@ -346,8 +346,8 @@ namespace CallaLio
                dispRect,
                0,
                0,
-               Width,
-               Height,
+               image.Width,
+               image.Height,
                GraphicsUnit.Pixel,
                m_imageAttributes );
          }
@@ -368,6 +368,7 @@ namespace CallaLio
          m_blinkCounter ++;
          if( m_motionActive )
          {
+            m_blinkCycleOff = false;
             // Motion advances one frame every 6 ticks. After frame 5 it wraps to the base index,
             // giving 2, 3, 4, 5, 2 and so on.
             if( m_blinkCounter > 5 )
