@@ -74,7 +74,7 @@ namespace CallaLio {
         StringBuilder sb = new StringBuilder();
         // Decodes byte pairs as UTF-16 characters in platform byte order; an odd final byte is
         // skipped.
-        for (int i = 0; i < m_length - 1; i += 2) {
+        for (int i = 0; m_data != null && i < m_data.Length - 1; i += 2) {
           sb.Append(BitConverter.ToChar(m_data, i));
         }
         strData = sb.ToString();
