@@ -335,7 +335,7 @@ namespace CallaLio
                 }
 
                 // The composed bitmap goes to the screen in a single draw.
-                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, m_memoryBitmap.Width, m_memoryBitmap.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
