@@ -157,6 +157,7 @@ namespace CallaLio
                         m_motionActive = true;
                         m_motionBaseIconIndex = index;
                         m_iconBlinkEnable = true;
+                        m_blinkCycleOff = false;
                     }
 
                     else if (m_motionActive)
@@ -345,7 +346,7 @@ namespace CallaLio
                 }
 
 
-                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
