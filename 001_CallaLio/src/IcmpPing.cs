@@ -109,11 +109,11 @@ namespace CallaLio {
             List<String> response = new List<String>();
             try {
                 IntPtr _hIcmp = IcmpCreateFile();
-                for (byte c = 1; c <= 255; c++) {
+                for (int c = 1; c <= 255; c++) {
                     ICMP_OPTIONS _icmpOption = new ICMP_OPTIONS();
                     ICMP_ECHO_REPLY _icmpEcho = new ICMP_ECHO_REPLY();
                     string Data = "x";
-                    _icmpOption.Ttl = c;
+                    _icmpOption.Ttl = (byte)c;
                     int size = Marshal.SizeOf(_icmpEcho);
                     int ret = IcmpSendEcho(_hIcmp, BitConverter.ToInt32(ip.GetAddressBytes(), 0), Data, (Int16)Data.Length, ref _icmpOption, ref _icmpEcho, size, 1000);
                     ICMP_ECHO_REPLY.Statuses status = (ICMP_ECHO_REPLY.Statuses)_icmpEcho.Status;
