@@ -36,9 +36,9 @@ namespace CallaLio
        }
 
        /// <summary>
-       /// Starts true, so the pressed picture shows until the first mouse release.
+       /// Starts false, so the normal picture shows until the first mouse press.
        /// </summary>
-       bool isPressed =true;
+       bool isPressed =false;
 
        string m_exceptionMessage = null;
        public ImageButton_UserControl()
