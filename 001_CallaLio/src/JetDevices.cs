@@ -1454,8 +1454,6 @@ namespace CallaLio
                         break;
                 }
 
-                whichJetDesc.m_jetTestHighVol = JetTestResult_t.JetTestOK;
-
                 // The low-volume result overwrites whatever the last status packet set. The value
                 // from the most recent of the two packets is the one kept.
                 switch (data.LastLowVolJetCheckResult)
