@@ -62,7 +62,7 @@ namespace CallaLio {
 
             // This decides whether every tick redraws the LEDs or only ticks where the LED data is
             // dirty.
-            m_simMode = m_EZPstatus.GetSimulationMode();
+            m_simMode = !m_dictateMode || m_EZPstatus.GetSimulationMode();
             // Set timer state enabled
             Power_LED_UC.Enabled = true;
             BusyIdle_LED_UC.Enabled = true;
