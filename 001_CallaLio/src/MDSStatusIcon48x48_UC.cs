@@ -307,10 +307,9 @@ namespace CallaLio
                     }
                 }
             }
-            // The source rectangle is the control size and the destination is the icon size. At
-            // 48x48 both match, so the copy is 1:1.
+            // The source and destination rectangles are both the icon size, so the copy is 1:1.
             e.Graphics.DrawImage(m_imageBitmap, imageRect,
-                                 0, 0, Width, Height,
+                                 0, 0, m_iconImage.Width, m_iconImage.Height,
                                  GraphicsUnit.Pixel, m_imAttrib);
             imageGraphics.Dispose();
         }
