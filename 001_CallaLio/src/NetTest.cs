@@ -156,6 +156,8 @@ namespace CallaLio
                 // previous run.
                 m_dhcpEnable = false;
                 m_zalbefenReachable = false;
+                m_zalbefenReachableIcmp = false;
+                m_zalbefenReachableHttp = false;
                 m_dnsOk = false;
 
                 debug = 1;
@@ -447,6 +449,7 @@ namespace CallaLio
                                     m_zalbefenReachable = ((int)response.StatusCode == 200);
                                     reachable = m_zalbefenReachable;
                                     m_zalbefenReachableHttp = m_zalbefenReachable;
+                                    response.Close();
                                 }
 
                                 #endregion
