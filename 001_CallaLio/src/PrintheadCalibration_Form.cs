@@ -83,6 +83,7 @@ namespace CallaLio
 
         private bool m_ownedBySystemStateForm;
         private bool m_hibernating;
+        private bool m_jetStatusStale;
 
 
 
@@ -666,6 +667,7 @@ namespace CallaLio
             {
                 m_selectedJet = whichJet;
                 m_jetDevices.SetUserSelectedJet(m_selectedJet);
+                m_jetStatusStale = true;
 
                 if (m_selectedJet == JetKind_t.JetBld)
                 {
@@ -781,9 +783,10 @@ namespace CallaLio
             }
 
             // The status icon and explanation follow m_selectedJet only, and change only when the
-            // device data count moves.
-            if (m_jetDevices.GetDirtyData(ref m_jetDirtyDataCount))
+            // device data count moves or the selected head is set again.
+            if (m_jetDevices.GetDirtyData(ref m_jetDirtyDataCount) || m_jetStatusStale)
             {
+                m_jetStatusStale = false;
                 JetDevices.JetState_t jetState = m_jetDevices.GetJetState(m_selectedJet);
                 JetDevices.JetTestResult_t jetTestResult = m_jetDevices.GetJetTest(m_selectedJet);
                 Jet_PrintheadStatusIcon48x48_UC.SetPrintheadStatus(jetState, jetTestResult);
