@@ -1171,11 +1171,11 @@ namespace CallaLio
 
 				// Printhead Offset
 
-				BuildOffsetXaxis_label.Text		= string.Format("X axis: {0:0.000}", m_jetDevices.BuildJet.GetJetOffset_mil().Xaxis);
-				BuildOffsetYaxis_label.Text		= string.Format("Y axis: {0:0.000}", m_jetDevices.BuildJet.GetJetOffset_mil().Yaxis);
+				BuildOffsetXaxis_label.Text		= string.Format("X axis: {0:0.000}", m_jetDevices.BuildJet.GetJetOffset_mil().Xaxis / 1000.0);
+				BuildOffsetYaxis_label.Text		= string.Format("Y axis: {0:0.000}", m_jetDevices.BuildJet.GetJetOffset_mil().Yaxis / 1000.0);
 
-				SupportOffsetXaxis_label.Text	= string.Format("X axis: {0:0.000}", m_jetDevices.SupportJet.GetJetOffset_mil().Xaxis);
-				SupportOffsetYaxis_label.Text	= string.Format("Y axis: {0:0.000}", m_jetDevices.SupportJet.GetJetOffset_mil().Yaxis);
+				SupportOffsetXaxis_label.Text	= string.Format("X axis: {0:0.000}", m_jetDevices.SupportJet.GetJetOffset_mil().Xaxis / 1000.0);
+				SupportOffsetYaxis_label.Text	= string.Format("Y axis: {0:0.000}", m_jetDevices.SupportJet.GetJetOffset_mil().Yaxis / 1000.0);
 			}
 
 			OpenCover_iconClickable_UC.Enabled			= m_EZPstatus.GetSystemCoverOpenAllowed();
