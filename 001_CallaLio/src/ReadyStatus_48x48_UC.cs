@@ -236,7 +236,7 @@ namespace CallaLio
                 default:
                 case MachineKind_t.UnknownUnit:     m_isDentalIcon = false; break;
                 case MachineKind_t.JewelryUnit:     m_isDentalIcon = false; break;
-                case MachineKind_t.DentalUnit:      m_isDentalIcon = false; break;
+                case MachineKind_t.DentalUnit:      m_isDentalIcon = true; break;
                 case MachineKind_t._3ZProUnit:      m_isDentalIcon = false; break;
                 case MachineKind_t._3ZStudioUnit:   m_isDentalIcon = false; break;
                 case MachineKind_t._3ZLabUnit:      m_isDentalIcon = false; break;
