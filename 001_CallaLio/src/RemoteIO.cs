@@ -79,7 +79,7 @@ namespace CallaLio
             m_attemptConnect = true;
             m_recBuf = new byte[BufferSize];
             m_sendQueue = new Queue();
-            m_sendQueueHighPriority = new Queue();
+            m_sendQueueHighPriority = Queue.Synchronized(new Queue());
             EZPDatastore datastore = new EZPDatastore(false);
             m_version = new Version(datastore.m_version.major, datastore.m_version.minor, datastore.m_version.build, datastore.m_version.revision);
             m_currentPHC = 0;
@@ -91,6 +91,10 @@ namespace CallaLio
             m_Control = ctrl;
             m_Address = address;
             m_recBuf = new byte[BufferSize];
+            m_sendQueue = new Queue();
+            m_sendQueueHighPriority = Queue.Synchronized(new Queue());
+            EZPDatastore datastore = new EZPDatastore(false);
+            m_version = new Version(datastore.m_version.major, datastore.m_version.minor, datastore.m_version.build, datastore.m_version.revision);
             SetOOBCmdAddress(m_Address);
         }
         public int ReceiveQueueCount
@@ -310,6 +314,11 @@ namespace CallaLio
             {
                 IPAddress ipAddress = null;
                 string szHostInfo = m_Address;
+                int slashIndex = szHostInfo.LastIndexOf("/");
+                if (slashIndex > 0)
+                {
+                    szHostInfo = szHostInfo.Substring(0, slashIndex);
+                }
                 IPHostEntry ipHostInfo = Dns.GetHostEntry(szHostInfo);
                 IPAddress[] aAddresses = ipHostInfo.AddressList;
                 foreach (IPAddress address in aAddresses)
@@ -560,6 +569,8 @@ namespace CallaLio
                         while (remlen > 0)
                         {
                             int cursz = m_Socket.Receive(m_recBuf, offset, remlen, SocketFlags.None);
+                            if (cursz == 0)
+                                throw new Exception("Connection closed during message");
                             remlen -= cursz;
                             offset += cursz;
                             bytesRem = offset;
