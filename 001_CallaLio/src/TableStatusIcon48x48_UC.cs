@@ -346,7 +346,7 @@ namespace CallaLio
                     }
                 }                
 
-                e.Graphics.DrawImage(m_memoryBitmap, rect1, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, rect1, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
