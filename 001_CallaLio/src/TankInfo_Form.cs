@@ -105,6 +105,7 @@ namespace CallaLio
                     {
                         UpdateAllData();
                     }
+                    OpenCover_iconClickable_UC.Enabled = m_EZPstatus.GetSystemCoverOpenAllowed();
                     m_timerTickActive = false;
                 }
                 else
