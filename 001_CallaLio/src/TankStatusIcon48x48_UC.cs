@@ -136,6 +136,8 @@ namespace CallaLio
 
                 s_images[(int)Images.tankEmptyNeutral] = Resources.TankNeutral_Empty_48X48 as Image;
                 s_images[(int)Images.tankEmptyExclNeutral] = Resources.TankNeutral_Empty_Excl_48X48 as Image;
+
+                s_images[(int)Images.userIntervention] = Resources.TankNeutral_48X48 as Image;
             }
             if (s_miniStatusImagesExtnsionImages == null)
             {
