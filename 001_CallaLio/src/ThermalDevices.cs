@@ -262,14 +262,14 @@ namespace CallaLio {
                             (SupportJet.GetOverTolerance() && !SupportJet.GetStabilizing()) ||
                             (SupportLine.GetOverTolerance() && !SupportLine.GetStabilizing()) ||
                             (MaterialTanks.GetOverTolerance() && !MaterialTanks.GetStabilizing()) ||
-                            (Chamber.GetOverTolerance() && !Chamber.GetStabilizing()) ) {
+                            (Chamber.GetOverTolerance() && Chamber.GetControlActive() && !Chamber.GetStabilizing()) ) {
                     ret = ThermalStatus_t.ThermalFaultOver;
                 } else if ((BuildJet.GetUnderTolerance() && !BuildJet.GetStabilizing()) ||
                             (BuildLine.GetUnderTolerance() && !BuildLine.GetStabilizing()) ||
                             (SupportJet.GetUnderTolerance() && !SupportJet.GetStabilizing()) ||
                             (SupportLine.GetUnderTolerance() && !SupportLine.GetStabilizing()) ||
                             (MaterialTanks.GetUnderTolerance() && !MaterialTanks.GetStabilizing()) ||
-                            (Chamber.GetUnderTolerance() && !Chamber.GetStabilizing()) ) {
+                            (Chamber.GetUnderTolerance() && Chamber.GetControlActive() && !Chamber.GetStabilizing()) ) {
                     ret = ThermalStatus_t.ThermalFaultUnder;
                 } else if (BuildJet.GetStabilizing() ||
                             BuildLine.GetStabilizing() ||
