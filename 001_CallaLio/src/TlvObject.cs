@@ -800,7 +800,7 @@ namespace CallaLio
 
         public void setString(byte type, string value)
         {
-            int length = value.Length * 2;
+            int length = Math.Min(value.Length, 127) * 2;
             byte[] temp = new byte[3 + length];
             temp[0] = type;
             // The length counts the tag plus two bytes per UTF-16 code unit, so "AB" is stored
