@@ -199,7 +199,7 @@ namespace CallaLio
                 m_memGraphics.DrawImage(img, sourceRC, 0, 0, img.Width, img.Height, System.Drawing.GraphicsUnit.Pixel, m_imAttrib);
                 // The colour key applies again here, so pixels still in the transparent colour are
                 // not copied onto the control.
-                e.Graphics.DrawImage(m_memBitmap, destRC, 0, 0, Width, Height, System.Drawing.GraphicsUnit.Pixel, m_imAttrib);
+                e.Graphics.DrawImage(m_memBitmap, destRC, 0, 0, img.Width, img.Height, System.Drawing.GraphicsUnit.Pixel, m_imAttrib);
                 // A Graphics is created for each paint and released here rather than kept between
                 // paints.
                 m_memGraphics.Dispose();
