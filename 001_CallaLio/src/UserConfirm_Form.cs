@@ -56,7 +56,7 @@ namespace CallaLio
                 case QueryKind_t.PlateCrossUsage:
                     QuestionIcon_readyStatus_48x48_UC.ReadyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.PlateCrossUseIcon;
                     QuestionIcon_readyStatus_48x48_UC.StatusText = "Cross Plate Usage";
-                    QueryDescription_label.Text = "Perform a 10-mil trim of the 3ZBase?";
+                    QueryDescription_label.Text = "Proceed with cross plate usage?";
                     break;
                 case QueryKind_t.PlateTrimCut:
                     QuestionIcon_readyStatus_48x48_UC.ReadyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.PlateTrimCutIcon;
