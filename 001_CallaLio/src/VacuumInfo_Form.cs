@@ -209,6 +209,7 @@ namespace CallaLio
                     e.Graphics.DrawImage(canvasBitmap, outputRect, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel,m_imAttrib);
 
                     canvasGraphic.Dispose();
+                    canvasBitmap.Dispose();
                 }
                 catch (Exception caughtException)
                 {
