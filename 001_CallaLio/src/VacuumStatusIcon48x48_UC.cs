@@ -335,7 +335,7 @@ namespace CallaLio
                 //
                 // Paint the final bitmap
                 //
-                e.Graphics.DrawImage(m_memoryBitmap, screenRectangle, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, screenRectangle, 0, 0, vacuumStatusImage.Width, vacuumStatusImage.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
