@@ -580,11 +580,9 @@ namespace CallaLio
             InitializeComponent();
             m_EZPstatus = EZPstatus;
             Point primaryScreenLocation = m_EZPstatus.GetPrimaryScreenLocation();
-            Size primaryScreenSize = m_EZPstatus.GetPrimaryScreenSize();
-            // Centres the form on the primary screen using the size it has after
-            // InitializeComponent, before Load resizes it; e.g. an 800-wide screen at X 0 and a
-            // 480-wide form give X 160.
-            m_screenLocation = new Point( primaryScreenLocation.X + ( primaryScreenSize.Width - Width ) / 2, primaryScreenLocation.Y + ( primaryScreenSize.Height - Height ) / 2 );
+            // Load makes the form as large as the primary screen, so it is placed at the screen's
+            // own location.
+            m_screenLocation = primaryScreenLocation;
         }
 
         private void AboutSystem_Form_Load( object sender, EventArgs e )
