@@ -364,7 +364,11 @@ namespace CallaLio
                                    ImageLockMode.WriteOnly,
                                    PixelFormat.Format16bppRgb565);
                   scan0 = bmpData.Scan0;
-                  Marshal.Copy(rgbPixels, 0, scan0, dstBytes);
+                  for (int y = 0; y < src.Height; y++)
+                  {
+                     Marshal.Copy(rgbPixels, y * src.Width * 2,
+                                  new IntPtr(scan0.ToInt64() + (long)y * bmpData.Stride), src.Width * 2);
+                  }
 
                   dstBmp.UnlockBits(bmpData);
                   bmpData = null;
@@ -394,9 +398,9 @@ namespace CallaLio
 
       protected override void OnPaint(PaintEventArgs e)
       {
+         Image img = null;
          try
          {
-            Image img = null;
             // When disabled with no DisabledImage, a fresh grey copy is built on every paint.
             if (Enabled)
             {
@@ -439,6 +443,13 @@ namespace CallaLio
             // With no image set, reading its size throws. This catch logs it, and only the
             // background is drawn.
             Log.Error("Base_UC.OnPaint ecxeption:" + ex.Message); ;
+         }
+         finally
+         {
+            if (img != null && img != m_enabledImage && img != m_disabledImage)
+            {
+               img.Dispose();
+            }
          }
       }//end OnPaint
 
