@@ -217,6 +217,8 @@ namespace CallaLio
                 cameraExplanation_label.Text = m_explanationText = explanationText;
             }
 
+            this.ResumeLayout();
+
            
         } // End UpdateAllData()
 
