@@ -209,6 +209,7 @@ namespace CallaLio
                         m_motionActive = true;
                         m_motionBaseIconIndex = index;
                         m_iconBlinkEnable = true;
+                        m_blinkCycleOff = false;
                     }
                     else if (m_motionActive == true)
                     {
@@ -385,7 +386,7 @@ namespace CallaLio
                     }
                 }
 
-                e.Graphics.DrawImage(m_memoryBitmap, r, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, r, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
