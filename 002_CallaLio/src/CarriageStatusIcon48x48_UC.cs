@@ -13,7 +13,7 @@ namespace CallaLio
     public class CarriageStatusIcon48x48_UC : MiniStatus_UC
     {
         private CarriageStatus_t m_carriageStatus;
-        private int m_imageIndex = (int)Images.CarriageOK;
+        private int m_imageIndex = (int)Images.CarriageGrey;
         private bool m_blinkActive;
         private int m_blinkCounter;
         private bool m_blinkCycleOff;
