@@ -269,7 +269,7 @@ namespace CallaLio
                     }
                 }
                 // draw resulting memory bimap to display.
-                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, m_memoryBitmap.Width, m_memoryBitmap.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
         protected override void OnIconBlink(EventArgs e)
