@@ -301,7 +301,7 @@ namespace CallaLio
                     }
                 }
                 // draw resulting memory bimap to display.
-                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, destRect, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
         protected override void OnIconBlink(EventArgs e)
