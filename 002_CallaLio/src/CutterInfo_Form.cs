@@ -399,6 +399,8 @@ namespace CallaLio
                     g.DrawImage(m_images[m_imageIndex], dstRect, 0, 0, m_images[m_imageIndex].Width, m_images[m_imageIndex].Height, GraphicsUnit.Pixel, m_imAttrib);
 
                     e.Graphics.DrawImage(bitmap3, rectangle2, 0, 0, m_images[m_imageIndex].Width, m_images[m_imageIndex].Height, GraphicsUnit.Pixel, m_imAttrib);
+                    g.Dispose();
+                    bitmap3.Dispose();
                 }
                 catch (Exception exception)
                 {
