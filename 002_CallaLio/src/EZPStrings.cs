@@ -41,7 +41,7 @@ namespace CallaLio
                 // Created before the file is opened, so a missing or unreadable file leaves an
                 // empty dictionary and Get returns null instead of throwing.
                 m_dictionary = new StringDictionary();
-                string directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string directory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 XmlReader reader = XmlReader.Create(new FileStream(directory + @"\EZPrinter.strings.xml", FileMode.Open, FileAccess.Read));
                 while (reader.Read())
                 {
