@@ -64,8 +64,8 @@ public class JobStatusIcon48x48_UC : MiniStatus_UC
     static System.Drawing.Image[] s_images;
 
     /// <summary>
-    /// The kind the shared images were loaded for. Images are reloaded only when a different kind
-    /// is passed.
+    /// The kind the shared images were loaded for. Images are loaded on first use and reloaded
+    /// only when a different kind is passed.
     /// </summary>
     static MachineKind_t s_MachineKind = MachineKind_t.JewelryUnit;
 
@@ -131,14 +131,14 @@ public class JobStatusIcon48x48_UC : MiniStatus_UC
     /// </summary>
     private void LoadIconImages(MachineKind_t kind)
         {
-        // Allocated once per process and never shrunk. Entries stay null until a kind change loads
-        // them, and OnPaint skips null entries.
+        // Allocated once per process and never shrunk. Entries stay null until the first load or a
+        // kind change fills them, and OnPaint skips null entries.
         if (s_images == null)
             s_images = new Image[(int) Images.Count];
 
         // Repeated calls with the same kind are cheap no-ops, so each new control or
         // SetMachineKind call keeps the shared set.
-        if (kind != s_MachineKind)
+        if (kind != s_MachineKind || s_images[(int)Images.JobOK] == null)
             {
             s_MachineKind = kind;
             // Disposes the old set before the new images are assigned. No paint may run between
