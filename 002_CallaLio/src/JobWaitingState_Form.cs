@@ -649,7 +649,7 @@ namespace CallaLio
                         // Value must stay between Minimum and Maximum, so Maximum is set before
                         // Value. Both are in seconds, not percent.
                         JobProgressPct_progressBar.Maximum = (Int32)m_jobModel.GetJobTotalTime_sec();
-                        JobProgressPct_progressBar.Value = (Int32)seconds;
+                        JobProgressPct_progressBar.Value = Math.Min((Int32)seconds, JobProgressPct_progressBar.Maximum);
 
                         // Workaround for grayscale color handling.
                         JobProgressPct_progressBar.Invalidate();
