@@ -558,6 +558,11 @@ namespace CallaLio
                     keyPrinter.Close();
                 }
             }
+            // A non-empty ServiceDiagArg overrides both the command line and the registry.
+            if (Program.ServiceDiagArg.Length > 0)
+            {
+                address = Program.ServiceDiagArg;
+            }
             return address;
         }
 
