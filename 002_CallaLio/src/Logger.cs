@@ -226,7 +226,9 @@ namespace CallaLio
                     m_loggingLevel = LoggerLevel.All;
                 }
                 // A nonzero SpecialEnable value turns on Special() output.
-                m_doSpecial = ((Int32)subKey.GetValue("SpecialEnable", 0)) != 0;
+                Int32 specialEnable;
+                m_doSpecial = Int32.TryParse(Convert.ToString(subKey.GetValue("SpecialEnable", 0)),
+                    out specialEnable) && specialEnable != 0;
                 subKey.Close();
             }
             return true;
