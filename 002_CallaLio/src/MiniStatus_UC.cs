@@ -79,6 +79,7 @@ namespace CallaLio
          }//end if
          m_iconBlink = s_iconBlink;//Use the shared icon blink timer
          m_iconBlink.Tick += new EventHandler(IconBlink_Tick);
+         this.Disposed += delegate { m_iconBlink.Tick -= new EventHandler(IconBlink_Tick); };
       }//end MiniStatus_UC
 
       #region Methods
@@ -163,7 +164,7 @@ namespace CallaLio
          }
       }//end WarningActive
 
-      [DefaultValue(MiniStatus_t.StatusNone)]
+      [DefaultValue(MiniStatus_t.Automatic)]
       public MiniStatus_t MiniStatus
       {
          get { return m_miniStatus; }
