@@ -247,7 +247,8 @@ namespace CallaLio
                                 try
                                 {
                                     debug = 15;
-                                    host = Dns.GetHostEntry(httpHostName);
+                                    serverIPAddress = m_dnsOk ? null : IPAddress.Parse(httpHostName);
+                                    host = m_dnsOk ? Dns.GetHostEntry(httpHostName) : null;
                                     if (host != null)
                                     {
                                         debug = 16;
