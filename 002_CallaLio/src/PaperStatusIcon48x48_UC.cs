@@ -373,7 +373,7 @@ namespace CallaLio
                         switch (m_paperStatus)
                         {
                             case PaperStatus_t.PaperUnknown:
-                                wwwMSI = MiniStatusImages.GreenChk;
+                                wwwMSI = MiniStatusImages.QuestionMark;
                                 break;
 
                             case PaperStatus_t.PaperFull:
@@ -425,7 +425,7 @@ namespace CallaLio
                     }
                 }
             }
-            e.Graphics.DrawImage(m_imageBitmap, dest, 0, 0, Width, Height, GraphicsUnit.Pixel,
+            e.Graphics.DrawImage(m_imageBitmap, dest, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel,
                         m_imAttrib);
             // Only the Graphics is made per paint; the bitmap and brush are kept for reuse and
             // freed in Dispose.
