@@ -228,6 +228,7 @@ namespace CallaLio
                             SetImageIndex((int)Images.PlateQOrangeIcon);
                             break;
                     }
+                    Invalidate();
                 }
             }
         }
