@@ -153,6 +153,8 @@ namespace CallaLio
             if (!m_hibernating)
             {
                 SetFormForSelectedJet(whichJet);
+                m_jetDirtyDataCount = 0;
+                m_jetCalJetMemoryDirtyDataCount = 0;
                 // Restores the centred location computed in Load.
                 Location = m_screenLocation;
 
