@@ -303,7 +303,7 @@ namespace CallaLio
                     m_readyStatus = value;
                     m_blinkActive = false;
                     m_warningActive = false;
-                    m_iconBlinkEnable = false;
+                    m_iconBlinkEnable = m_motionActive;
                     switch (m_readyStatus)
                     {
                         case ReadyStatus_t.NoIcon:
@@ -522,6 +522,8 @@ namespace CallaLio
             switch (kind)
             {
                 case MachineKind_t.DentalUnit:
+                    m_isDentalIcon = true;
+                    break;
                 case MachineKind_t._3ZLabUnit:
                     m_isDentalIcon = false;
                     break;
