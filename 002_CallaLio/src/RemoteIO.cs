@@ -115,8 +115,8 @@ namespace CallaLio
             m_Address = DefaultAddress;
             m_attemptConnect = true;
             m_recBuf = new byte[BufferSize];
-            m_sendQueue = new Queue();
-            m_sendQueueHighPriority = new Queue();
+            m_sendQueue = Queue.Synchronized(new Queue());
+            m_sendQueueHighPriority = Queue.Synchronized(new Queue());
 
              EZPDatastore d = new EZPDatastore(false); // load latest datastore version
 
@@ -157,7 +157,15 @@ namespace CallaLio
             m_useReceiveQueue = useReceiveQueue;
             m_Control = ctrl;
             m_Address = address;
+            m_attemptConnect = true;
             m_recBuf = new byte[BufferSize];
+            m_sendQueue = Queue.Synchronized(new Queue());
+            m_sendQueueHighPriority = Queue.Synchronized(new Queue());
+
+            EZPDatastore d = new EZPDatastore(false); // load latest datastore version
+
+            m_version = new Version(d.m_version.major, d.m_version.minor, d.m_version.build, d.m_version.revision);
+            m_currentPHC = 0;
             SetOOBCmdAddress(m_Address);
         }
 
@@ -695,6 +703,10 @@ namespace CallaLio
                             while (lenToGo > 0)
                             {
                                 int tmp = m_Socket.Receive(m_recBuf, offset, lenToGo, SocketFlags.None);
+                                if (tmp == 0)
+                                {
+                                    throw new SocketException((int)SocketError.ConnectionReset);
+                                }
                                 lenToGo -= tmp;
                                 offset += tmp;
                                 Received = offset;
