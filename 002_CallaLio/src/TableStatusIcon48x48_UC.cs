@@ -411,7 +411,7 @@ namespace CallaLio
                 // draw the icon background over to the screen
                 e.Graphics.DrawImage(m_memoryBitmap,
                     destImageRect,
-                    0, 0, Width, Height,
+                    0, 0, image.Width, image.Height,
                     GraphicsUnit.Pixel,
                     m_imageAttributes);
             }
