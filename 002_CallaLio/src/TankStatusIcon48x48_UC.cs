@@ -147,6 +147,7 @@ namespace CallaLio
 
                 s_images[(int)Images.tankEmptyNeutral] = Resources.TankNeutral_Empty_48X48;
                 s_images[(int)Images.tankEmptyExclNeutral] = Resources.TankNeutral_Empty_Excl_48X48;
+                s_images[(int)Images.userIntervention] = Resources.TankNeutral_48X48;
             }
 
             // initialize the plus sign images only once.
