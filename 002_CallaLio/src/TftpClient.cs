@@ -192,10 +192,12 @@ namespace CallaLio
                 hostEntry = Dns.GetHostEntry(m_server);
 
                 IPAddress[] addr = hostEntry.AddressList;
-                // Only the first resolved address is used.
-                IPEndPoint ipEndPoint = new IPEndPoint(addr[0], TftpPort);
+                // Only the first resolved IPv4 address is used.
+                IPAddress ipAddress = Array.Find(addr, a => a.AddressFamily == AddressFamily.InterNetwork);
+                IPEndPoint ipEndPoint = new IPEndPoint(ipAddress, TftpPort);
                 EndPoint tftpEndPoint = (EndPoint)ipEndPoint;
                 Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                s.ReceiveTimeout = TftpTimeout;
                 byte[] txBuffer = new byte[BufferSize];
                 byte[] rxBuffer = new byte[BufferSize];
                 UInt16 myBlockId = 0;
@@ -230,7 +232,18 @@ namespace CallaLio
                                 return;
                             }
                             rxBytes = -1;
-                            rxBytes = s.ReceiveFrom(rxBuffer, SocketFlags.None, ref tftpEndPoint);
+                            try
+                            {
+                                rxBytes = s.ReceiveFrom(rxBuffer, SocketFlags.None, ref tftpEndPoint);
+                            }
+                            catch (SocketException sockEx)
+                            {
+                                if (sockEx.SocketErrorCode != SocketError.TimedOut)
+                                {
+                                    throw;
+                                }
+                                numberOfRetries++;
+                            }
                             if (rxBytes == 0)
                             {
                                 numberOfRetries++;
@@ -290,6 +303,10 @@ namespace CallaLio
                                     {
                                         m_sendStatus = Status.Success;
                                         return;
+                                    }
+                                    if (bSentData == false)
+                                    {
+                                        myBlockSize = DefaultBufferSize;
                                     }
                                     myBlockId++;
                                     txBytes = FillSendBuffer(txBuffer, myBlockSize, myBlockId);
@@ -580,9 +597,11 @@ namespace CallaLio
                 hostEntry = Dns.GetHostEntry(m_server);
 
                 IPAddress[] addr = hostEntry.AddressList;
-                IPEndPoint ipEndPoint = new IPEndPoint(addr[0], TftpPort);
+                IPAddress ipAddress = Array.Find(addr, a => a.AddressFamily == AddressFamily.InterNetwork);
+                IPEndPoint ipEndPoint = new IPEndPoint(ipAddress, TftpPort);
                 EndPoint tftpEndPoint = (EndPoint)ipEndPoint;
                 Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                s.ReceiveTimeout = TftpTimeout;
                 byte[] txBuffer = new byte[BufferSize];
                 byte[] rxBuffer = new byte[BufferSize];
                 UInt16 blockId = 0;
@@ -635,7 +654,18 @@ namespace CallaLio
                                 return;
                             }
                             rxBytes = -1;
-                            rxBytes = s.ReceiveFrom(rxBuffer, SocketFlags.None, ref tftpEndPoint);
+                            try
+                            {
+                                rxBytes = s.ReceiveFrom(rxBuffer, SocketFlags.None, ref tftpEndPoint);
+                            }
+                            catch (SocketException sockEx)
+                            {
+                                if (sockEx.SocketErrorCode != SocketError.TimedOut)
+                                {
+                                    throw;
+                                }
+                                numberOfRetries++;
+                            }
                             if (rxBytes == 0)
                             {
                                 numberOfRetries++;
@@ -670,6 +700,10 @@ namespace CallaLio
                                     m_receiveStream.Write(rxBuffer, rxIndex, (rxBytes - rxIndex));
  
                                     // check for last packet - assumes correct block size and packet order
+                                    if (!dataTransfer)
+                                    {
+                                        myBlockSize = DefaultBufferSize;
+                                    }
                                     if (rxBytes - rxIndex < myBlockSize)
                                     {
                                         lastPacket = true;
