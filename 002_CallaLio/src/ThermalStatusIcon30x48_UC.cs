@@ -415,7 +415,7 @@ namespace CallaLio
 
                 }
                 // Copy the contents of the memory bitmap to the display
-                e.Graphics.DrawImage(this.m_memoryBitmap, displayRectangle, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(this.m_memoryBitmap, displayRectangle, 0, 0, localImage.Width, localImage.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
 
