@@ -96,7 +96,7 @@ namespace CallaLio
 
         public Color TransparentColor
         {
-            set { if (m_transparentColor != value) { m_transparentColor = value; this.Invalidate(); } }
+            set { if (m_transparentColor != value) { m_transparentColor = value; m_imAttrib.SetColorKey(value, value); this.Invalidate(); } }
             get { return m_transparentColor; }
         }
 
@@ -168,7 +168,7 @@ namespace CallaLio
                 m_memGraphics.FillRectangle(m_brush, r1);
                 m_memGraphics.DrawImage(m_image, r1, 0, 0, m_image.Width, m_image.Height, GraphicsUnit.Pixel, m_imAttrib);
 
-                e.Graphics.DrawImage(m_memBitmap, r2, 0, 0, Width, Height, GraphicsUnit.Pixel, m_imAttrib);
+                e.Graphics.DrawImage(m_memBitmap, r2, 0, 0, m_image.Width, m_image.Height, GraphicsUnit.Pixel, m_imAttrib);
                 m_memGraphics.Dispose();
                 m_memGraphics = null;
             }
