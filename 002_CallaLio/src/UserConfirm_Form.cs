@@ -174,7 +174,7 @@ namespace CallaLio
          case QueryKind_t.PlateCrossUsage: //user is being warned that she is about to use a plate 'the other way around'
                QuestionIcon_readyStatus_48x48_UC.ReadyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.PlateCrossUseIcon;
                QuestionIcon_readyStatus_48x48_UC.StatusText = "Cross Plate Usage";
-               QueryDescription_label.Text = "Perform a 10-mil trim of the 3ZBase?";
+               QueryDescription_label.Text = "Proceed with cross plate usage?";
                break;
          case QueryKind_t.PlateTrimCut: //User is being asked if a Plate faceplate refresh is desired and that it will cost another plate
                QuestionIcon_readyStatus_48x48_UC.ReadyStatus = ReadyStatus_48x48_UC.ReadyStatus_t.PlateTrimCutIcon;
