@@ -45,6 +45,10 @@ namespace CallaLio
             {
                 UserEnterApply_iconClickable_UC.Enabled = false;
             }
+            else
+            {
+                UserEnterApply_iconClickable_UC.Enabled = true;
+            }
         }
 
         public int Minimum
@@ -59,6 +63,7 @@ namespace CallaLio
                     m_valueMinimum = m_valueMaximum;
                 }
 
+                UpdateStepCounts();
                 RangeCheckUserValue();
             }
         }
@@ -74,6 +79,7 @@ namespace CallaLio
                     m_valueMaximum = m_valueMinimum;
                 }
 
+                UpdateStepCounts();
                 RangeCheckUserValue();
             }
         }
@@ -86,7 +92,8 @@ namespace CallaLio
             {
                 if (m_userValue == value)
                 {
-                    // do nothing - value is the same
+                    // value is the same - only refresh the display
+                    ShowUserValue();
                 }
                 else
                 {
@@ -132,6 +139,21 @@ namespace CallaLio
         private int m_iconPressCounter = 0;
 
         private UserValueCallback m_UserValueCallback;
+
+        private void UpdateStepCounts()
+        {
+            m_fullScaleRange = m_valueMaximum - m_valueMinimum;
+            m_slowCount = m_fullScaleRange / 50;
+            m_fastCount = m_fullScaleRange / 20;
+            if (m_slowCount < 1)
+            {
+                m_slowCount = 1;
+            }
+            if (m_fastCount < 1)
+            {
+                m_fastCount = 1;
+            }
+        }
 
         private void RangeCheckUserValue()
         {
@@ -286,7 +308,10 @@ namespace CallaLio
         private void UserEnterApply_iconClickable_UC_Click(object sender, EventArgs e)
         {
             // Hands over the raw integer, still in tenths when ImpliedDecimalPt is set.
-            m_UserValueCallback(m_userValue);
+            if (m_UserValueCallback != null)
+            {
+                m_UserValueCallback(m_userValue);
+            }
         }
 
         #endregion
