@@ -42,6 +42,7 @@ namespace LogServerR
         /// </summary>
         private System.Threading.Mutex m_mutex;
         private System.Threading.Thread m_logThread;
+        private UdpClient m_udpClient;
         private bool m_running;
         private ErrorTracker m_errorTracker;
         private LoggerLevel m_loggingLevel;
@@ -91,6 +92,12 @@ namespace LogServerR
             // This is logged before the writer closes so the message reaches the file.
             Debug("LogServer.Dispose");
             m_running = false;
+
+            UdpClient client = m_udpClient;
+            if (client != null)
+            {
+                client.Close();
+            }
 
             if (m_logSW != null)
             {
@@ -376,6 +383,7 @@ namespace LogServerR
         {
             // Binding to loopback accepts datagrams only from this machine.
             UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Loopback, Port));
+            m_udpClient = udpClient;
 
             while (m_running)
             {
@@ -383,7 +391,7 @@ namespace LogServerR
                 {
                     IPEndPoint remoteIP = null;
                     // Receive blocks, so m_running is rechecked only after the next datagram
-                    // arrives.
+                    // arrives or Dispose closes the client.
                     byte[] data = udpClient.Receive(ref remoteIP);
                     // An empty datagram makes data[0] throw; the catch drops it and the loop goes
                     // on.
@@ -424,6 +432,8 @@ namespace LogServerR
                     string msg = exc.Message;
                 }
             }
+
+            udpClient.Close();
         }
 
         private void WriteLn(LoggerLevel level, string msg)
