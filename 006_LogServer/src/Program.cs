@@ -13,7 +13,7 @@ namespace LogServer
         private const Int32 ERROR_ALREADY_EXISTS = 183;
 
         #region *** LOCAL_API ***
-        [DllImport("CoreDll.dll")]
+        [DllImport("CoreDll.dll", SetLastError = true)]
         private static extern Int32 CreateMutex(Int32 security, bool initialOwner, string name);
         [DllImport("CoreDll.dll")]
         private static extern Int32 GetLastError();
@@ -37,7 +37,7 @@ namespace LogServer
             Int32 hMutex = CreateMutex(0, false, "Global\\Click_It_LogServer_Process_Mutex");
             // CreateMutex returns a valid handle for an existing name as well; only the last error
             // tells the cases apart.
-            err = GetLastError();
+            err = Marshal.GetLastWin32Error();
             if (err == ERROR_ALREADY_EXISTS)
             {
 				CloseHandle(hMutex);

@@ -66,6 +66,8 @@ int CreateMutex(int security, int initialOwner, const char *name)
     if (fd < 0) { s_lastError = errno; return 0; }
     /* The lock is held for the life of the process, as the named mutex is on CE. */
     s_lastError = (flock(fd, LOCK_EX | LOCK_NB) == 0) ? 0 : ERROR_ALREADY_EXISTS;
+    /* Mono reads a call's last error (DllImport SetLastError) from errno. */
+    errno = s_lastError;
     return NewHandle(H_MUTEX, fd);
 }
 
