@@ -167,7 +167,7 @@ namespace RemoteDiag
         {
             Log.Debug("RemoteGuiIO.SendThread enter");
 
-            while (m_running)
+            while (m_running && m_sendThread == Thread.CurrentThread)
             {
                 try
                 {
@@ -235,6 +235,13 @@ namespace RemoteDiag
                     // Each packet starts with an eight byte header: the marker 0x0055AA55 and the
                     // total packet length, header included.
                     int size = m_Socket.Receive(m_recBuf, 8, SocketFlags.None); // look for header
+                    while (size < 8)
+                    {
+                        int part = m_Socket.Receive(m_recBuf, size, 8 - size, SocketFlags.None);
+                        if (part == 0)
+                            throw new IOException("connection closed");
+                        size += part;
+                    }
                     if (size == 8) // wait for 8 bytes (0x0055aa55 | total_packet_size)
                     {
                         int offset = 0;
@@ -247,11 +254,15 @@ namespace RemoteDiag
                             offset += 4;
                             // pull the rest off the socket
                             int many = total - 8;
+                            if (total > m_recBuf.Length)
+                                Array.Resize(ref m_recBuf, total);
                             while (many > 0)
                             {
                                 // Receive can return fewer bytes than asked, so the loop keeps
                                 // reading until the whole packet has arrived.
                                 int amount = m_Socket.Receive(m_recBuf, offset, many, SocketFlags.None);
+                                if (amount == 0)
+                                    throw new IOException("connection closed");
                                 many -= amount;
                                 offset += amount;
                                 size = offset;
