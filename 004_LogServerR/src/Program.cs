@@ -7,7 +7,7 @@ namespace LogServerR
 {
     class Program
     {
-        [DllImport("Kernel32.dll")]
+        [DllImport("Kernel32.dll", SetLastError = true)]
         static extern int CreateMutex(int security, bool initialOwner, String name);
 
         [DllImport("Kernel32.dll")]
@@ -27,7 +27,7 @@ namespace LogServerR
             int mutex = CreateMutex(0, false, "Global\\Click_It_LogServer_Process_Mutex");
             // Only the error code read right after CreateMutex shows whether another process
             // already created the named mutex; the earlier read is overwritten.
-            lastError = GetLastError();
+            lastError = Marshal.GetLastWin32Error();
 
             if (lastError == ERROR_ALREADY_EXISTS)
             {
