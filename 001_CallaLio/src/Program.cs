@@ -18,7 +18,7 @@ namespace CallaLio
             // CreateMutex still returns a handle but sets ERROR_ALREADY_EXISTS, which must be read
             // right after the call.
             int mutex = CreateMutex(0, false, "Global\\Click_It_GUI_Process_Mutex");
-            lastError = GetLastError();
+            lastError = Marshal.GetLastWin32Error();
             if (lastError == ERROR_ALREADY_EXISTS)
             {
                 // Closes this copy's handle, so only the running instance keeps the mutex open.
@@ -35,7 +35,7 @@ namespace CallaLio
         }
         #region Win32 Functions
 
-        [DllImport("CoreDll.dll")]
+        [DllImport("CoreDll.dll", SetLastError = true)]
         private static extern int CreateMutex(int security, bool initialOwner, string name);
         [DllImport("CoreDll.dll")]
         private static extern int GetLastError();
