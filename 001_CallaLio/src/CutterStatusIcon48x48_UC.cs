@@ -366,7 +366,7 @@ namespace CallaLio
                     }
                 }
                 // Draw the complete control from memory
-                e.Graphics.DrawImage(m_memoryBitmap, displayArea, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imageAttributes);
+                e.Graphics.DrawImage(m_memoryBitmap, displayArea, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, m_imageAttributes);
             }
         }
         #endregion
