@@ -349,9 +349,9 @@ namespace CallaLio
                 }
             }
 
-            // Copies a Width×Height area of the bitmap into an icon-sized area. The colour key
+            // Copies an icon-sized area of the bitmap into an icon-sized area. The colour key
             // turns m_transparentColor pixels transparent again on this draw.
-            e.Graphics.DrawImage(m_imageBitmap, viewRect, 0, 0, this.Width, this.Height, GraphicsUnit.Pixel, m_imAttrib);
+            e.Graphics.DrawImage(m_imageBitmap, viewRect, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel, m_imAttrib);
             graphics.Dispose();
         }
 
