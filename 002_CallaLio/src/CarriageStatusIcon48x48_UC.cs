@@ -360,8 +360,8 @@ namespace CallaLio
                                      destinationRect,           // destination rect                                           
                                      0,                         // source x
                                      0,                         // source y
-                                     Width,        // source width
-                                     Height,      // source height                                           
+                                     image.Width,  // source width
+                                     image.Height, // source height                                           
                                      GraphicsUnit.Pixel,
                                      m_imageAttributes);                
             }
