@@ -313,7 +313,7 @@ namespace CallaLio
                     case MiniStatus_t.Automatic:
                         switch (m_paperStatus)
                         {
-                            case PaperStatus_t.PaperUnknown: miniStatusIcon = MiniStatusImages.GreenChk; break;
+                            case PaperStatus_t.PaperUnknown: miniStatusIcon = MiniStatusImages.QuestionMark; break;
                             case PaperStatus_t.PaperFull: miniStatusIcon = MiniStatusImages.GreenChk; break;
                             case PaperStatus_t.PaperOK: miniStatusIcon = MiniStatusImages.GreenChk; break;
                             case PaperStatus_t.PaperLow: miniStatusIcon = MiniStatusImages.GreenChk; break;
@@ -348,7 +348,7 @@ namespace CallaLio
             // The colour key in m_imAttrib leaves pixels of the transparent colour undrawn on the
             // screen.
             e.Graphics.DrawImage(m_imageBitmap, destFrame,
-                            0, 0, Width, Height, GraphicsUnit.Pixel, m_imAttrib);
+                            0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel, m_imAttrib);
             graphics.Dispose();
         }
 
