@@ -207,6 +207,7 @@ namespace CallaLio {
 							SetImageIndex((int)Images.PlateQOrangeIcon);
 							break;
 					}
+					Invalidate();
 				}
 			}
 		}
