@@ -1045,6 +1045,8 @@ namespace CallaLio
 			if (m_hibernating == false)
 			{
 				SetFormForSelectedJet(whichJet);
+				m_jetDirtyDataCount = 0;
+				m_jetCalJetMemoryDirtyDataCount = 0;
 				Location = m_screenLocation;
 				BringToFront();
 			}
