@@ -160,11 +160,11 @@ namespace CallaLio
                 {
                     m_readyStatus = value;
                     // Blink and warning flags are cleared before SetImageIndex runs, so that call
-                    // can turn m_iconBlinkEnable back on for animated icons. Clearing them
-                    // afterwards would stop every animation.
+                    // can turn m_iconBlinkEnable back on for animated icons; a running animation
+                    // keeps it, as SetImageIndex skips an unchanged index.
                     m_blinkActive = false;
                     m_warningActive = false;
-                    m_iconBlinkEnable = false;
+                    m_iconBlinkEnable = m_motionActive;
 
                     switch (m_readyStatus)
                     {
