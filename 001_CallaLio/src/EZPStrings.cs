@@ -31,7 +31,7 @@ namespace CallaLio
                 m_dictionary = new StringDictionary();
 
                 // Get our path
-                String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                String path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 FileStream filestream = new FileStream(path + @"\EZPrinter.strings.xml", FileMode.Open, FileAccess.Read);
                 XmlReader reader = XmlReader.Create(filestream);
                 while (reader.Read())
