@@ -38,8 +38,8 @@ namespace CallaLio
 
             this.InitializeComponent();
 
-            // Step sizes come only from the range in place here, 0..100, so slow is 100/50 = 2 and
-            // fast is 100/20 = 5. The Minimum and Maximum setters do not recompute them.
+            // Step sizes come from the range, here 0..100, so slow is 100/50 = 2 and fast is
+            // 100/20 = 5. The Minimum and Maximum setters recompute them.
             m_fullScaleRange = m_valueMaximum - m_valueMinimum;
             m_slowCount = m_fullScaleRange / 50;
             m_fastCount = m_fullScaleRange / 20;
@@ -65,6 +65,10 @@ namespace CallaLio
             {
                 this.UserEnterApply_iconClickable_UC.Enabled = false;
             }
+            else
+            {
+                this.UserEnterApply_iconClickable_UC.Enabled = true;
+            }
 
         }
 
@@ -82,6 +86,7 @@ namespace CallaLio
                 if (m_valueMinimum > m_valueMaximum)
                     m_valueMinimum = m_valueMaximum;
 
+                UpdateStepCounts();
                 RangeCheckUserValue();
             }
         }
@@ -97,7 +102,7 @@ namespace CallaLio
                 if (m_valueMaximum < m_valueMinimum)
                     m_valueMaximum = m_valueMinimum;
 
-
+                UpdateStepCounts();
                 RangeCheckUserValue();
 
             }
@@ -109,11 +114,15 @@ namespace CallaLio
 
             set
             {
-                // An unchanged value neither clamps nor redraws.
+                // An unchanged value is only redrawn.
                 if (m_userValue != value)
                 {
                     m_userValue = value;
                     RangeCheckUserValue();
+                    ShowUserValue();
+                }
+                else
+                {
                     ShowUserValue();
                 }
             }
@@ -139,6 +148,17 @@ namespace CallaLio
             // step.
             set { m_impliedDecimalPt = value; }
 
+        }
+
+        private void UpdateStepCounts()
+        {
+            m_fullScaleRange = m_valueMaximum - m_valueMinimum;
+            m_slowCount = m_fullScaleRange / 50;
+            m_fastCount = m_fullScaleRange / 20;
+            if (m_slowCount < 1)
+                m_slowCount = 1;
+            if (m_fastCount < 1)
+                m_fastCount = 1;
         }
 
         private void RangeCheckUserValue()
