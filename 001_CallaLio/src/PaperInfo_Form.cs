@@ -234,6 +234,7 @@ namespace CallaLio
                     bitmapGraphics.DrawImage(m_iconImage, sourceRect, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel, m_imAttrib);
                     e.Graphics.DrawImage(bitmap, destRect, 0, 0, m_iconImage.Width, m_iconImage.Height, GraphicsUnit.Pixel, m_imAttrib);
                     bitmapGraphics.Dispose();
+                    bitmap.Dispose();
                 }
                 catch (Exception ex)
                 {
