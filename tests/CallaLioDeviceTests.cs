@@ -109,6 +109,7 @@ namespace Tests
                 m_printer.Operate("plate PlateUnrecognized");
                 Assert.True(Until(() => Printer.Showing("UserConfirm_Form") != null));
                 string unrecognized = Gui.Text(plate, "PlateExplanation_label");
+                Assert.Equal("Proceed with cross plate usage?", Gui.Text(Printer.Showing("UserConfirm_Form"), "QueryDescription_label"));
                 Gui.Raise(Printer.Showing("UserConfirm_Form"), "Yes_iconClickable_UC_Click");
                 Assert.True(Until(() => Status.GetPlateDevice().GetPlateState() == PlateDevice.PlateState_t.PlateInUse));
                 Assert.True(Until(() => Gui.Text(plate, "PlateExplanation_label") != unrecognized));

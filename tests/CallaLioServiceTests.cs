@@ -52,6 +52,8 @@ namespace Tests
                 Form about = Printer.Showing("AboutSystem_Form");
                 Assert.Equal("1001", Gui.Text(about, "About_PrinterSN_label"));
                 Assert.Equal("5001", Gui.Text(about, "About_ControlBdSN_label"));
+                // as large as the screen, so at the screen's own location
+                Assert.Equal(m_printer.Status.GetPrimaryScreenLocation(), about.Location);
                 Gui.Raise(about, "GoBack_iconClickable_UC_Click");
 
                 Assert.True(Until(() => Printer.Screen() == "DiagnosticState_Form"));
