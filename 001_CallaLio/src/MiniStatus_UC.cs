@@ -84,9 +84,10 @@ namespace CallaLio
 
             // make local references to the static properties/variables
             m_iconBlink = s_iconBlink;
-            // This handler is never removed, so ticks can still reach a control after Dispose.
-            // Overrides of OnIconBlink must check IsDisposed.
+            // The handler is removed when the control is disposed. Overrides of OnIconBlink still
+            // check IsDisposed.
             m_iconBlink.Tick += new EventHandler(IconBlink_Tick);
+            this.Disposed += delegate { m_iconBlink.Tick -= new EventHandler(IconBlink_Tick); };
         }
 
         // get a matching mini-status image
@@ -163,7 +164,7 @@ namespace CallaLio
             }
         }
 
-        [DefaultValueAttribute(MiniStatus_t.StatusNone)]
+        [DefaultValueAttribute(MiniStatus_t.Automatic)]
         public MiniStatus_t MiniStatus
         {
             get { return m_miniStatus; }
