@@ -103,6 +103,7 @@ namespace CallaLio
                 if (m_transparentColor != value)
                 {
                     m_transparentColor = value;
+                    m_imAttrib.SetColorKey(value, value);
                     Invalidate();
                 }
             }
