@@ -27,9 +27,9 @@ namespace CallaLio
 		}
 
 		/// <summary>
-		/// Starts pressed, so the pressed picture shows until the first mouse release.
+		/// Starts not pressed, so the normal picture shows until the first mouse press.
 		/// </summary>
-		private bool isPressed = true;
+		private bool isPressed = false;
 		private string m_exceptionMessage;
 
 		ImageAttributes imAttrib = new ImageAttributes();
