@@ -32,7 +32,8 @@ namespace CallaLio
         private void InitializeComponent()
         {
             this.LEDname_label = new System.Windows.Forms.Label();
-            this.LEDblink_timer = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.LEDblink_timer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // LEDname_label
