@@ -324,7 +324,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(0);
+            this.SetByte((byte)EZPDatastore.CommandId.NoOp);
             this.SetString(m_data);
         }
 
@@ -366,7 +366,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(10);
+            this.SetByte((byte)EZPDatastore.CommandId.OpenCover);
         }
         public override string ToString()
         {
@@ -411,7 +411,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(1);
+            this.SetByte((byte)EZPDatastore.CommandId.StartJob);
             this.SetByte(m_subType);
             this.SetShort(m_skipCal);
         }
@@ -461,7 +461,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(16);
+            this.SetByte((byte)EZPDatastore.CommandId.ModelCutbackRequest);
             this.SetByte(m_subType);
             this.SetShort((Int16)m_data);
         }
@@ -491,7 +491,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(2);
+            this.SetByte((byte)EZPDatastore.CommandId.EnterStandby);
         }
 
         public override string ToString()
@@ -518,7 +518,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(3);
+            this.SetByte((byte)EZPDatastore.CommandId.WakeSystem);
         }
 
         public override string ToString()
@@ -563,7 +563,7 @@ namespace CallaLio
             base.WriteCommand(s);
 
             // Write the command type
-            this.SetByte(30);
+            this.SetByte((byte)EZPDatastore.CommandId.OneTouchLogRetrieval);
             this.SetByte(m_subType);
             this.SetShort((Int16)m_data);
         }
