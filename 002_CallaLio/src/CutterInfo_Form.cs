@@ -377,12 +377,12 @@ namespace CallaLio
             {
                 try
                 {
-                    Bitmap bitmap3 = new Bitmap(m_images[m_imageIndex].Width, m_images[m_imageIndex].Height);
-                    Graphics g = Graphics.FromImage(bitmap3);
+                    Bitmap canvasBitmap = new Bitmap(m_images[m_imageIndex].Width, m_images[m_imageIndex].Height);
+                    Graphics g = Graphics.FromImage(canvasBitmap);
                     Rectangle dstRect = new Rectangle(0, 0, imageFootprint_panel.Width, imageFootprint_panel.Height);
                     // Centres the image on the panel's area in form coordinates. A 158x96 image in
                     // the 158x96 panel at (96,21) lands at (96,21).
-                    Rectangle rectangle2 = new Rectangle((imageFootprint_panel.Width - m_images[m_imageIndex].Width) / 2 + imageFootprint_panel.Left,
+                    Rectangle outputRect = new Rectangle((imageFootprint_panel.Width - m_images[m_imageIndex].Width) / 2 + imageFootprint_panel.Left,
                         (imageFootprint_panel.Height - m_images[m_imageIndex].Height) / 2 + imageFootprint_panel.Top,
                         m_images[m_imageIndex].Width,
                         m_images[m_imageIndex].Height);
@@ -398,9 +398,9 @@ namespace CallaLio
 
                     g.DrawImage(m_images[m_imageIndex], dstRect, 0, 0, m_images[m_imageIndex].Width, m_images[m_imageIndex].Height, GraphicsUnit.Pixel, m_imAttrib);
 
-                    e.Graphics.DrawImage(bitmap3, rectangle2, 0, 0, m_images[m_imageIndex].Width, m_images[m_imageIndex].Height, GraphicsUnit.Pixel, m_imAttrib);
+                    e.Graphics.DrawImage(canvasBitmap, outputRect, 0, 0, m_images[m_imageIndex].Width, m_images[m_imageIndex].Height, GraphicsUnit.Pixel, m_imAttrib);
                     g.Dispose();
-                    bitmap3.Dispose();
+                    canvasBitmap.Dispose();
                 }
                 catch (Exception exception)
                 {

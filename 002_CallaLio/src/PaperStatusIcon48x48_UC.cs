@@ -345,27 +345,27 @@ namespace CallaLio
                 imageGfx.DrawImage(m_iconImage, source, 0, 0, m_iconImage.Width, m_iconImage.Height,
                     GraphicsUnit.Pixel, m_imAttrib);
 
-                MiniStatusImages wwwMSI = MiniStatusImages.None;
+                MiniStatusImages miniStatusIcon = MiniStatusImages.None;
                 switch (m_miniStatus)
                 {
                     case MiniStatus_t.StatusUnknown:
-                        wwwMSI = MiniStatusImages.QuestionMark;
+                        miniStatusIcon = MiniStatusImages.QuestionMark;
                         break;
 
                     case MiniStatus_t.StatusNone:
-                        wwwMSI = MiniStatusImages.None;
+                        miniStatusIcon = MiniStatusImages.None;
                         break;
 
                     case MiniStatus_t.StatusOK:
-                        wwwMSI = MiniStatusImages.GreenChk;
+                        miniStatusIcon = MiniStatusImages.GreenChk;
                         break;
 
                     case MiniStatus_t.StatusCaution:
-                        wwwMSI = MiniStatusImages.YellowChk;
+                        miniStatusIcon = MiniStatusImages.YellowChk;
                         break;
 
                     case MiniStatus_t.StatusFault:
-                        wwwMSI = MiniStatusImages.RedX;
+                        miniStatusIcon = MiniStatusImages.RedX;
                         break;
 
                     case MiniStatus_t.Automatic:
@@ -373,43 +373,43 @@ namespace CallaLio
                         switch (m_paperStatus)
                         {
                             case PaperStatus_t.PaperUnknown:
-                                wwwMSI = MiniStatusImages.QuestionMark;
+                                miniStatusIcon = MiniStatusImages.QuestionMark;
                                 break;
 
                             case PaperStatus_t.PaperFull:
                             case PaperStatus_t.PaperOK:
                             case PaperStatus_t.PaperLow:
-                                wwwMSI = MiniStatusImages.GreenChk;
+                                miniStatusIcon = MiniStatusImages.GreenChk;
                                 break;
 
                             case PaperStatus_t.PaperVeryLow:
-                                wwwMSI = MiniStatusImages.YellowChk;
+                                miniStatusIcon = MiniStatusImages.YellowChk;
                                 break;
 
                             case PaperStatus_t.PaperEmpty:
                             case PaperStatus_t.PaperFaulted:
                             case PaperStatus_t.PaperJammed:
-                                wwwMSI = MiniStatusImages.RedX;
+                                miniStatusIcon = MiniStatusImages.RedX;
                                 break;
 
                             case PaperStatus_t.PaperInUse:
-                                wwwMSI = MiniStatusImages.GreenChk;
+                                miniStatusIcon = MiniStatusImages.GreenChk;
                                 break;
 
                             case PaperStatus_t.PaperInTest:
-                                wwwMSI = MiniStatusImages.QuestionMark;
+                                miniStatusIcon = MiniStatusImages.QuestionMark;
                                 break;
 
                             default:
-                                wwwMSI = MiniStatusImages.RedX;
+                                miniStatusIcon = MiniStatusImages.RedX;
                                 break;
                         }
                         break;
                 }
 
-                if (wwwMSI >= 0)
+                if (miniStatusIcon >= 0)
                 {
-                    Image miniStatusImage = GetMiniStatusImage(wwwMSI);
+                    Image miniStatusImage = GetMiniStatusImage(miniStatusIcon);
                     if (miniStatusImage != null)
                     {
                         // Anchors the mark in the icon's bottom-right corner; a 16x16 mark on a
