@@ -40,16 +40,7 @@ namespace CallaLio
 
             // Step sizes come from the range, here 0..100, so slow is 100/50 = 2 and fast is
             // 100/20 = 5. The Minimum and Maximum setters recompute them.
-            m_fullScaleRange = m_valueMaximum - m_valueMinimum;
-            m_slowCount = m_fullScaleRange / 50;
-            m_fastCount = m_fullScaleRange / 20;
-
-            // A range under 50 would give a step of 0, so the step is held at 1 or more.
-            if (m_slowCount < 1)
-                m_slowCount = m_slowCount = 1;
-
-            if (m_fastCount < 1)
-                m_fastCount = m_fastCount = 1;
+            UpdateStepCounts();
 
             base.ResumeLayout();
 
@@ -155,6 +146,7 @@ namespace CallaLio
             m_fullScaleRange = m_valueMaximum - m_valueMinimum;
             m_slowCount = m_fullScaleRange / 50;
             m_fastCount = m_fullScaleRange / 20;
+            // A range under 50 would give a step of 0, so the step is held at 1 or more.
             if (m_slowCount < 1)
                 m_slowCount = 1;
             if (m_fastCount < 1)

@@ -247,8 +247,10 @@ namespace CallaLio
                                 try
                                 {
                                     debug = 15;
-                                    serverIPAddress = m_dnsOk ? null : IPAddress.Parse(httpHostName);
-                                    host = m_dnsOk ? Dns.GetHostEntry(httpHostName) : null;
+                                    if (m_dnsOk)
+                                        host = Dns.GetHostEntry(httpHostName);
+                                    else
+                                        serverIPAddress = IPAddress.Parse(httpHostName);
                                     if (host != null)
                                     {
                                         debug = 16;

@@ -14,21 +14,7 @@ namespace CallaLio
 
             // With the default 0 to 100 range the held-button steps are 100 / 50 = 2 and 100 / 20
             // = 5.
-            m_fullScaleRange = m_valueMaximum - m_valueMinimum;
-            m_slowCount = m_fullScaleRange / 50;
-            m_fastCount = m_fullScaleRange / 20;
-
-            // Integer division gives 0 for ranges under 50, e.g. 30 / 50 = 0, so the step is
-            // raised to 1 and a held button still moves the value.
-            if (m_slowCount < 1)
-            {
-                m_slowCount = m_slowCount = 1;
-            }
-
-            if (m_fastCount < 1)
-            {
-                m_fastCount = m_fastCount = 1;
-            }
+            UpdateStepCounts();
 
             this.ResumeLayout();
 
@@ -145,6 +131,8 @@ namespace CallaLio
             m_fullScaleRange = m_valueMaximum - m_valueMinimum;
             m_slowCount = m_fullScaleRange / 50;
             m_fastCount = m_fullScaleRange / 20;
+            // Integer division gives 0 for ranges under 50, e.g. 30 / 50 = 0, so the step is
+            // raised to 1 and a held button still moves the value.
             if (m_slowCount < 1)
             {
                 m_slowCount = 1;
