@@ -89,13 +89,19 @@ namespace Tests
                 Assert.True(Until(() => build.GetTankLevel() == TankDevices.MaterialLevel_t.LevelOK));
                 m_printer.Operate("tank build 0");
                 Assert.True(Until(() => build.GetTankLevel() == TankDevices.MaterialLevel_t.LevelEmpty && build.WarningActive));
+                m_printer.Operate("tank support 20");
+                Assert.True(Until(() => support.GetTankLevel() == TankDevices.MaterialLevel_t.LevelLow));
+                m_printer.Operate("fault cutter CutterFault");
+                Assert.True(Until(() => Gui.Get<ReadyStatus_48x48_UC>(idle, "Idle_ReadyStatus_48x48_UC").Visible));
+                Gui.Raise(idle, "Idle_ReadyStatus_48x48_UC_Click");
+                Form grid = Printer.Showing("ReadyStatus_Form");
+                // one tank empty, the other low: the grid's tank icon shows the empty one
+                Assert.True(Until(() => Gui.Get<TankStatusIcon48x48_UC>(grid, "m_tankStatusIcon") != null
+                    && Gui.Get<TankStatusIcon48x48_UC>(grid, "m_tankStatusIcon").GetTankLevel() == TankDevices.MaterialLevel_t.LevelEmpty));
+
                 m_printer.Operate("tank support fault");
                 // the icon has no fault picture: a faulted tank shows as unknown, and the grid lists it
                 Assert.True(Until(() => Tanks.GetTankFaultActive() && support.GetTankLevel() == TankDevices.MaterialLevel_t.LevelUnknown));
-
-                Gui.Raise(idle, "Idle_ReadyStatus_48x48_UC_Click");
-                Form grid = Printer.Showing("ReadyStatus_Form");
-                Assert.True(Until(() => Gui.Get<TankStatusIcon48x48_UC>(grid, "m_tankStatusIcon") != null));
                 Gui.Raise(grid, "TankFaultIcon_Click");
                 Form info = Printer.Showing("TankInfo_Form");
                 Assert.Equal(TankDevices.MaterialLevel_t.LevelEmpty, Gui.Get<TankDevice_UC>(info, "Build_TankDevice_UC").TankLevel);

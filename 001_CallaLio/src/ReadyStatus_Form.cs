@@ -803,19 +803,19 @@ namespace CallaLio
                 // The material is reset on every tick because the tank icon does not track one
                 // material.
                 m_tankStatusIcon.TankMaterial = MaterialKind_t.UnspecifiedMaterial;
-                // The first match wins: fault, then low, then empty, then not ready. A tank that
-                // reports both low and empty shows as low.
+                // The first match wins: fault, then empty, then low, then not ready. With one tank
+                // empty and the other low, the icon shows empty.
                 if (m_tankDevices.GetTankFaultActive())
                 {
                     tankLevel = TankDevices.MaterialLevel_t.LevelFault;
                 }
-                else if (m_tankDevices.GetTankLevelLow())
-                {
-                    tankLevel = TankDevices.MaterialLevel_t.LevelLow;
-                }
                 else if (m_tankDevices.GetTankLevelEmpty())
                 {
                     tankLevel = TankDevices.MaterialLevel_t.LevelEmpty;
+                }
+                else if (m_tankDevices.GetTankLevelLow())
+                {
+                    tankLevel = TankDevices.MaterialLevel_t.LevelLow;
                 }
                 else if (m_tankDevices.GetTanksNotReady())
                 {

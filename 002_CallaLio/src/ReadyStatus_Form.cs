@@ -905,14 +905,14 @@ namespace CallaLio
 			{
 				m_tankStatusIcon.TankMaterial = MaterialKind_t.UnspecifiedMaterial;
 				TankDevices.MaterialLevel_t level;
-				// The first match wins, in this order: fault, low, empty, not ready (shown as a
+				// The first match wins, in this order: fault, empty, low, not ready (shown as a
 				// fault), then unknown. The tank material is reset to unspecified on every tick.
 				if (m_tankDevices.GetTankFaultActive())
 					level = TankDevices.MaterialLevel_t.LevelFault;
-				else if (m_tankDevices.GetTankLevelLow())
-					level = TankDevices.MaterialLevel_t.LevelLow;
 				else if (m_tankDevices.GetTankLevelEmpty())
 					level = TankDevices.MaterialLevel_t.LevelEmpty;
+				else if (m_tankDevices.GetTankLevelLow())
+					level = TankDevices.MaterialLevel_t.LevelLow;
 				else if (m_tankDevices.GetTanksNotReady())
 					level = TankDevices.MaterialLevel_t.LevelFault;
 				else
