@@ -1018,7 +1018,7 @@ namespace CallaLio
     {
       BuildJetMultiTest_iconClickable_UC.Enabled = false;
 
-      m_EZPstatus.CmdJetTestBuild();
+      m_EZPstatus.CmdJetMultiTestBuild();
 
       JetActionStop_iconClickable_UC.Enabled = true;
     }
