@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using CallaLio;
 using Xunit;
 
@@ -73,6 +75,36 @@ namespace Tests
             PaperDevice paper = new PaperDevice("Paper");
             paper.SetValuesDataStore(status.Data);
             Assert.Equal(PaperDevice.PaperState_t.PaperDeviceLow, paper.GetPaperState());
+        }
+    
+        [Fact]
+        public void AReplyModelCannotReadIsPassedOverAndTheConnectionStays()
+        {
+            TcpListener controller = new TcpListener(IPAddress.Loopback, 65259);
+            controller.Start();
+            RemoteIO io = new RemoteIO(null, "127.0.0.1", true);
+            try
+            {
+                Assert.True(io.Start());
+                using (Socket link = controller.AcceptSocket())
+                {
+                    byte[] frame = new byte[1024];
+                    Version version = new Version(1, 0, 0, 43);
+                    link.Send(frame, EZPDatastore.CmdWrapper.Init(0, version, frame, new CmdNoOp("")), SocketFlags.None);
+                    TlvObject tlv = new TlvObject();
+                    tlv.setByte(0, (byte)EZPDatastore.SystemState_t.Idle_st);
+                    link.Send(frame, EZPDatastore.CmdWrapper.Init(0, version, frame, new CmdData(EZPDatastore.SubType.CmdDataServerStatus, tlv.getBuffer())), SocketFlags.None);
+
+                    Assert.True(Machine.WaitFor(() => io.ReceiveQueueCount > 0));
+                    Assert.IsType<CmdDataServerStatus>(io.DequeueReceiveQueue());
+                    Assert.False(controller.Pending());
+                }
+            }
+            finally
+            {
+                io.Stop();
+                controller.Stop();
+            }
         }
     }
 }

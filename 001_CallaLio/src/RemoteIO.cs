@@ -604,13 +604,17 @@ namespace CallaLio
                         }
                         if (cmd == null)
                         {
-                            // This retry runs outside the inner try, so a second failure reaches
-                            // the outer catch, ends the loop and restarts the link.
+                            // This retry runs outside the inner try, so an exception in it reaches
+                            // the outer catch, ends the loop and restarts the link. A reply it reads
+                            // is handed on as the first would be; one it cannot read is passed over.
                             model = new Model(new MemoryStream(m_recBuf, EZPDatastore.CmdWrapper.Size - 1 - 8, m_recBuf.Length - (EZPDatastore.CmdWrapper.Size - 1 - 8)));
                             cmd = model.GetNextCommand();	// Inner Event for the inner command?
-                            cmd.PhcID = EZPDatastore.CmdWrapper.GetPHC(m_recBuf);
+                            if (cmd != null)
+                            {
+                                cmd.PhcID = EZPDatastore.CmdWrapper.GetPHC(m_recBuf);
+                            }
                         }
-                        else
+                        if (cmd != null)
                         {
                             try
                             {

@@ -743,16 +743,20 @@ namespace CallaLio
 
                                 // An exception on this second parse is not caught here; it reaches
                                 // the outer catch, which ends the loop and restarts the
-                                // connection.
+                                // connection. A reply it reads is handed on as the first would be;
+                                // one it cannot read (a NoOp, an unknown command) is passed over.
                                 if (cmd == null)
                                 {
                                     // we have a new version
                                     ms = new MemoryStream(m_recBuf, EZPDatastore.CmdWrapper.Size - 1 - 8, m_recBuf.Length - (EZPDatastore.CmdWrapper.Size - 1 - 8));
                                     am = new Model(ms);
                                     cmd = am.GetNextCommand(); // this is a short cut to let us determine what the command is supposed to be
-                                    cmd.PhcID = EZPDatastore.CmdWrapper.GetPHC(m_recBuf);
+                                    if (cmd != null)
+                                    {
+                                        cmd.PhcID = EZPDatastore.CmdWrapper.GetPHC(m_recBuf);
+                                    }
                                 }
-                                else
+                                if (cmd != null)
                                 {
                                     try
                                     {
