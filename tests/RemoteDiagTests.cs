@@ -127,6 +127,43 @@ namespace Tests
         }
 
         [Fact]
+        public void TheRelayJoinsTheGuiAgainWhenItWasAwayAtTheReconnect()
+        {
+            TcpListener gui = new TcpListener(IPAddress.Loopback, 65271);
+            gui.Start();
+            using (Socket remote = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                remote.Connect(IPAddress.Loopback, 65270);
+                remote.Send(Hex("0e0000000100000001000000" + "0002")); // ConnectGUI
+                Socket first = gui.AcceptSocket();
+                gui.Stop();
+                first.Close();
+                Assert.True(Machine.WaitFor(() => m.Read("log_1.txt").Contains("RemoteGuiIO.Start Exception")));
+
+                gui = new TcpListener(IPAddress.Loopback, 65271);
+                gui.Start();
+                remote.Send(Hex("31000000010000002400000001" + Frame(2)));
+                Assert.True(Machine.WaitFor(() => gui.Pending()));
+                using (Socket second = gui.AcceptSocket())
+                {
+                    byte[] frame = new byte[36];
+                    second.ReceiveTimeout = 5000;
+                    Assert.Equal(36, second.Receive(frame));
+                    Assert.Equal(Hex(Frame(2)), frame);
+                }
+                gui.Stop();
+            }
+        }
+
+        private static byte[] Hex(string hex)
+        {
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
+            return bytes;
+        }
+
+        [Fact]
         public void RegistryValuesAreReadCreatedModifiedDeletedAndReloaded()
         {
             string key = "HKLM\\" + Key + "\\Register";

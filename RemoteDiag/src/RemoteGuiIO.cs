@@ -123,6 +123,16 @@ namespace RemoteDiag
                 // loop.
                 Thread.Sleep(1000);
             }
+
+            // Without a connection the send thread still runs, so the next interface packet
+            // tries to connect again.
+            if (m_Socket == null)
+            {
+                m_running = true;
+                m_sendThread = new Thread(SendThread);
+                m_sendThread.Priority = ThreadPriority.Lowest;
+                m_sendThread.Start();
+            }
         }
 
         /*
