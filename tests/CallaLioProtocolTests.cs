@@ -76,7 +76,7 @@ namespace Tests
             paper.SetValuesDataStore(status.Data);
             Assert.Equal(PaperDevice.PaperState_t.PaperDeviceLow, paper.GetPaperState());
         }
-    
+
         [Fact]
         public void AReplyModelCannotReadIsPassedOverAndTheConnectionStays()
         {
